@@ -1,0 +1,34 @@
+using UnityEngine;
+using System.Collections;
+
+[RequireComponent(typeof(ParticleSystem))]
+public class CFX_AutoDestructShuriken : MonoBehaviour 
+{
+	public bool OnlyDeactivate;
+
+void OnEnable()
+{
+    StartCoroutine("CheckIfAlive");
+	
+}
+
+/// <summary>
+/// Polls every half second, so the object can outlive its particles by up to 0.5 s; IsAlive(true)
+/// includes child systems.
+/// </summary>
+IEnumerator CheckIfAlive ()
+{
+    while(true) {
+        yield return new WaitForSeconds(0.5f);
+        if(!GetComponent<ParticleSystem>().IsAlive(true))
+        {
+            if(OnlyDeactivate)
+				this.gameObject.SetActive(false);
+			   
+			else
+           GameObject.Destroy(gameObject);
+            break;
+        }
+    }
+}
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+using System.Collections;
+
+public class CFX_ShurikenThreadFix : MonoBehaviour {
+
+ParticleSystem[] systems;
+
+/// <summary>
+/// Emission stays off for one frame after enabling, then every child system restarts, including its
+/// own children.
+/// </summary>
+void OnEnable () {
+	systems = GetComponentsInChildren<ParticleSystem>();
+	foreach(ParticleSystem ps in systems)
+		ps.enableEmission = false;
+	StartCoroutine( "WaitFrame" );
+}
+ 
+IEnumerator WaitFrame () {
+	yield return null;
+	foreach(ParticleSystem ps in systems)
+	{
+		ps.enableEmission = true;
+		ps.Play (true);
+	}
+}
+
+}

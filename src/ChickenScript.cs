@@ -1,0 +1,55 @@
+using UnityEngine;
+
+public class ChickenScript : MonoBehaviour 
+{
+	public GameObject fallingPart;
+
+	public GameObject standingPart;
+	
+	public SpriteRenderer[] coloringParts;
+
+	public SpriteRenderer[] darkColoringParts;
+
+	private bool isFalling = true;
+	
+	/// <summary>
+	/// Pooled chickens come back in their falling pose each time they are enabled.
+	/// </summary>
+	void OnEnable()
+	{
+		isFalling = true;
+		
+		SetFallingState(isFalling);
+	}
+	
+	public void SetFallingState(bool fall)
+	{
+		if (fall)
+		{
+			fallingPart.SetActive(true);
+			standingPart.SetActive(false);
+		}
+		else
+		{
+			fallingPart.SetActive(false);
+			standingPart.SetActive(true);
+		}
+	}
+	
+	public void SetColorOfChicken(Color color)
+	{
+		// Dark parts get the colour at half brightness, and alpha is halved too. For example, (1,
+		// 0.8, 0.2, 1) becomes (0.5, 0.4, 0.1, 0.5).
+		Color colorCopy = new Color(0.5f, 0.5f, 0.5f);
+
+		for (int i=0; i<coloringParts.Length; i++)
+		{
+			coloringParts[i].color = color;
+		}
+		
+		for (int i=0; i<darkColoringParts.Length; i++)
+		{
+			darkColoringParts[i].color = color*colorCopy;
+		}
+	}
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+/// <summary>
+/// Shapes the Arabic text once at start and writes it to the GUIText.
+/// </summary>
+public class FixGUITextCS : MonoBehaviour {
+	
+	public string text;
+	public bool tashkeel = true;
+	public bool hinduNumbers = true;
+	
+	// Use this for initialization
+	void Start () {		
+		gameObject.GetComponent<GUIText>().text = ArabicSupport.ArabicFixer.Fix(text, tashkeel, hinduNumbers);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

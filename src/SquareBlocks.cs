@@ -1,0 +1,7 @@
+/// <summary>
+/// Holds the block type and the obstacle type of one square.
+/// </summary>
+public class SquareBlocks{
+	public SquareTypes block;
+	public SquareTypes obstacle;
+}
