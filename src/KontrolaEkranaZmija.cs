@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class KontrolaEkranaZmija : MonoBehaviour
+{
+	public GameObject[] ekrani;
+
+	public void UpaliEkran(int ekran)
+	{
+		for (int i = 0; i < ekrani.Length; i++)
+		{
+			ekrani[i].SetActive(i == ekran);
+		}
+	}
+
+	public void UgasiSve()
+	{
+		for (int i = 0; i < ekrani.Length; i++)
+		{
+			ekrani[i].SetActive(false);
+		}
+	}
+}

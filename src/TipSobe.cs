@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public enum TipSobe {
+	Dnevna,
+	Kuhinja,
+	Kupatilo,
+	Spavaca
+}
