@@ -173,6 +173,7 @@ public class NameYourPat : MonoBehaviour
 		
 		if (imeObjekta == "xDugme")
 		{
+			UgasiTastaturu();
 			if (!PlayerPrefs.HasKey("PrikazaoReward"))
 			{
 				PlayerPrefs.SetString("PrikazaoReward", "sadsa");
