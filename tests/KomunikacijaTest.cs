@@ -452,6 +452,28 @@ public class KomunikacijaTest
 	}
 
 	[Fact]
+	public void PozivnicaDodajeNovcice()
+	{
+		Host.Reset();
+		Statike();
+		PlayerPrefs.SetInt("brojKoina", 500);
+		GameObject kom = Kom();
+		KontrolaProtokaKrozEkrane k = Soba(16);
+
+		kom.SendMessage("Invajtovao", "a");
+		kom.SendMessage("Invajtovao", "a");
+		Assert.False(PlayerPrefs.HasKey("GoogleInvite"));
+		kom.SendMessage("Invajtovao", "a");
+		Assert.True(PlayerPrefs.HasKey("GoogleInvite"));
+		Novcici(800);
+
+		kom.SendMessage("UspesanGoogleInvite", "a");
+		Assert.True(k.dijalozi.dijaloziSvi[6].activeSelf);
+		Assert.Equal("+100", k.rewardText.text);
+		Novcici(900);
+	}
+
+	[Fact]
 	public void OblakPrebrojavaSnimljeneProgrese()
 	{
 		Host.Reset();
