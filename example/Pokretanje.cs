@@ -39,17 +39,18 @@ public static class Pokretanje
 		return Application.loadedLevel;
 	}
 
-	/// <summary>The first scene's persistent Komunikacija, with its five textures and its inactive loader.</summary>
-	public static GameObject NapraviKomunikaciju()
+	/// <summary>The first scene's persistent Komunikacija: its five textures (the nail ones nokti x nokti, the
+	/// makeup ones sminka x sminka), its inactive loader and the GooglePlay object it sends scores to.</summary>
+	public static GameObject NapraviKomunikaciju(int nokti = 256, int sminka = 1024)
 	{
 		GameObject go = new GameObject("Komunikacija");
 		go.SetActive(false);
 		Komunikacija kom = go.AddComponent<Komunikacija>();
-		kom.tekturaZaNokti = new Texture2D(256, 256, TextureFormat.RGB24, false);
-		kom.tekturaZaNoktiBezStikera = new Texture2D(256, 256, TextureFormat.RGB24, false);
-		kom.tekturaMaskaZaGlitter = new Texture2D(256, 256, TextureFormat.RGB24, false);
-		kom.tekturaZaSminku = new Texture2D(1024, 1024, TextureFormat.RGB24, false);
-		kom.tekturaZaSminkuGlitter = new Texture2D(1024, 1024, TextureFormat.RGB24, false);
+		kom.tekturaZaNokti = new Texture2D(nokti, nokti, TextureFormat.RGB24, false);
+		kom.tekturaZaNoktiBezStikera = new Texture2D(nokti, nokti, TextureFormat.RGB24, false);
+		kom.tekturaMaskaZaGlitter = new Texture2D(nokti, nokti, TextureFormat.RGB24, false);
+		kom.tekturaZaSminku = new Texture2D(sminka, sminka, TextureFormat.RGB24, false);
+		kom.tekturaZaSminkuGlitter = new Texture2D(sminka, sminka, TextureFormat.RGB24, false);
 		GameObject loader = new GameObject("Loader");
 		loader.SetActive(false);
 		loader.transform.parent = go.transform;
@@ -57,6 +58,9 @@ public static class Pokretanje
 		medjuScena.loader_bar = new GameObject("loader_bar").transform;
 		medjuScena.loader_bar.parent = loader.transform;
 		kom.loader = loader;
+		GameObject googlePlay = new GameObject("GooglePlay");
+		googlePlay.transform.parent = go.transform;
+		kom.saljiSkor = googlePlay.AddComponent<GPlaySkripta>();
 		go.SetActive(true);
 		return go;
 	}

@@ -21,22 +21,9 @@ public class KomunikacijaTest
 		LevelUpEkran.posleLevelUp = false;
 	}
 
-	/// <summary>The first scene's persistent Komunikacija: five textures, its loader and the GooglePlay object it scores through.</summary>
 	static GameObject Kom(int sminka = 4)
 	{
-		GameObject go = Scena.Objekat("Komunikacija", null, false);
-		Komunikacija kom = go.AddComponent<Komunikacija>();
-		Func<int, Texture2D> t = n => new Texture2D(n, n, TextureFormat.RGB24, false);
-		kom.tekturaZaNokti = t(4);
-		kom.tekturaZaNoktiBezStikera = t(4);
-		kom.tekturaMaskaZaGlitter = t(4);
-		kom.tekturaZaSminku = t(sminka);
-		kom.tekturaZaSminkuGlitter = t(sminka);
-		kom.loader = Scena.Objekat("Loader", go.transform, false);
-		kom.loader.AddComponent<MedjuScenaLoader>().loader_bar = Scena.Objekat("loader_bar", kom.loader.transform).transform;
-		kom.saljiSkor = Scena.Objekat("GooglePlay", go.transform).AddComponent<GPlaySkripta>();
-		go.SetActive(true);
-		return go;
+		return Pokretanje.NapraviKomunikaciju(4, sminka);
 	}
 
 	static GameObject[] Objekti(string ime, int broj, Transform roditelj)
