@@ -231,6 +231,8 @@ public class SpavacaSoba : MonoBehaviour
 
 	private void ProveriManikirReward()
 	{
+		if(GameObject.Find("Komunikacija") != null)
+			kom = GameObject.Find("Komunikacija").GetComponent<Komunikacija>();
 		if(kom != null && kom.ProveriManikirReward())
 		{
 			kontrolaProtokaKrozEkrane.UpaliRewardDijalog("Manikir");

@@ -49,4 +49,59 @@ public static class Scena
 		Host.Key(KeyCode.Escape);
 		Host.Frame(dt);
 	}
+
+	/// <summary>n inactive objects named ime0, ime1, ... under roditelj.</summary>
+	public static GameObject[] Niz(string ime, int n, Transform roditelj = null)
+	{
+		GameObject[] niz = new GameObject[n];
+		for (int i = 0; i < n; i++)
+		{
+			niz[i] = Objekat(ime + i, roditelj, false);
+		}
+		return niz;
+	}
+
+	/// <summary>A KontrolaZvuka with n sound sources, sound i being zvuci[i].</summary>
+	public static KontrolaZvuka Zvuci(int n)
+	{
+		GameObject go = Objekat("SoundController");
+		KontrolaZvuka kz = go.AddComponent<KontrolaZvuka>();
+		kz.zvuci = new AudioSource[n];
+		for (int i = 0; i < n; i++)
+		{
+			kz.zvuci[i] = go.AddComponent<AudioSource>();
+		}
+		return kz;
+	}
+
+	/// <summary>A room's KontrolaProtokaKrozEkrane: 3D rooms (room objects under sobe3D[0]), HUD rooms (buttons under
+	/// sobe2D[0]), full screens, dialogs, bubbles, the reward dialog and the loader, all as its code indexes them.</summary>
+	public static KontrolaProtokaKrozEkrane Tok(TipSobe soba, KontrolaAnimacija animacije, KontrolaZvuka zvuci)
+	{
+		GameObject go = Objekat("KontrolaProtokaKrozEkrane", null, false);
+		KontrolaProtokaKrozEkrane tok = go.AddComponent<KontrolaProtokaKrozEkrane>();
+		tok.aktivnaSoba = soba;
+		tok.animacije = animacije;
+		tok.kontrolaBubbles = Objekat("KontrolaBubbles").AddComponent<KontrolaBubbles>();
+		tok.kontrolaBubbles.animacije = animacije;
+		tok.kontrolaBubbles.bubbles = Niz("Bubble", 12);
+		tok.kontrolaBubbles.bubblesNovi = Niz("BubbleNovi", 12);
+		tok.fullscreenEkrani = Objekat("KontrolaFullScreenEkrana").AddComponent<KontrolaFullScreenEkrana>();
+		tok.fullscreenEkrani.ekraniFullScreen = Niz("Ekran", 21);
+		tok.dijalozi = Objekat("KontrolaDijaloga").AddComponent<KontrolaDijaloga>();
+		tok.dijalozi.dijaloziSvi = Niz("Dijalog", 31);
+		tok.dijalozi.pustiZvuk = zvuci;
+		tok.ekrani3d = Objekat("Ekrani3D").AddComponent<KontrolaEkrana3D>();
+		tok.ekrani3d.sobe3D = Niz("Soba3D", 2);
+		tok.ekrani3d.sve3D = Objekat("Sve3D");
+		tok.hudEkrani = Objekat("EkraniHUD").AddComponent<KontrolaEkranaHUD>();
+		tok.hudEkrani.sobe2D = Niz("SobaHUD", 3);
+		tok.ZajednickoZaSobe = Objekat("ZajednickoZaSobe");
+		tok.mainRoom = Objekat("MainRoom");
+		tok.mainLoader = Objekat("Loader", null, false);
+		tok.rewardText = Objekat("RewardText").AddComponent<TextMesh>();
+		tok.rewardObjekti = Niz("RewardIkona", 2);
+		go.SetActive(true);
+		return tok;
+	}
 }
