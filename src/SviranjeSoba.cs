@@ -89,6 +89,7 @@ public class SviranjeSoba : MonoBehaviour {
             AvatarAnimVeliki.gameObject.SetActive(true);
         }
         StartCoroutine("UgasiAnimator");
+        StartCoroutine("PokazivanjeStaDaSeSvira");
 
     }
 
@@ -137,8 +138,8 @@ public class SviranjeSoba : MonoBehaviour {
         listaIntova = new List<int>();
         for (int i = 0; i < brojNota2; i++)
         {
-            // Range(1, 31) gives notes 1-30.
-            int rand = UnityEngine.Random.Range(1, 31);
+            // Range(1, 17) gives notes 1-16.
+            int rand = UnityEngine.Random.Range(1, 17);
             listaIntova.Add(rand);
             PustiNotu(rand);
             yield return new WaitForSeconds(1.2f);
@@ -246,8 +247,8 @@ public class SviranjeSoba : MonoBehaviour {
 
     void ProveriTrenutnuNotu(int nota)
     {
-        // Needs listaIntova to be filled; before the first demo melody, an empty list makes this
-        // index throw.
+        // Needs listaIntova to be filled; OnEnable starts the first melody, which blocks input
+        // until it is filled.
         if (nota == listaIntova[trenutnaNota])
         {
             Debug.Log("SveJeOk: " + trenutnaNota);
