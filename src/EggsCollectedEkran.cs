@@ -252,6 +252,7 @@ public class EggsCollectedEkran : MonoBehaviour
 	//gasi/pali animaciju dugmeta
 	void AnimacijaDugmeta(string arg, int on){
 		if (on == 0) {
+			pom = arg;
 			if (GameObject.Find (pom) != null && (GameObject.Find (pom).GetComponent<Animator> () != null)) {//nadjemo ime-kanal koji se klikno
 				GameObject.Find (pom).GetComponent<Animator> ().SetBool ("dugmePritisnuto", true);
 			}

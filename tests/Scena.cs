@@ -104,4 +104,24 @@ public static class Scena
 		go.SetActive(true);
 		return tok;
 	}
+
+	/// <summary>The egg screen on go (inactive), with its reward objects and texts.</summary>
+	public static EggsCollectedEkran EkranJaja(GameObject go, KontrolaProtokaKrozEkrane tok, KontrolaZvuka zvuci, Camera hud)
+	{
+		EggsCollectedEkran ekran = go.AddComponent<EggsCollectedEkran>();
+		ekran.kontrolaProtoka = tok;
+		ekran.kojiZvuk = zvuci;
+		ekran.HudCamera = hud;
+		ekran.jajeGlavnoMat = new Material();
+		ekran.coinsReward = Objekat("CoinsReward", go.transform, false);
+		ekran.outfitReward = Objekat("OutfitReward", go.transform, false);
+		ekran.coinsText = Objekat("CoinsText", go.transform).AddComponent<TextMesh>();
+		ekran.coinsText2 = Objekat("CoinsText2", go.transform).AddComponent<TextMesh>();
+		ekran.outfitText = Objekat("OutfitText", go.transform).AddComponent<TextMesh>();
+		ekran.outfitText2 = Objekat("OutfitText2", go.transform).AddComponent<TextMesh>();
+		ekran.dressLocalization = go.AddComponent<DressUpLocalization>();
+		ekran.efekat1 = Objekat("Efekat1", go.transform, false);
+		ekran.efekat2 = Objekat("Efekat2", go.transform, false);
+		return ekran;
+	}
 }

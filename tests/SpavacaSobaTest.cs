@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The bedroom (scene 17, "0Bedroom"): lamp and sleep, potions, energy restore, the manicure reward, HUD buttons.</summary>
+/// <summary>The bedroom (scene 17, "0Bedroom"): lamp and sleep, potions, energy restore, the manicure reward, HUD buttons, eggs.</summary>
 public class SpavacaSobaTest
 {
 	GameObject komunikacija;
@@ -268,5 +268,56 @@ public class SpavacaSobaTest
 		Komunikacija.Chartboost = false;
 		Scena.Nazad();
 		Assert.True(Host.QuitCalled);
+	}
+
+	EggsCollectedEkran EkranJaja()
+	{
+		Scena.Objekat("EasterKontrola", komunikacija.transform).AddComponent<EasterKontrola>();
+		return Scena.EkranJaja(tok.fullscreenEkrani.ekraniFullScreen[20], tok, zvuci, hud);
+	}
+
+	[Fact]
+	public void JajeUSpavacojDajeNovcicePaEkranJajeta()
+	{
+		PlayerPrefs.SetInt("brojKoina", 100);
+		Napravi();
+		EggsCollectedEkran ekran = EkranJaja();
+		GameObject jaje = Predmet("EasterEggDugme3", 3f);
+		GameObject x = Scena.Dugme("xDugmeCollected", new Vector3(100f, -3f, 0f), ekran.transform);
+
+		Scena.Klik(kamera, jaje);
+		Assert.False(jaje.activeSelf);
+		Assert.True(PlayerPrefs.HasKey("OtvorioJaje3"));
+		Assert.Equal(700, PlayerPrefs.GetInt("brojKoina"));
+		Assert.True(ekran.gameObject.activeSelf);
+		Assert.Equal("EsterEggslicice/3", ekran.jajeGlavnoMat.mainTexture.name);
+		Scena.Klik(hud, x);
+		Assert.True(ekran.gameObject.activeSelf);
+
+		Host.Frames(220, 0.02f);
+		Assert.True(ekran.coinsReward.activeSelf);
+		Assert.Equal("+600", ekran.coinsText.text);
+		Scena.Klik(hud, x);
+		Assert.False(ekran.gameObject.activeSelf);
+		Assert.True(tok.hudEkrani.sobe2D[0].activeSelf);
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void JajeSaOdecomVodiUOblacenje()
+	{
+		Napravi();
+		EggsCollectedEkran ekran = EkranJaja();
+		GameObject dugme = Scena.Dugme("GoToDressUp", new Vector3(100f, -3f, 0f), ekran.transform);
+
+		Scena.Klik(kamera, Predmet("EasterEggDugme1", 3f));
+		Assert.True(PlayerPrefs.HasKey("KupljenItem4_28"));
+		Host.Frames(220, 0.02f);
+		Assert.True(ekran.outfitReward.activeSelf);
+		Assert.Equal("Tekst 324", ekran.outfitText.text);
+
+		Scena.Klik(hud, dugme);
+		Assert.Equal(3, BeetweenScenesManager.sceneToLoad);
+		Assert.True(tok.mainLoader.activeSelf);
 	}
 }

@@ -190,4 +190,32 @@ public class SviranjeSobaTest
 		klavir.gameObject.SetActive(false);
 		Assert.Equal(102, PlayerPrefs.GetInt("brojKoina"));
 	}
+
+	[Fact]
+	public void JajeUMuzickojSobiPaEkranSeZatvara()
+	{
+		PlayerPrefs.SetInt("brojKoina", 100);
+		Napravi();
+		Scena.Objekat("EasterKontrola", komunikacija.transform).AddComponent<EasterKontrola>();
+		EggsCollectedEkran ekran = Scena.EkranJaja(soba.eggEkran, null, zvuci, hud);
+		GameObject x = Scena.Dugme("xDugmeCollected", new Vector3(6f, -1.5f, 0f), ekran.transform);
+		Animator animacijaX = x.AddComponent<Animator>();
+		GameObject jaje = Scena.Dugme("EasterEggDugme7", new Vector3(6f, 0f, 0f));
+		Melodija(2);
+
+		Dodir(jaje, TouchPhase.Began);
+		Assert.False(jaje.activeSelf);
+		Assert.True(PlayerPrefs.HasKey("OtvorioJaje7"));
+		Assert.Equal(1100, PlayerPrefs.GetInt("brojKoina"));
+		Assert.True(ekran.gameObject.activeSelf);
+		Host.Frames(220, 0.02f);
+		Assert.True(ekran.coinsReward.activeSelf);
+
+		Host.MouseDown(hud.WorldToScreenPoint(x.transform.position));
+		Host.Frame(0.02f);
+		Assert.True(animacijaX.GetBool("dugmePritisnuto"));
+		Host.MouseUp(hud.WorldToScreenPoint(x.transform.position));
+		Host.Frame(0.02f);
+		Assert.False(ekran.gameObject.activeSelf);
+	}
 }
