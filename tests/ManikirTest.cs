@@ -1,0 +1,142 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class ManikirTest
+{
+	Camera kamera, hud;
+	GameObject glavni, itemi, prodavnica;
+	GameObject[] dugmad, cene;
+	KontrolaZvuka zvuk;
+	MainMenuManikir meni;
+
+	/// <summary>Scene 21 with a shelf open: the two cameras apart, the main menu, the shelf's slots "LakDugme1..n" with
+	/// their price tags (child 1 holds the price), Close, the coin holder, the coin shop (full screen 6), the coins.</summary>
+	void Salon(int brojMesta, int koini)
+	{
+		Host.Reset();
+		MainMenuManikir.tutorijalManikirAktivan = false;
+		MainMenuManikir.stanjeTutorijalaManikir = 1;
+		Komunikacija.Chartboost = false;
+		PlayerPrefs.SetInt("brojKoina", koini);
+		Scena.Objekat("CoinsController").AddComponent<CoinsKontroler>().brojKoinaText = Scena.Objekat("Koini").AddComponent<TextMesh>();
+		kamera = Scena.Kamera("Main Camera", "MainCamera");
+		hud = Scena.Kamera("HUDCamera", "Untagged", 100f);
+		zvuk = Scena.Objekat("SoundController").AddComponent<KontrolaZvuka>();
+		meni = Scena.Objekat("MainMenuManikir").AddComponent<MainMenuManikir>();
+		glavni = Scena.Objekat("GlavniMeni", null, false);
+		itemi = Scena.Objekat("Police", null, false);
+		dugmad = new GameObject[brojMesta];
+		cene = new GameObject[brojMesta];
+		for (int i = 0; i < brojMesta; i++)
+		{
+			dugmad[i] = Scena.Dugme("LakDugme" + (i + 1), new Vector3(2f * i - 2f, 0f, 0f), itemi.transform);
+			cene[i] = Scena.Objekat("Cena" + i, itemi.transform);
+			Scena.Objekat("Pozadina", cene[i].transform);
+			Scena.Objekat("Tekst", cene[i].transform).AddComponent<TextMesh>();
+		}
+		string[] imena = { "DugmeClose", "CoinsHolderDugme", "DugmeStrelicaLevo", "DugmeStrelicaDesno" };
+		for (int i = 0; i < imena.Length; i++)
+		{
+			Scena.Dugme(imena[i], new Vector3(2f * i - 3f, 3f, 0f), itemi.transform);
+		}
+		GameObject ekrani = Scena.Objekat("KontrolaFullScreenEkrana", null, false);
+		prodavnica = Scena.Objekat("6ShopZaCoinsEkran", null, false);
+		ekrani.AddComponent<KontrolaFullScreenEkrana>().ekraniFullScreen = new GameObject[] { null, null, null, null, null, null, prodavnica };
+		ekrani.SetActive(true);
+	}
+
+	/// <summary>The shelf T on the shelf object, its inspector fields set; prices per slot, the bought ones by index.</summary>
+	T Polica<T>(int[] ceneItema, params int[] kupljeni) where T : MonoBehaviour
+	{
+		T polica = itemi.AddComponent<T>();
+		dynamic d = polica;
+		d.sounds = zvuk;
+		d.HudCamera = hud;
+		d.MainCamera = kamera;
+		d.glavniMeni = glavni;
+		d.itemiMeni = itemi;
+		d.ceneLakova = cene;
+		d.menuManikir = meni;
+		System.Reflection.FieldInfo polje = typeof(T).GetField("elementi");
+		Array elementi = Array.CreateInstance(polje.FieldType.GetElementType(), ceneItema.Length);
+		for (int i = 0; i < ceneItema.Length; i++)
+		{
+			dynamic e = Activator.CreateInstance(polje.FieldType.GetElementType());
+			e.price = ceneItema[i];
+			e.bought = kupljeni.Contains(i);
+			elementi.SetValue(e, i);
+		}
+		polje.SetValue(polica, elementi);
+		return polica;
+	}
+
+	void Otvori()
+	{
+		glavni.SetActive(false);
+		itemi.SetActive(true);
+		Host.Frame(0.02f);
+	}
+
+	[Fact]
+	public void PolicaLakovaBiraKupujeIliOtvaraProdavnicu()
+	{
+		Salon(3, 300);
+		PodesiPolice police = Polica<PodesiPolice>(new[] { 0, 100, 1000 }, 0);
+		police.bojeLakova = new[] { Color.red, Color.green, Color.blue };
+		police.bojeObjekti = dugmad;
+		foreach (GameObject d in dugmad)
+		{
+			d.AddComponent<Renderer>();
+		}
+		Otvori();
+		Assert.Equal(Color.green, dugmad[1].GetComponent<Renderer>().material.color);
+		Assert.False(cene[0].activeSelf);
+		Assert.Equal("100", cene[1].GetComponentInChildren<TextMesh>().text);
+
+		Scena.Klik(kamera, dugmad[1]);
+		Assert.Equal(200, CoinsKontroler.brojKoina);
+		Assert.Equal(200, PlayerPrefs.GetInt("brojKoina"));
+		Assert.True(PlayerPrefs.HasKey("KupljenLak1"));
+		Assert.False(cene[1].activeSelf);
+		Assert.Equal("00FF00FF", PlayerPrefs.GetString("TrenutnoSelektovanaBojaLaka"));
+		Assert.True(glavni.activeSelf && !itemi.activeSelf);
+
+		Otvori();
+		Scena.Klik(kamera, dugmad[2]);
+		Assert.True(prodavnica.activeSelf);
+		Assert.Equal(200, CoinsKontroler.brojKoina);
+		Scena.Klik(kamera, dugmad[0]);
+		Assert.Equal(0, PlayerPrefs.GetInt("TrenutnoSelektovanIndexLaka"));
+		Assert.Equal("FF0000FF", PlayerPrefs.GetString("TrenutnoSelektovanaBojaLaka"));
+		Assert.Empty(Host.Errors);
+	}
+	[Fact]
+	public void PolicaReagujeSamoNaBrzDodirIstogDugmeta()
+	{
+		Salon(2, 300);
+		PodesiPolice police = Polica<PodesiPolice>(new[] { 100, 100 });
+		police.bojeLakova = new Color[2];
+		police.bojeObjekti = new GameObject[0];
+		Otvori();
+		Host.MouseDown(kamera.WorldToScreenPoint(dugmad[0].transform.position));
+		Host.Frames(3, 0.1f);
+		Host.MouseUp(kamera.WorldToScreenPoint(dugmad[0].transform.position));
+		Host.Frame(0.02f);
+		Host.MouseDown(kamera.WorldToScreenPoint(dugmad[0].transform.position));
+		Host.Frame(0.02f);
+		Host.MouseUp(kamera.WorldToScreenPoint(dugmad[1].transform.position));
+		Host.Frame(0.02f);
+		Assert.Equal(300, CoinsKontroler.brojKoina);
+		Assert.True(itemi.activeSelf);
+
+		Scena.Klik(kamera, GameObject.Find("CoinsHolderDugme"));
+		Assert.True(prodavnica.activeSelf);
+		Scena.Klik(kamera, GameObject.Find("DugmeClose"));
+		Assert.True(glavni.activeSelf && !itemi.activeSelf);
+		Assert.Empty(Host.Errors);
+	}
+}
