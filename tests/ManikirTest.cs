@@ -139,4 +139,71 @@ public class ManikirTest
 		Assert.True(glavni.activeSelf && !itemi.activeSelf);
 		Assert.Empty(Host.Errors);
 	}
+	/// <summary>The engine's prefab at the path: a root holding T, built inactive by the caller and registered when done.</summary>
+	GameObject Prefab(string putanja)
+	{
+		GameObject prefab = Scena.Objekat(putanja.Substring(putanja.LastIndexOf('/') + 1), null, false);
+		Host.RegisterPrefab(putanja, prefab);
+		return prefab;
+	}
+
+	[Fact]
+	public void PolicaPrstenjaPraviDrzaceIKupujePrsten()
+	{
+		Salon(4, 300);
+		GameObject prefab = Prefab("ResourcesManikir/Rings/HolderPrstenjePrefab");
+		PodesiPrstenPojedinacan modeli = prefab.AddComponent<PodesiPrstenPojedinacan>();
+		modeli.prstenje = new GameObject[3];
+		modeli.deloviBoje = new GameObject[3];
+		for (int i = 0; i < 3; i++)
+		{
+			modeli.prstenje[i] = Scena.Objekat("Model" + i, prefab.transform, false);
+			modeli.deloviBoje[i] = Scena.Objekat("Boja", modeli.prstenje[i].transform);
+			modeli.deloviBoje[i].AddComponent<Renderer>();
+		}
+		prefab.SetActive(true);
+		PodesiPrstenje prstenje = Polica<PodesiPrstenje>(new[] { 0, 100, 100, 100 }, 0);
+		prstenje.bojePrstenja = new[] { Color.red, Color.green, Color.blue, Color.white };
+		prstenje.drzaciPrstenja = dugmad.Select(d => d.transform).ToArray();
+		Otvori();
+		PodesiPrstenPojedinacan cetvrti = dugmad[3].GetComponentInChildren<PodesiPrstenPojedinacan>();
+		Assert.True(cetvrti.prstenje[0].activeSelf && !cetvrti.prstenje[1].activeSelf);
+		Assert.Equal(Color.white, cetvrti.deloviBoje[0].GetComponent<Renderer>().material.color);
+
+		Scena.Klik(kamera, dugmad[2]);
+		Assert.Equal(200, PlayerPrefs.GetInt("brojKoina"));
+		Assert.True(PlayerPrefs.HasKey("KupljenPrsten2"));
+		Assert.Equal("0000FFFF", PlayerPrefs.GetString("TrenutnoSelektovanaBojaPrstena"));
+		Assert.Equal(2, PlayerPrefs.GetInt("TrenutnoSelektovanIndexPrstena"));
+		Assert.True(glavni.activeSelf);
+		Assert.Empty(Host.Errors);
+	}
+	[Fact]
+	public void PolicaStikeraPraviIkoneKupujeINazadSklanjaReklamu()
+	{
+		Salon(2, 300);
+		Komunikacija.enableNativeInterstitial = false;
+		Pokretanje.NapraviKomunikaciju();
+		GameObject prefab = Prefab("ResourcesManikir/Stickers/StikerManikir");
+		Scena.Objekat("Ikona", Scena.Objekat("Okvir", prefab.transform).transform).AddComponent<SpriteRenderer>();
+		prefab.SetActive(true);
+		PodesiStikeri stikeri = Polica<PodesiStikeri>(new[] { 0, 100 });
+		stikeri.drzaciStikera = dugmad.Select(d => d.transform).ToArray();
+		Otvori();
+		Assert.Equal("ResourcesManikir/Stickers/1", dugmad[1].GetComponentInChildren<SpriteRenderer>().sprite.name);
+
+		Scena.Klik(kamera, dugmad[1]);
+		Assert.Equal(200, CoinsKontroler.brojKoina);
+		Assert.True(PlayerPrefs.HasKey("KupljenStiker1"));
+		Assert.Equal(1, PlayerPrefs.GetInt("TrenutnoSelektovanIndexStikera"));
+
+		Otvori();
+		Komunikacija.Chartboost = true;
+		AndroidJavaObject.Calls.Clear();
+		Scena.Klik(kamera, dugmad[0]);
+		Scena.Nazad();
+		Assert.Equal("SkloniChartboost", AndroidJavaObject.Calls.Single().Method);
+		Assert.True(itemi.activeSelf);
+		Assert.Empty(Host.Errors);
+	}
 }
