@@ -206,4 +206,82 @@ public class ManikirTest
 		Assert.True(itemi.activeSelf);
 		Assert.Empty(Host.Errors);
 	}
+	/// <summary>The shelf's scroll view under the shelf: its content and three page dots.</summary>
+	SliderLakovi Slider(out RectTransform sadrzaj, out GameObject[] tacke)
+	{
+		GameObject go = Scena.Objekat("Slider", itemi.transform, false);
+		sadrzaj = (RectTransform)Host.CreateUI("Content").transform;
+		go.AddComponent<ScrollRect>().content = sadrzaj;
+		SliderLakovi slider = go.AddComponent<SliderLakovi>();
+		slider.rectScroll = go.GetComponent<ScrollRect>();
+		slider.tackiceStanja = tacke = new[] { Scena.Objekat("Tacka0"), Scena.Objekat("Tacka1"), Scena.Objekat("Tacka2") };
+		go.SetActive(true);
+		return slider;
+	}
+
+	[Fact]
+	public void TutorijalPustaSamoPrviLakIPokazujeRukuKoraka()
+	{
+		Salon(2, 300);
+		MainMenuManikir.tutorijalManikirAktivan = true;
+		PodesiPolice police = Polica<PodesiPolice>(new[] { 0, 0 }, 0, 1);
+		police.bojeLakova = new Color[2];
+		police.bojeObjekti = new GameObject[0];
+		RectTransform sadrzaj;
+		GameObject[] tacke;
+		police.lakoviSlider = Slider(out sadrzaj, out tacke);
+		GameObject ruke = Scena.Objekat("Ruke", null, false);
+		PodesiRukeManikir rukeManikir = ruke.AddComponent<PodesiRukeManikir>();
+		rukeManikir.sveRuke = new[] { Scena.Objekat("Ruka0").transform, Scena.Objekat("Ruka1").transform, Scena.Objekat("Ruka2").transform };
+		ruke.SetActive(true);
+		Otvori();
+		Assert.False(police.lakoviSlider.rectScroll.horizontal);
+		Scena.Klik(kamera, dugmad[1]);
+		Scena.Klik(kamera, GameObject.Find("DugmeStrelicaDesno"));
+		Scena.Klik(kamera, GameObject.Find("DugmeClose"));
+		Host.Frames(80, 0.02f);
+		Assert.True(itemi.activeSelf);
+		Assert.False(PlayerPrefs.HasKey("TrenutnoSelektovanIndexLaka"));
+		Assert.Equal(-300f, sadrzaj.localPosition.x);
+		Assert.True(rukeManikir.sveRuke[0].gameObject.activeSelf);
+
+		Scena.Klik(kamera, dugmad[0]);
+		Assert.Equal(2, MainMenuManikir.stanjeTutorijalaManikir);
+		Assert.Equal(0, PlayerPrefs.GetInt("TrenutnoSelektovanIndexLaka", -1));
+		Assert.True(glavni.activeSelf);
+		Assert.True(rukeManikir.sveRuke[1].gameObject.activeSelf && !rukeManikir.sveRuke[0].gameObject.activeSelf);
+
+		MainMenuManikir.stanjeTutorijalaManikir = 3;
+		Otvori();
+		Scena.Klik(kamera, dugmad[0]);
+		Assert.False(MainMenuManikir.tutorijalManikirAktivan);
+		Assert.DoesNotContain(rukeManikir.sveRuke, r => r.gameObject.activeSelf);
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void SliderStajeNaStraniciPrevlakaIliStreliceIPaliTacku()
+	{
+		Salon(1, 0);
+		PodesiPolice police = Polica<PodesiPolice>(new[] { 0 });
+		police.bojeLakova = new Color[1];
+		police.bojeObjekti = new GameObject[0];
+		RectTransform sadrzaj;
+		GameObject[] tacke;
+		SliderLakovi slider = police.lakoviSlider = Slider(out sadrzaj, out tacke);
+		Otvori();
+		Host.MouseDown(new Vector3(640f, 100f, 0f));
+		Host.Frame(0.02f);
+		slider.SendMessage("ValueOfScroolChanged", new Vector2(1f, 0f));
+		Host.MouseUp(new Vector3(100f, 100f, 0f));
+		Host.Frames(80, 0.02f);
+		Assert.Equal(-975f, sadrzaj.localPosition.x);
+		Assert.True(tacke[1].activeSelf && !tacke[0].activeSelf && !tacke[2].activeSelf);
+
+		Scena.Klik(kamera, GameObject.Find("DugmeStrelicaDesno"));
+		Host.Frames(80, 0.02f);
+		Assert.Equal(-1650f, sadrzaj.localPosition.x);
+		Assert.True(tacke[2].activeSelf && !tacke[1].activeSelf);
+		Assert.Empty(Host.Errors);
+	}
 }
