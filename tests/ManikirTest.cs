@@ -284,4 +284,53 @@ public class ManikirTest
 		Assert.True(tacke[2].activeSelf && !tacke[1].activeSelf);
 		Assert.Empty(Host.Errors);
 	}
+	/// <summary>A salon dialog on the HUD with its OK and X buttons; the first one opens ekran2 when it closes.</summary>
+	GameObject Dijalog(string ime, GameObject ekran2)
+	{
+		GameObject go = Scena.Objekat(ime, null, false);
+		Scena.Dugme("OKDugme", new Vector3(100f, -2f, 0f), go.transform);
+		Scena.Dugme("xDugme", new Vector3(102f, 2f, 0f), go.transform);
+		NailSaloonDialog1 dijalog = go.AddComponent<NailSaloonDialog1>();
+		dijalog.HudCamera = hud;
+		dijalog.kojiZvuk = zvuk;
+		dijalog.ekran2 = ekran2;
+		dijalog.isDialog2 = ekran2 == null;
+		return go;
+	}
+
+	[Fact]
+	public void DijalogSalonaJednomIPosleKupovineNagrada()
+	{
+		Salon(0, 300);
+		GameObject drugi = Dijalog("NailSaloonDialog2", null);
+		GameObject prvi = Dijalog("NailSaloonDialog1", drugi);
+		prvi.SetActive(true);
+		Host.Frame(0.02f);
+		Scena.Nazad();
+		Assert.True(!prvi.activeSelf && drugi.activeSelf);
+		Scena.Klik(hud, GameObject.Find("OKDugme"));
+		Assert.False(drugi.activeSelf);
+		GameObject opet = Dijalog("NailSaloonDialog1", Scena.Objekat("Drugi", null, false));
+		opet.SetActive(true);
+		Host.Frame(0.02f);
+		Assert.False(opet.activeSelf);
+
+		GameObject komunikacija = Pokretanje.NapraviKomunikaciju();
+		ManikirProtok protok = Scena.Objekat("KontrolaProtokaKrozEkrane").AddComponent<ManikirProtok>();
+		protok.dialogPosleFullGame = Scena.Objekat("PosleFullGame", null, false);
+		protok.dialogPosleCoins = Scena.Objekat("PosleKoina", null, false);
+		protok.rewardText = Scena.Objekat("Nagrada").AddComponent<TextMesh>();
+		komunikacija.SendMessage("KupioInApp", "PileOfCoins");
+		Assert.Equal("1300", GameObject.Find("Koini").GetComponent<TextMesh>().text);
+		Assert.True(protok.dialogPosleCoins.activeSelf);
+		Assert.Equal("+1000", protok.rewardText.text);
+		komunikacija.SendMessage("UspesanGoogleInvite", "sss");
+		Assert.Equal("+100", protok.rewardText.text);
+		Assert.Equal(1400, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal(1400, CoinsKontroler.brojKoina);
+		komunikacija.SendMessage("KupioInApp", "InAppFullGame");
+		Assert.True(protok.dialogPosleFullGame.activeSelf);
+		Assert.Equal("31400", GameObject.Find("Koini").GetComponent<TextMesh>().text);
+		Assert.Empty(Host.Errors);
+	}
 }
