@@ -333,4 +333,43 @@ public class ManikirTest
 		Assert.Equal("31400", GameObject.Find("Koini").GetComponent<TextMesh>().text);
 		Assert.Empty(Host.Errors);
 	}
+	[Fact]
+	public void SalonNaPocetkuStavljaPrstenjeKrznoIRam()
+	{
+		Host.Reset();
+		Host.ScreenSize(1080, 1920);
+		PlayerPrefs.SetInt("PostavljenNaPrst1", 2);
+		PlayerPrefs.SetString("PostavljenaBojaNaPrst1", "FF0000FF");
+		PlayerPrefs.SetInt("PostavljenNaPrst2", 0);
+		PlayerPrefs.SetInt("characterActive1", 2);
+		GameObject ruka = Scena.Objekat("Ruka", null, false);
+		SetTheRings prsti = ruka.AddComponent<SetTheRings>();
+		GameObject[][] tipovi = new GameObject[3][];
+		for (int t = 0; t < 3; t++)
+		{
+			tipovi[t] = new GameObject[3];
+			for (int i = 0; i < 3; i++)
+			{
+				tipovi[t][i] = Scena.Objekat("Prsten" + t + i, ruka.transform);
+				Scena.Objekat("Kamen", tipovi[t][i].transform).AddComponent<Renderer>();
+			}
+		}
+		prsti.srcePrstenje = tipovi[0];
+		prsti.dijamantPrstenje = tipovi[1];
+		prsti.zlatnoPrstenje = tipovi[2];
+		PodesiMaterijaleManikir krzno = ruka.AddComponent<PodesiMaterijaleManikir>();
+		krzno.rukaMat = new Material();
+		PodesiRam ram = ruka.AddComponent<PodesiRam>();
+		ram.levaStranaRam = Scena.Objekat("Levo").transform;
+		ram.desnaStranaRam = Scena.Objekat("Desno").transform;
+		ruka.SetActive(true);
+		Host.Frame(0.02f);
+		Assert.Equal(new[] { false, false, true, false, false, false, false, true, false }, tipovi.SelectMany(t => t).Select(p => p.activeSelf));
+		Assert.Equal(Color.red, tipovi[2][1].GetComponentInChildren<Renderer>().material.color);
+		Assert.Equal(Color.white, tipovi[0][2].GetComponentInChildren<Renderer>().material.color);
+		Assert.Equal("DressUp/Furs/Adult/adultFur2", krzno.rukaMat.mainTexture.name);
+		Assert.Equal(1.299f, ram.desnaStranaRam.localPosition.x, 3);
+		Assert.Equal(-1.299f, ram.levaStranaRam.localPosition.x, 3);
+		Assert.Empty(Host.Errors);
+	}
 }
