@@ -5,8 +5,8 @@ using UnityEngine;
 /// </summary>
 public class KontrolaKamereManikir : MonoBehaviour {
 
-	private bool poziranje;
-	private int stanjePoziranja;
+	public bool poziranje;
+	public int stanjePoziranja;
 
 	public void UpalioPoziranje(){
 		poziranje = true;

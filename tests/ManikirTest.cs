@@ -183,7 +183,7 @@ public class ManikirTest
 	{
 		Salon(2, 300);
 		Komunikacija.enableNativeInterstitial = false;
-		Pokretanje.NapraviKomunikaciju();
+		Scena.Komunikacija();
 		GameObject prefab = Prefab("ResourcesManikir/Stickers/StikerManikir");
 		Scena.Objekat("Ikona", Scena.Objekat("Okvir", prefab.transform).transform).AddComponent<SpriteRenderer>();
 		prefab.SetActive(true);
@@ -315,7 +315,7 @@ public class ManikirTest
 		Host.Frame(0.02f);
 		Assert.False(opet.activeSelf);
 
-		GameObject komunikacija = Pokretanje.NapraviKomunikaciju();
+		GameObject komunikacija = Scena.Komunikacija();
 		ManikirProtok protok = Scena.Objekat("KontrolaProtokaKrozEkrane").AddComponent<ManikirProtok>();
 		protok.dialogPosleFullGame = Scena.Objekat("PosleFullGame", null, false);
 		protok.dialogPosleCoins = Scena.Objekat("PosleKoina", null, false);
@@ -371,5 +371,69 @@ public class ManikirTest
 		Assert.Equal(1.299f, ram.desnaStranaRam.localPosition.x, 3);
 		Assert.Equal(-1.299f, ram.levaStranaRam.localPosition.x, 3);
 		Assert.Empty(Host.Errors);
+	}
+	/// <summary>The pose screen (inactive) with its 3D buttons, the manicure camera on the main camera, Komunikacija.</summary>
+	PoziranjeEkran Poziranje()
+	{
+		Salon(0, 0);
+		Komunikacija.enableNativeInterstitial = false;
+		ScreenShotKontroler.odnosShareSlika = 0f;
+		Scena.Komunikacija();
+		GameObject go = Scena.Objekat("PoziranjeEkran", null, false);
+		string[] imena = { "StanjeDugme1", "StanjeDugme2", "StanjeDugme3", "NextDugme", "BackDugme" };
+		for (int i = 0; i < imena.Length; i++)
+		{
+			Scena.Dugme(imena[i], new Vector3(2f * i - 4f, -3f, 0f), go.transform);
+		}
+		PoziranjeEkran poza = go.AddComponent<PoziranjeEkran>();
+		poza.sounds = zvuk;
+		poza.kontrolaKamere = kamera.gameObject.AddComponent<KontrolaKamereManikir>();
+		poza.HudCamera = hud;
+		poza.MainCamera = kamera;
+		poza.strelica = Scena.Objekat("Strelica", null, false);
+		poza.glavniMeni = glavni;
+		poza.slika = Scena.Objekat("Slika");
+		poza.SlikanaSlika1 = new Material();
+		poza.UgasiObjekat = Scena.Objekat("Hud");
+		poza.shareSlikeEkran = Scena.Objekat("ShareEkran", null, false);
+		go.SetActive(true);
+		return poza;
+	}
+
+	[Fact]
+	public void PoziranjeBiraPozuISlikaZaDeljenje()
+	{
+		PoziranjeEkran poza = Poziranje();
+		File.WriteAllBytes(Application.persistentDataPath + "/EmmaTheCat/Photo01.png", new byte[0]);
+		Assert.True(poza.kontrolaKamere.poziranje && poza.strelica.activeSelf);
+		Scena.Klik(kamera, GameObject.Find("StanjeDugme2"));
+		Assert.Equal(1, poza.kontrolaKamere.stanjePoziranja);
+
+		Scena.Klik(kamera, GameObject.Find("NextDugme"));
+		Host.Frames(30, 0.02f);
+		string putanja = Application.persistentDataPath + "/EmmaTheCat/Photo02.png";
+		Assert.True(File.Exists(putanja));
+		Assert.Equal(2, PlayerPrefs.GetInt("brojka"));
+		Assert.Contains(AndroidJavaObject.Calls, c => c.Method == "OsveziGaleriju" && (string)c.Args[0] == putanja);
+		Assert.Equal(1280, poza.SlikanaSlika1.mainTexture.width);
+		Assert.Equal(1280f / 720f, ScreenShotKontroler.odnosShareSlika);
+		Assert.Equal(6f * 1280f / 720f, poza.slika.transform.localScale.x, 4);
+		Assert.True(poza.shareSlikeEkran.activeSelf && poza.UgasiObjekat.activeSelf && !poza.gameObject.activeSelf);
+		Assert.False(poza.kontrolaKamere.poziranje);
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void NazadSaPoziranjaPrvoSklanjaReklamuPaVracaMeni()
+	{
+		PoziranjeEkran poza = Poziranje();
+		Komunikacija.Chartboost = true;
+		Scena.Nazad();
+		Assert.Contains(AndroidJavaObject.Calls, c => c.Method == "SkloniChartboost");
+		Assert.True(poza.gameObject.activeSelf);
+		Komunikacija.Chartboost = false;
+		Scena.Nazad();
+		Assert.True(glavni.activeSelf && !poza.gameObject.activeSelf);
+		Assert.False(poza.kontrolaKamere.poziranje);
 	}
 }

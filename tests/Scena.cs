@@ -49,4 +49,18 @@ public static class Scena
 		Host.Key(KeyCode.Escape);
 		Host.Frame(dt);
 	}
+	/// <summary>The persistent Komunikacija as the first scene holds it, its five textures small (the start's are slow to encode), started.</summary>
+	public static GameObject Komunikacija()
+	{
+		GameObject go = Objekat("Komunikacija", null, false);
+		global::Komunikacija kom = go.AddComponent<global::Komunikacija>();
+		kom.tekturaZaNokti = new Texture2D(4, 4);
+		kom.tekturaZaNoktiBezStikera = new Texture2D(4, 4);
+		kom.tekturaMaskaZaGlitter = new Texture2D(4, 4);
+		kom.tekturaZaSminku = new Texture2D(4, 4);
+		kom.tekturaZaSminkuGlitter = new Texture2D(4, 4);
+		go.SetActive(true);
+		Host.Frame(0.02f);
+		return go;
+	}
 }
