@@ -49,7 +49,7 @@ public static class Scena
 		Host.Key(KeyCode.Escape);
 		Host.Frame(dt);
 	}
-	/// <summary>The persistent Komunikacija as the first scene holds it, its five textures small (the start's are slow to encode), started.</summary>
+	/// <summary>The persistent Komunikacija, started; its textures small, so fast to encode.</summary>
 	public static GameObject Komunikacija()
 	{
 		GameObject go = Objekat("Komunikacija", null, false);
