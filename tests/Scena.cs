@@ -124,4 +124,12 @@ public static class Scena
 		ekran.efekat2 = Objekat("Efekat2", go.transform, false);
 		return ekran;
 	}
+
+	/// <summary>The persistent Komunikacija as the start builds it, started; its textures small, so fast to encode.</summary>
+	public static GameObject Komunikacija()
+	{
+		GameObject go = Pokretanje.NapraviKomunikaciju(4, 4);
+		Host.Frame(0.02f);
+		return go;
+	}
 }
