@@ -21,13 +21,7 @@ public static class Pokretanje
 	/// <summary>One launch: returns the scene that scene 1 loaded.</summary>
 	public static int Pokreni(string jezik)
 	{
-		Host.OnSceneLoad = n =>
-		{
-			if (n == 1)
-			{
-				new GameObject("MedjuScena").AddComponent<BeetweenScenesManager>();
-			}
-		};
+		Host.OnSceneLoad = NapraviScenu;
 		GameObject komunikacija = NapraviKomunikaciju();
 		Host.Frame(0.02f);
 		komunikacija.SendMessage("PodesiJezik", jezik);
@@ -37,6 +31,15 @@ public static class Pokretanje
 			Host.Frame(0.02f);
 		}
 		return Application.loadedLevel;
+	}
+
+	/// <summary>What a loaded scene holds that the start builds: scene 1's loader.</summary>
+	public static void NapraviScenu(int scena)
+	{
+		if (scena == 1)
+		{
+			new GameObject("MedjuScena").AddComponent<BeetweenScenesManager>();
+		}
 	}
 
 	/// <summary>The first scene's persistent Komunikacija: its five textures (the nail ones nokti x nokti, the

@@ -16,21 +16,8 @@ public class GodineEkranTest
 		Komunikacija.test = false;
 		BeetweenScenesManager.firstLoader = false;
 		BeetweenScenesManager.sceneToLoad = 0;
-		GameObject kom = Scena.Objekat("Komunikacija", null, false);
-		Komunikacija k = kom.AddComponent<Komunikacija>();
-		k.tekturaZaNokti = new Texture2D(2, 2);
-		k.tekturaZaNoktiBezStikera = new Texture2D(2, 2);
-		k.tekturaMaskaZaGlitter = new Texture2D(2, 2);
-		k.tekturaZaSminku = new Texture2D(2, 2);
-		k.tekturaZaSminkuGlitter = new Texture2D(2, 2);
-		kom.SetActive(true);
-		Host.OnSceneLoad = n =>
-		{
-			if (n == 1)
-			{
-				new GameObject("MedjuScena").AddComponent<BeetweenScenesManager>();
-			}
-		};
+		Pokretanje.NapraviKomunikaciju(2, 2);
+		Host.OnSceneLoad = Pokretanje.NapraviScenu;
 		kamera = Scena.Kamera("HudCamera", "Untagged");
 		GameObject go = Scena.Objekat("GodineEkran", null, false);
 		ekran = go.AddComponent<GodineEkran>();

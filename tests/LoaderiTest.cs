@@ -6,7 +6,7 @@ public class LoaderiTest
 	/// <summary>The leaving scene's loader with its "splash 1"; scene 1 holds the BeetweenScenesManager.</summary>
 	static GameObject Loader(out SpriteRenderer splash)
 	{
-		Host.OnSceneLoad = n => { if (n == 1) new GameObject("MedjuScena").AddComponent<BeetweenScenesManager>(); };
+		Host.OnSceneLoad = Pokretanje.NapraviScenu;
 		GameObject go = Scena.Objekat("Loader", null, false);
 		splash = Scena.Objekat("splash 1", go.transform).AddComponent<SpriteRenderer>();
 		return go;

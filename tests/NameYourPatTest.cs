@@ -14,13 +14,7 @@ public class NameYourPatTest
 		Komunikacija.Chartboost = false;
 		BeetweenScenesManager.sceneToLoad = 0;
 		MedjuScenaLoader.sceneForLoadMedjuscena = 1;
-		Host.OnSceneLoad = n =>
-		{
-			if (n == 1)
-			{
-				new GameObject("MedjuScena").AddComponent<BeetweenScenesManager>();
-			}
-		};
+		Host.OnSceneLoad = Pokretanje.NapraviScenu;
 		kamera = Scena.Kamera("HudCamera", "Untagged");
 		GameObject go = Scena.Objekat("NameYourPet", null, false);
 		ekran = go.AddComponent<NameYourPat>();
