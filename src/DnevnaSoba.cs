@@ -876,7 +876,7 @@ public class DnevnaSoba : MonoBehaviour {
 				kontrolaProtokaKrozEkrane.UpaliToTiredDijalog();
 			}
 		}else if(imeObjekta == "KlavirSobaDugme"){
-			animacije.UgasiSlushanje();
+			kontrolaProtokaKrozEkrane.UpaliKlavirSobu();
 		}else if(imeObjekta == "PotionsDugme"){
 			kontrolaProtokaKrozEkrane.UpaliFrizider();
 		}
