@@ -47,4 +47,66 @@ public class KontrolaProtokaTest
 		}
 		Assert.Equal(new[] { 24, 24, 24 }, new[] { CharacterDressUpInterface.dressOtvorenIz, MainMenuManikir.otverenManikirIzScene, TexturePainter.usaoUSminkanjeIzKojeScene });
 	}
+
+	[Fact]
+	public void EkranIDijalogSePrikazujuSamiAZvuciStajuPosle02s()
+	{
+		Host.Reset();
+		DnevnaSobaScena.ResetujStatike();
+		DnevnaSobaScena s = DnevnaSobaScena.Ucitaj(24);
+		s.protok.SendMessage("UpaliBubble", 0);
+		s.Tapni("SettingsDugme");
+		Assert.Equal(new[] { s.ekrani[0] }, s.ekrani.Where(e => e.activeSelf));
+		Assert.False(s.bubbles[0].activeSelf);
+		Assert.False(s.sobe2D[0].activeInHierarchy);
+		s.zvuci[5].Play();
+		s.protok.SendMessage("UpaliVolumeDijalog");
+		Assert.Equal(new[] { s.dijalozi[8] }, s.dijalozi.Where(d => d.activeSelf));
+		Host.Frame(0.15f);
+		Assert.True(s.zvuci[5].isPlaying);
+		Host.Frame(0.1f);
+		Assert.False(s.zvuci[5].isPlaying);
+	}
+
+	[Fact]
+	public void ZatvaranjeDijalogaVracaVremeIPustaRadostPaIdle()
+	{
+		Host.Reset();
+		DnevnaSobaScena.ResetujStatike();
+		DnevnaSobaScena s = DnevnaSobaScena.Ucitaj(24);
+		GameObject dijalozi = GameObject.Find("KontrolaDijaloga");
+		s.zvuci[5].Play();
+		s.protok.SendMessage("UpaliRewardDijalog", "Manikir");
+		Host.Frames(20, 0.02f);
+		Assert.True(s.zvuci[5].isPlaying);
+		Time.timeScale = 0f;
+		dijalozi.SendMessage("UgasiDijaloge");
+		Assert.Equal(1f, Time.timeScale);
+		Assert.Equal(-1, s.Dijalog);
+		Assert.Equal(s.ka.animManikir, s.Animacija);
+		s.protok.SendMessage("UpaliFrizider");
+		dijalozi.SendMessage("UgasiDijaloge");
+		Assert.Equal(s.ka.animManikir, s.Animacija);
+		s.protok.SendMessage("UpaliNotEnoughCoinsDijalog");
+		dijalozi.SendMessage("UgasiDijaloge");
+		Assert.Equal(0, s.Animacija);
+	}
+
+	[Fact]
+	public void HudI3DSobaPrateIzabranuSobu()
+	{
+		Host.Reset();
+		DnevnaSobaScena.ResetujStatike();
+		DnevnaSobaScena s = DnevnaSobaScena.Ucitaj(24);
+		s.Tapni("DecorDugme");
+		Assert.Equal(new[] { false, true, false }, s.sobe2D.Select(h => h.activeSelf));
+		Assert.False(s.sve3D.activeSelf || s.zajednicko.activeSelf);
+		s.protok.SendMessage("UpaliSlikanjeKameromSobu");
+		Assert.Equal(new[] { false, false, true }, s.sobe2D.Select(h => h.activeSelf));
+		Assert.Equal(new[] { false, true }, s.sobe3D.Select(h => h.activeSelf));
+		Assert.True(s.sve3D.activeSelf);
+		s.protok.SendMessage("UpaliPrethodnuSobu");
+		Assert.Equal(new[] { true, false, false }, s.sobe2D.Select(h => h.activeSelf));
+		Assert.True(s.sobe3D[0].activeSelf && s.zajednicko.activeSelf);
+	}
 }
