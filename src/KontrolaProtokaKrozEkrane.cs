@@ -747,10 +747,10 @@ public class KontrolaProtokaKrozEkrane : MonoBehaviour
             rewardObjekti[0].SetActive(false);
             rewardObjekti[1].SetActive(true);
             rewardText.text = "+1";
-            // The potion counts are stored as a four-slot array, and slot 0 is increased by one.
+            // The potion counts are stored as a four-slot array, and slot 2, the energy potion the bedroom shows, is increased by one.
             // If nothing is saved yet, four zeros are returned.
             int[] arrP = PlayerPrefsX.GetIntArray("kolicinaNamirnicaPotions", 0, 4);
-            arrP[0] += 1;
+            arrP[2] += 1;
             PlayerPrefsX.SetIntArray("kolicinaNamirnicaPotions", arrP);
             // The bedroom script is refreshed only when it is assigned and the bedroom is the
             // active room.

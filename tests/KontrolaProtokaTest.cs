@@ -109,4 +109,56 @@ public class KontrolaProtokaTest
 		Assert.Equal(new[] { true, false, false }, s.sobe2D.Select(h => h.activeSelf));
 		Assert.True(s.sobe3D[0].activeSelf && s.zajednicko.activeSelf);
 	}
+
+	[Fact]
+	public void NagradaZaVideoPrikazujeIDodajeKoine()
+	{
+		Host.Reset();
+		DnevnaSobaScena.ResetujStatike();
+		PlayerPrefs.SetInt("brojKoina", 500);
+		DnevnaSobaScena s = DnevnaSobaScena.Ucitaj(24);
+		s.protok.SendMessage("UpaliRewardDijalog", "Video");
+		Assert.Equal(6, s.Dijalog);
+		Assert.Equal("+" + Komunikacija.dobitakVideo, s.rewardText.text);
+		Assert.True(s.ikone[0].activeSelf && !s.ikone[1].activeSelf);
+		Assert.Equal(500 + Komunikacija.dobitakVideo, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal(500 + Komunikacija.dobitakVideo, CoinsKontroler.brojKoina);
+	}
+
+	[Fact]
+	public void SvakiIzvorNagradeDajeSvojIznosAOdecaSvojuOdecu()
+	{
+		Host.Reset();
+		DnevnaSobaScena.ResetujStatike();
+		DnevnaSobaScena s = DnevnaSobaScena.Ucitaj(24);
+		string[] izvori = { "Invite", "notif", "Manikir", "poklon0", "poklon2", "poklon3", "poklon4", "poklon6", "poklon7", "poklon8", "poklon9", "poklon11", "poklon12", "poklon13", "poklon14", "poklon15", "poklon16" };
+		int[] iznosi = { 100, 500, 50, 400, 200, 250, 300, 300, 350, 400, 450, 400, 450, 500, 550, 600, 600 };
+		int ukupno = 0;
+		for (int i = 0; i < izvori.Length; i++)
+		{
+			s.protok.SendMessage("UpaliRewardDijalog", izvori[i]);
+			ukupno += iznosi[i];
+			Assert.Equal("+" + iznosi[i], s.rewardText.text);
+			Assert.Equal(ukupno, PlayerPrefs.GetInt("brojKoina"));
+			Assert.Equal(ukupno, CoinsKontroler.brojKoina);
+		}
+		s.protok.SendMessage("UpaliRewardOdecaDijalog", 2);
+		Assert.Equal(28, s.Dijalog);
+		Assert.Equal(new[] { false, false, true, false }, s.odeca.Select(o => o.activeSelf));
+	}
+
+	[Fact]
+	public void NapitakIzVideaSpavacaSobaPokazujeOdmah()
+	{
+		Host.Reset();
+		DnevnaSobaScena.ResetujStatike();
+		DnevnaSobaScena s = DnevnaSobaScena.Ucitaj(17);
+		Assert.Equal("0", s.potioni.text);
+		s.protok.SendMessage("UpaliRewardDijalog", "PotionVideo");
+		Assert.Equal("+1", s.rewardText.text);
+		Assert.True(s.ikone[1].activeSelf && !s.ikone[0].activeSelf);
+		Assert.Equal("1", s.potioni.text);
+		Assert.Equal(new[] { 0, 0, 1, 0 }, PlayerPrefsX.GetIntArray("kolicinaNamirnicaPotions", 0, 4));
+		Assert.Empty(Host.Errors);
+	}
 }
