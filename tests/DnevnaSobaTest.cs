@@ -1,0 +1,82 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class DnevnaSobaTest
+{
+	public DnevnaSobaTest()
+	{
+		Host.Reset();
+		Soba.ResetujStatike();
+	}
+
+	static void Cekaj(int frejmova)
+	{
+		Host.Frames(frejmova, 0.02f);
+	}
+
+	static void Svajp(Soba s, float odX, float doX)
+	{
+		Host.MouseDown(s.kamera.WorldToScreenPoint(new Vector3(odX, -4.2f, 0f)));
+		Host.Frame(0.02f);
+		Host.MouseMove(s.kamera.WorldToScreenPoint(new Vector3(doX, -4.2f, 0f)));
+		Host.Frame(0.12f);
+		Host.MouseUp(Input.mousePosition);
+		Host.Frame(0.02f);
+	}
+
+	// Press on the part, the pointer moving each frame for the given seconds, then release.
+	static void Mazi(Soba s, string deo, float sekunde, Action posle)
+	{
+		Vector3 tacka = s.kamera.WorldToScreenPoint(s.delovi[deo].transform.position);
+		Host.MouseDown(tacka);
+		Pomeraj(tacka, sekunde);
+		posle();
+		Host.MouseUp(tacka);
+		Host.Frame(0.02f);
+	}
+
+	static void Pomeraj(Vector3 tacka, float sekunde)
+	{
+		for (int i = 0; i < sekunde / 0.02f; i++)
+		{
+			Host.Frame(0.02f);
+			Host.MouseMove(tacka + Vector3.right * (i % 40) * 0.5f);
+		}
+	}
+
+	[Fact]
+	public void SamoPrviPromptPoRedu()
+	{
+		Komunikacija.prikaziDaily = Komunikacija.upaliVolumeEkran = Komunikacija.updateDostupan = KontrolaProtokaKrozEkrane.otvoriDressUpNaPocetku = true;
+		PlayerPrefs.SetInt("Sesija", 4);
+		foreach (int dijalog in new[] { 24, 8, 23, -2, 0, -1 })
+		{
+			Soba s = Soba.Ucitaj(24);
+			Assert.Equal(Math.Max(dijalog, -1), s.Dijalog);
+			Assert.Equal(dijalog == -2, s.sobe2D[1].activeSelf);
+		}
+		Assert.Equal(5, PlayerPrefs.GetInt("Sesija"));
+	}
+
+	[Fact]
+	public void UlazakVelicinaIReakcija()
+	{
+		PlayerPrefs.SetInt("VelicinaPande", 5);
+		KontrolaAnimacija.PromenioOutfit = KontrolaAnimacija.RadujeSeZbogPromeneDekora = KontrolaAnimacija.BioUManikir = LevelUpEkran.posleLevelUp = true;
+		Soba s = Soba.Ucitaj(2);
+		KontrolaAnimacija ka = s.ka;
+		Assert.Equal(Vector3.one * 0.8f, s.model.localScale);
+		Assert.Equal(new Vector3(0f, 1.5f, 0f), s.usta.localPosition);
+		Assert.Equal(ka.animLevelUp, s.Animacija);
+		Assert.Equal(ka.animPromenioOutfit, Soba.Ucitaj(2).Animacija);
+		Assert.Equal(ka.animNoviDekor, Soba.Ucitaj(2).Animacija);
+		s = Soba.Ucitaj(2);
+		Assert.Equal(new[] { 0, 6, 50 }, new[] { s.Animacija, s.Dijalog, PlayerPrefs.GetInt("brojKoina") });
+		KontrolaAnimacija.BioUManikir = true;
+		Assert.Equal(ka.animManikir, Soba.Ucitaj(2).Animacija);
+		Assert.Equal(0, Soba.Ucitaj(2).Animacija);
+	}
+}
