@@ -79,4 +79,85 @@ public class DnevnaSobaTest
 		Assert.Equal(ka.animManikir, Soba.Ucitaj(2).Animacija);
 		Assert.Equal(0, Soba.Ucitaj(2).Animacija);
 	}
+
+	[Fact]
+	public void TapoviNaDeloveTela()
+	{
+		Soba s = Soba.Ucitaj(24);
+		KontrolaAnimacija ka = s.ka;
+		string[] delovi = { "UvoLevoKol", "UvoDesnoKol", "NogaLevaKol", "NogaDesnaKol", "RepKol", "Kapa_5_Propeler", "GlavaKol" };
+		int[] reakcije = { ka.animLevoUvo, ka.animDesnoUvo, ka.animLevaNoga, ka.animDesnaNoga, ka.animRepDesno, ka.animPropelerKapa, ka.animKlikNaGlavu };
+		for (int i = 0; i < delovi.Length; i++)
+		{
+			s.Tapni(delovi[i]);
+			Cekaj(6);
+			Assert.Equal(reakcije[i], s.Animacija);
+		}
+		s.Tapni("StomakKol");
+		Assert.Contains(s.Animacija, new[] { ka.animKlikNaStomak, ka.animGrebanje });
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void MazenjeIDugoMazenje()
+	{
+		Soba s = Soba.Ucitaj(24);
+		KontrolaAnimacija ka = s.ka;
+		Mazi(s, "GlavaKol", 0.3f, () =>
+		{
+			Assert.True(s.Animacija == ka.animGolicanje && s.zvuci[8].isPlaying);
+			Cekaj(15);
+			Assert.False(s.Animacija == ka.animGolicanje || s.zvuci[8].isPlaying);
+			Pomeraj(Input.mousePosition, 0.2f);
+			Assert.Equal(ka.animGolicanje, s.Animacija);
+		});
+		Assert.Equal(ka.animKrajGolicanja, s.Animacija);
+		Mazi(s, "StomakKol", 8.5f, () => Assert.Equal(ka.animGolicanjeExtended, s.Animacija));
+		Assert.Equal(ka.animKrajDugogGolicanja, s.Animacija);
+		Assert.False(s.zvuci[8].isPlaying);
+	}
+
+	[Fact]
+	public void SvajpoviRepIOkoKojeBlokira7s()
+	{
+		Soba s = Soba.Ucitaj(24);
+		Svajp(s, -2.5f, -7.5f);
+		Assert.Equal(53, s.Animacija);
+		Svajp(s, -7.5f, -2.5f);
+		s.Tapni("RepKol");
+		Assert.Equal(s.ka.animRepDesno, s.Animacija);
+		s.Tapni("RepKol");
+		Assert.Equal(s.ka.animSpecijalkaRep, s.Animacija);
+		s.Tapni("EyeLocator");
+		Assert.Equal(s.ka.animHipnoza, s.Animacija);
+		Assert.Same(s.delovi["EyeLocator"], s.kamera.GetComponent<MoveHipnotised>().eyesLocator);
+		Cekaj(300);
+		s.Tapni("UvoLevoKol");
+		Assert.Equal(s.ka.animHipnoza, s.Animacija);
+		Cekaj(60);
+		s.Tapni("UvoLevoKol");
+		Assert.Equal(s.ka.animLevoUvo, s.Animacija);
+	}
+
+	[Fact]
+	public void PrazanTapPozadinaABolesnaNista()
+	{
+		PlayerPrefs.SetInt("livingActive0", 2);
+		Soba s = Soba.Ucitaj(24);
+		KontrolaEnergija.bolestanJe = true;
+		s.Tapni("UvoLevoKol");
+		foreach (bool svira in new[] { false, true, false, true })
+		{
+			s.Tapni("Prazno");
+			Cekaj(6);
+			Assert.Equal(svira, s.pozadina[2].isPlaying);
+			s.pozadina[2].Stop();
+			Cekaj(svira ? 50 : 150);
+			KontrolaEnergija.bolestanJe = false;
+		}
+		Assert.Equal(0, s.Animacija);
+		KontrolaAnimacija.zabranaKlika = true;
+		s.Tapni("UvoLevoKol");
+		Assert.Equal(0, s.Animacija);
+	}
 }
