@@ -160,4 +160,63 @@ public class DnevnaSobaTest
 		s.Tapni("UvoLevoKol");
 		Assert.Equal(0, s.Animacija);
 	}
+
+	[Fact]
+	public void HudDugmad()
+	{
+		TexturePainter.usaoUSminkanjeIzDnevne = false;
+		PlayerPrefs.SetInt("EnergijaSpavaca", 5);
+		Soba s = Soba.Ucitaj(24);
+		s.Tapni("Animacija4Dugme");
+		Assert.Equal(2, s.Dijalog);
+		KontrolaEnergija.bolestanJe = true;
+		s.Tapni("Animacija3Dugme");
+		Assert.Equal(18, s.Dijalog);
+		KontrolaEnergija.bolestanJe = false;
+		PlayerPrefs.SetInt("EnergijaSpavaca", 100);
+		s = Soba.Ucitaj(24);
+		s.Tapni("Animacija3Dugme");
+		Assert.Equal(21, s.Ucitava);
+		s.Tapni("Animacija4Dugme");
+		Assert.Equal(30, s.Ucitava);
+		Assert.True(TexturePainter.usaoUSminkanjeIzDnevne);
+		s.Tapni("Platno");
+		Assert.Equal(12, s.Ucitava);
+		s.Tapni("RecordVideosDugme");
+		Assert.True(EveryPlayKontrola.snima);
+		s.Tapni("GameKonzola");
+		Assert.True(s.ekrani[4].activeSelf);
+	}
+
+	[Fact]
+	public void SlikaSeCuvaIDeli()
+	{
+		Soba s = Soba.Ucitaj(24);
+		PlayerPrefs.SetInt("brojka", 2);
+		string slika = Application.persistentDataPath + "/EmmaTheCat/Photo04.png";
+		File.WriteAllBytes(slika.Replace("04", "03"), new byte[0]);
+		s.Tapni("ScreenshotDugme");
+		Cekaj(25);
+		Assert.True(File.Exists(slika) && s.ekrani[7].activeSelf);
+		Assert.Equal(4, PlayerPrefs.GetInt("brojka"));
+		Assert.Contains(AndroidJavaObject.Calls, c => c.Method == "OsveziGaleriju" && (string)c.Args[0] == slika);
+	}
+
+	[Fact]
+	public void NazadReklamaSelfieIzlaz()
+	{
+		Soba s = Soba.Ucitaj(24);
+		Komunikacija.Chartboost = true;
+		Scena.Nazad();
+		Assert.Contains(AndroidJavaObject.Calls, c => c.Method == "SkloniChartboost");
+		Komunikacija.Chartboost = false;
+		SkriptaZAStanjeTakeASelfie.aktivnaAnimSelfie = true;
+		s.Tapni("UvoLevoKol");
+		Scena.Nazad();
+		Assert.False(SkriptaZAStanjeTakeASelfie.aktivnaAnimSelfie || Host.QuitCalled);
+		Assert.Equal(0, s.Animacija);
+		PlayerPrefs.DeleteKey("StaroVremeIzlaz");
+		Scena.Nazad();
+		Assert.True(Host.QuitCalled && PlayerPrefs.HasKey("StaroVremeIzlaz"));
+	}
 }
