@@ -219,4 +219,26 @@ public class DnevnaSobaTest
 		Scena.Nazad();
 		Assert.True(Host.QuitCalled && PlayerPrefs.HasKey("StaroVremeIzlaz"));
 	}
+
+	[Fact]
+	public void PoklonSvakih12Sati()
+	{
+		Soba s = Soba.Ucitaj(24);
+		s.Tapni("Animacija2Dugme");
+		Assert.Equal(s.ka.animPoklon, s.Animacija);
+		Cekaj(115);
+		Assert.Equal("+400", s.rewardText.text);
+		Assert.True(s.vremeText.gameObject.activeSelf && s.vremeText.text == "11:59");
+		Cekaj(100);
+		s.Tapni("Animacija2Dugme");
+		Cekaj(120);
+		Assert.Equal(new[] { 400, 1 }, new[] { PlayerPrefs.GetInt("brojKoina"), PlayerPrefs.GetInt("brojDatihPoklona") });
+		PlayerPrefs.DeleteKey("NovoVremeKlikaNaPoklon");
+		s = Soba.Ucitaj(24);
+		s.Tapni("Animacija2Dugme");
+		Cekaj(115);
+		Assert.True(s.Dijalog == 28 && s.odeca[0].activeSelf && PlayerPrefs.HasKey("UnlockedSpecialOutfit0"));
+		PlayerPrefs.SetInt("brojDatihPoklona", 18);
+		Assert.False(Soba.Ucitaj(24).poklon.activeSelf);
+	}
 }
