@@ -241,4 +241,31 @@ public class DnevnaSobaTest
 		PlayerPrefs.SetInt("brojDatihPoklona", 18);
 		Assert.False(Soba.Ucitaj(24).poklon.activeSelf);
 	}
+
+	[Fact]
+	public void KovcegIKutija()
+	{
+		Soba s = Soba.Ucitaj(24);
+		GameObject kom = GameObject.Find("Komunikacija");
+		Func<int> kutija = () => s.kovceg.GetComponent<Animator>().GetInteger("BrojAnimacijeKutija");
+		kom.SendMessage("ProverioVideoReklame", "ima");
+		Cekaj(105);
+		Assert.True(s.kovceg.activeSelf && kutija() == 1);
+		Cekaj(70);
+		Assert.Equal(0, kutija());
+		Cekaj(100);
+		Assert.InRange(kutija(), 2, 4);
+		GameObject.Find("Santa").SendMessage("PaoPoklon");
+		Assert.Equal(1, kutija());
+		for (int i = 1; i <= 2; i++)
+		{
+			s.Tapni("KovcegCeoDugme");
+			Assert.Equal(new[] { 5, i }, new[] { kutija(), AndroidJavaObject.Calls.Count(c => c.Method == "PustiVideoReklame") });
+			kom.SendMessage("OdgledaoVideoReklame", "");
+			Assert.Equal(i, PlayerPrefs.GetInt("brojOdgledanihVidea"));
+			Assert.Equal(i < 2, s.kovceg.activeSelf);
+		}
+		Cekaj(200);
+		Assert.False(s.kovceg.activeSelf);
+	}
 }
