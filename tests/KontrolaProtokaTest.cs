@@ -109,4 +109,57 @@ public class KontrolaProtokaTest
 		Assert.Equal(new[] { 0, 0, 1, 0 }, PlayerPrefsX.GetIntArray("kolicinaNamirnicaPotions", 0, 4));
 		Assert.Empty(Host.Errors);
 	}
+
+	static void TapniIkonu(Soba s, GameObject bubble)
+	{
+		Scena.Klik(s.hud, bubble.transform.GetChild(0).gameObject);
+	}
+
+	[Fact]
+	public void BubbleKuhinjeVodiUKuhinju()
+	{
+		Soba s = Soba.Ucitaj(2);
+		s.protok.SendMessage("UpaliBubble", (object)0);
+		Assert.True(s.bubbles[0].activeSelf);
+		Host.Frames(20, 0.02f);
+		Assert.True(s.zvuci[37].isPlaying);
+		TapniIkonu(s, s.bubbles[0]);
+		Assert.Equal(15, s.Ucitava);
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void BubbleNaVremeIIkone()
+	{
+		Soba s = Soba.Ucitaj(24);
+		s.protok.SendMessage("UpaliBubble", 1);
+		Assert.True(s.bubbles[1].activeSelf && KontrolaProtokaKrozEkrane.aktivanBubble);
+		Host.Frames(160, 0.02f);
+		Assert.False(s.bubbles[1].activeSelf || KontrolaProtokaKrozEkrane.aktivanBubble);
+		s.protok.SendMessage("UpaliBubble", 2);
+		TapniIkonu(s, s.bubbles[2]);
+		Assert.Equal(25, s.Dijalog);
+		s.protok.SendMessage("UpaliBubble", 4);
+		TapniIkonu(s, s.bubbles[4]);
+		Assert.True(s.ekrani[4].activeSelf);
+	}
+
+	[Fact]
+	public void ReklamaIliPromo()
+	{
+		Komunikacija.imaNativeAd = true;
+		Soba s = Soba.Ucitaj(24);
+		GameObject bubbles = GameObject.Find("KontrolaBubbles");
+		bubbles.SendMessage("PrikaziNove", 9);
+		Assert.True(s.novi[0].activeSelf);
+		bubbles.SendMessage("PrikaziNove", 9);
+		Assert.True(s.novi[3].activeSelf && !s.novi[0].activeSelf);
+		s.protok.SendMessage("UpaliVolumeDijalog");
+		bubbles.SendMessage("PrikaziNove", 9);
+		Assert.DoesNotContain(s.novi, b => b.activeSelf);
+		GameObject.Find("KontrolaDijaloga").SendMessage("UgasiDijaloge");
+		s.protok.SendMessage("UpaliSettings");
+		bubbles.SendMessage("PrikaziNove", 9);
+		Assert.DoesNotContain(s.novi, b => b.activeSelf);
+	}
 }
