@@ -30,10 +30,8 @@ public class Soba
 	{
 		if (GameObject.Find("Komunikacija") == null)
 		{
-			Komunikacija kom = Scena.Objekat("Komunikacija", null, false).AddComponent<Komunikacija>();
-			kom.tekturaZaNokti = kom.tekturaZaNoktiBezStikera = kom.tekturaMaskaZaGlitter = kom.tekturaZaSminku = kom.tekturaZaSminkuGlitter = new Texture2D(8, 8);
-			kom.nativeInterstitial = Scena.Objekat("NativeInterstitial", kom.transform, false);
-			kom.gameObject.SetActive(true);
+			GameObject kom = Pokretanje.NapraviKomunikaciju(8, 8);
+			kom.GetComponent<Komunikacija>().nativeInterstitial = Scena.Objekat("NativeInterstitial", kom.transform, false);
 		}
 		Host.OnSceneLoad = n =>
 		{
