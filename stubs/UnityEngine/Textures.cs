@@ -99,21 +99,6 @@ namespace UnityEngine
 		// Uploads to the GPU in Unity; nothing to do here.
 		public void Apply() { }
 
-		public bool Resize(int width, int height)
-		{
-			Allocate(width, height);
-			return true;
-		}
-
-		// No renderer: the area read becomes opaque black.
-		public void ReadPixels(Rect source, int destX, int destY)
-		{
-			int rw = (int)source.width, rh = (int)source.height;
-			for (int y = destY; y < destY + rh; y++)
-				for (int x = destX; x < destX + rw; x++)
-					SetPixel(x, y, Color.black);
-		}
-
 		internal void Replace(int width, int height, Color32[] newPixels, TextureFormat newFormat)
 		{
 			w = width;
@@ -220,12 +205,5 @@ namespace UnityEngine
 
 		public void Play() { isPlaying = true; }
 		public void Stop() { isPlaying = false; }
-
-		public Color[] GetPixels()
-		{
-			Color[] frame = new Color[Math.Max(0, width * height)];
-			for (int i = 0; i < frame.Length; i++) frame[i] = Color.black;
-			return frame;
-		}
 	}
 }
