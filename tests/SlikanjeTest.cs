@@ -112,7 +112,7 @@ public class SlikanjeTest : IDisposable
 		Host.Frames(30, 0.02f);
 		Assert.True(File.Exists(Application.persistentDataPath + "/EmmaTheCat/Photo01.png"));
 		Assert.Equal(1280f / 720f, ScreenShotKontroler.odnosShareSlika);
-		Assert.True(GameObject.Find("ShareEkran") && hudKamere.activeSelf);
+		Assert.True(GameObject.Find("ShareEkran") != null && hudKamere.activeSelf);
 
 		Klik("BackDugme");
 		Assert.False(slika.isPlaying);

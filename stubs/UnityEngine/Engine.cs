@@ -97,7 +97,6 @@ namespace UnityEngine
 		public static float unscaledDeltaTime { get; private set; }
 		public static float realtimeSinceStartup { get; private set; }
 		public static float timeScale { get; set; }
-		public static int frameCount { get; private set; }
 
 		static Time()
 		{
@@ -111,12 +110,10 @@ namespace UnityEngine
 			unscaledDeltaTime = 0f;
 			realtimeSinceStartup = 0f;
 			timeScale = 1f;
-			frameCount = 0;
 		}
 
 		internal static void Napreduj(float dt)
 		{
-			frameCount++;
 			unscaledDeltaTime = dt;
 			deltaTime = dt * timeScale;
 			time += deltaTime;

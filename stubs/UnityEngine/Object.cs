@@ -46,11 +46,6 @@ namespace UnityEngine
 			return !(x == y);
 		}
 
-		public static implicit operator bool(Object o)
-		{
-			return o != null;
-		}
-
 		public static void Destroy(Object obj)
 		{
 			Host.Unisti(obj);

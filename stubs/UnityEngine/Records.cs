@@ -58,10 +58,6 @@ namespace UnityEngine
 		}
 	}
 
-	public sealed class AudioClip : Object
-	{
-	}
-
 	public class AudioBehaviour : Behaviour
 	{
 	}
@@ -73,7 +69,6 @@ namespace UnityEngine
 
 	public sealed class AudioSource : AudioBehaviour
 	{
-		public AudioClip clip;
 		public bool loop;
 		public float volume { get; set; } = 1f;
 		public bool isPlaying { get; private set; }
