@@ -1,0 +1,205 @@
+using UnityEngine;
+using Xunit;
+
+public class MiniIgreEkraniTest
+{
+	public MiniIgreEkraniTest()
+	{
+		Host.Reset();
+		Komunikacija.Chartboost = false;
+		Komunikacija.imaNativeAdInterstitial = false;
+		Komunikacija.enableNativeInterstitial = false;
+		KrajIgrice.BrojSmrti = 1;
+		KrajIgriceConnect.BrojSmrti = 1;
+		KontrolaEnergija.odigraoMiniIgricu = false;
+		KontrolaEnergija.brojacPartijaMiniGames = 0;
+		LevelManager.GlobalScore = 0;
+		SettingsEkran.muzika = true;
+		KontrolaDijaloga.aktivanDijalog = false;
+		GameplayDialogsControl.dialogActive = false;
+		KontrolaProtokaKrozEkraneZmija.upaliPocetni = true;
+	}
+
+	// The persistent Komunikacija with "GooglePlay" under it, then scene n loaded.
+	static void UScenu(int n)
+	{
+		GameObject kom = Pokretanje.NapraviKomunikaciju();
+		kom.GetComponent<Komunikacija>().saljiSkor = Scena.Objekat("GooglePlay", kom.transform).AddComponent<GPlaySkripta>();
+		Application.LoadLevel(n);
+		Host.Frame(0.02f);
+	}
+
+	static bool Pozvan(string metod, string arg = null)
+	{
+		return AndroidJavaObject.Calls.Exists(c => c.Method == metod && (arg == null || (string)c.Args[0] == arg));
+	}
+
+	static TextMesh Tekst(string ime, Transform roditelj, string tekst = null)
+	{
+		TextMesh t = Scena.Objekat(ime, roditelj).AddComponent<TextMesh>();
+		t.text = tekst;
+		return t;
+	}
+
+	// Buttons side by side on the screen, under the given object.
+	static void Dugmad(Transform roditelj, params string[] imena)
+	{
+		for (int i = 0; i < imena.Length; i++)
+		{
+			Scena.Dugme(imena[i], new Vector3(-6f + 2f * i, 0f, 0f), roditelj);
+		}
+	}
+
+	static void Klik(Camera kamera, string dugme)
+	{
+		Scena.Klik(kamera, GameObject.Find(dugme));
+	}
+
+	static KrajIgrice KrajEkran(string koini)
+	{
+		GameObject go = Scena.Objekat("KrajIgrice", null, false);
+		KrajIgrice kraj = go.AddComponent<KrajIgrice>();
+		kraj.KlikZvuk = go.AddComponent<AudioSource>();
+		kraj.KojaIgrica = 6;
+		kraj.loader = Scena.Objekat("Loader", null, false);
+		kraj.animacija = Scena.Objekat("Animacija", go.transform);
+		kraj.brojKoina = Tekst("BrojKoina", go.transform, koini);
+		Dugmad(go.transform, "LeaderboardDugme", "RestartDugme", "QuitDugme", "DoubleCoinsDugme");
+		kraj.doubleCoins = go.transform.Find("DoubleCoinsDugme").gameObject;
+		go.SetActive(true);
+		return kraj;
+	}
+
+	[Fact]
+	public void KrajIgriceSaDuplimKoinimaIsplatiJosJednomIBrojiDoDupla()
+	{
+		UScenu(10);
+		Scena.Kamera("Main Camera", "MainCamera");
+		PlayerPrefs.SetString("DoubleCoins", "sss");
+		PlayerPrefs.SetInt("brojKoina", 100);
+		KrajIgrice kraj = KrajEkran("20");
+		Host.Frames(150, 0.02f);
+		Assert.Equal(120, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal("40", kraj.brojKoina.text);
+		Assert.False(kraj.doubleCoins.activeSelf);
+		Assert.True(KontrolaEnergija.odigraoMiniIgricu);
+		Assert.Equal(1, KontrolaEnergija.brojacPartijaMiniGames);
+		Assert.True(Pozvan("Reklame"));
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void KrajIgriceDugmadINazadAReklamaSvakiDrugiPut()
+	{
+		UScenu(10);
+		int ucitana = 0;
+		Host.OnSceneLoad = n => { ucitana = n; KrajEkran("5"); };
+		Camera kamera = Scena.Kamera("Main Camera", "MainCamera");
+		KrajIgrice kraj = KrajEkran("5");
+		Host.Frame(0.02f);
+		Assert.True(kraj.doubleCoins.activeSelf);
+		Assert.False(kraj.animacija.activeSelf);
+		Klik(kamera, "DoubleCoinsDugme");
+		Assert.True(Pozvan("BuyDoubleCoins"));
+		Assert.False(PlayerPrefs.HasKey("DoubleCoins"));
+		Klik(kamera, "LeaderboardDugme");
+		Assert.Equal(new[] { 6 }, GPlaySkripta.prikazaneTabele);
+		Komunikacija.Chartboost = true;
+		Klik(kamera, "QuitDugme");
+		Scena.Nazad();
+		Assert.False(kraj.loader.activeSelf);
+		Assert.True(Pozvan("SkloniChartboost"));
+		Komunikacija.Chartboost = false;
+		Scena.Nazad();
+		Assert.True(kraj.loader.activeSelf);
+		kraj.loader.SetActive(false);
+		Klik(kamera, "QuitDugme");
+		Assert.True(kraj.loader.activeSelf);
+		Klik(kamera, "RestartDugme");
+		Assert.Equal(10, ucitana);
+		Assert.True(kraj == null);
+		Host.Frames(60, 0.02f);
+		Assert.False(Pozvan("Reklame"));
+		Assert.Equal(2, KontrolaEnergija.brojacPartijaMiniGames);
+	}
+
+	static KrajIgriceConnect ConnectEkran(Camera kamera)
+	{
+		GameObject go = Scena.Objekat("KrajIgriceConnect", null, false);
+		KrajIgriceConnect kraj = go.AddComponent<KrajIgriceConnect>();
+		kraj.KlikZvuk = go.AddComponent<AudioSource>();
+		kraj.smashCamera = kamera;
+		kraj.brojKoina = Tekst("BrojKoina", go.transform);
+		kraj.score = Tekst("Score", go.transform);
+		kraj.highScore = Tekst("HighScore", go.transform);
+		Dugmad(go.transform, "RestartDugme");
+		go.SetActive(true);
+		return kraj;
+	}
+
+	[Fact]
+	public void KrajConnectaDodajeKoineCuvaNajboljiIObjavljujeSkor()
+	{
+		UScenu(13);
+		Scena.Objekat("LevelManager").AddComponent<LevelManager>().CoinsWon = 15;
+		LevelManager.GlobalScore = 300;
+		PlayerPrefs.SetInt("brojKoina", 100);
+		PlayerPrefs.SetInt("ConnectHighScore", 250);
+		KrajIgriceConnect kraj = ConnectEkran(Scena.Kamera("SmashCamera", "Untagged"));
+		Assert.Equal(115, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal("15", kraj.brojKoina.text);
+		Assert.Equal("300", kraj.score.text);
+		Assert.Equal("300", kraj.highScore.text);
+		Assert.Equal(300, PlayerPrefs.GetInt("ConnectHighScore"));
+		Assert.Equal(new[] { 8, 300 }, GPlaySkripta.objavljeniSkorovi[0]);
+		kraj.gameObject.SetActive(false);
+		Assert.Equal(0, LevelManager.GlobalScore);
+	}
+
+	[Fact]
+	public void KrajConnectaSlabijimSkoromZadrzavaNajboljiARestartPonovoUcitava()
+	{
+		UScenu(13);
+		int ucitana = 0;
+		Host.OnSceneLoad = n => ucitana = n;
+		Scena.Objekat("LevelManager").AddComponent<LevelManager>();
+		LevelManager.GlobalScore = 100;
+		PlayerPrefs.SetInt("ConnectHighScore", 250);
+		Camera kamera = Scena.Kamera("SmashCamera", "Untagged");
+		KrajIgriceConnect kraj = ConnectEkran(kamera);
+		Assert.Equal("100", kraj.score.text);
+		Assert.Equal("250", kraj.highScore.text);
+		Assert.Equal(250, PlayerPrefs.GetInt("ConnectHighScore"));
+		Klik(kamera, "RestartDugme");
+		Assert.Equal(13, ucitana);
+		Assert.Equal(0, LevelManager.GlobalScore);
+	}
+
+	static SmashKrajEkranDoubleCoins SmashEkran(string koini)
+	{
+		GameObject go = Scena.Objekat("SmashKraj", null, false);
+		SmashKrajEkranDoubleCoins kraj = go.AddComponent<SmashKrajEkranDoubleCoins>();
+		kraj.doubleCoins = Scena.Objekat("DoubleCoinsDugme", go.transform, false);
+		kraj.animacija = Scena.Objekat("Animacija", go.transform, false);
+		kraj.brojKoina = Tekst("BrojKoina", go.transform, koini);
+		go.SetActive(true);
+		Host.Frames(100, 0.02f);
+		return kraj;
+	}
+
+	[Fact]
+	public void SmashKrajDupliraKoineSamoKadaSuDupliKupljeni()
+	{
+		PlayerPrefs.SetInt("brojKoina", 100);
+		SmashKrajEkranDoubleCoins bez = SmashEkran("5");
+		Assert.True(bez.doubleCoins.activeSelf);
+		Assert.False(bez.animacija.activeSelf);
+		Assert.Equal(100, PlayerPrefs.GetInt("brojKoina"));
+		PlayerPrefs.SetString("DoubleCoins", "sss");
+		SmashKrajEkranDoubleCoins sa = SmashEkran("5");
+		Assert.False(sa.doubleCoins.activeSelf);
+		Assert.True(sa.animacija.activeSelf);
+		Assert.Equal(105, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal("10", sa.brojKoina.text);
+	}
+}
