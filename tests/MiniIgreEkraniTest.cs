@@ -20,11 +20,14 @@ public class MiniIgreEkraniTest
 		KontrolaProtokaKrozEkraneZmija.upaliPocetni = true;
 	}
 
-	// The persistent Komunikacija with "GooglePlay" under it, then scene n loaded.
+	// The persistent Komunikacija (small textures) with "GooglePlay" under it, then scene n loaded.
 	static void UScenu(int n)
 	{
-		GameObject kom = Pokretanje.NapraviKomunikaciju();
-		kom.GetComponent<Komunikacija>().saljiSkor = Scena.Objekat("GooglePlay", kom.transform).AddComponent<GPlaySkripta>();
+		GameObject kom = Scena.Objekat("Komunikacija", null, false);
+		Komunikacija k = kom.AddComponent<Komunikacija>();
+		k.tekturaZaNokti = k.tekturaZaNoktiBezStikera = k.tekturaMaskaZaGlitter = k.tekturaZaSminku = k.tekturaZaSminkuGlitter = new Texture2D(4, 4);
+		k.saljiSkor = Scena.Objekat("GooglePlay", kom.transform).AddComponent<GPlaySkripta>();
+		kom.SetActive(true);
 		Application.LoadLevel(n);
 		Host.Frame(0.02f);
 	}
@@ -201,5 +204,146 @@ public class MiniIgreEkraniTest
 		Assert.True(sa.animacija.activeSelf);
 		Assert.Equal(105, PlayerPrefs.GetInt("brojKoina"));
 		Assert.Equal("10", sa.brojKoina.text);
+	}
+
+	[Fact]
+	public void PauzaNastavljaRestartujeIzlaziIPokazujeUputstvo()
+	{
+		Application.LoadLevel(6);
+		Host.Frame(0.02f);
+		int ucitana = 0;
+		Host.OnSceneLoad = n => ucitana = n;
+		Camera kamera = Scena.Kamera("Main Camera", "MainCamera");
+		GameObject go = Scena.Objekat("Pauza", null, false);
+		PauseScript pauza = go.AddComponent<PauseScript>();
+		pauza.KlikZvuk = go.AddComponent<AudioSource>();
+		pauza.HUD = Scena.Objekat("HUD", null, false);
+		pauza.sveMaster = Scena.Objekat("SveMaster", go.transform);
+		pauza.sveMasterTut = Scena.Objekat("SveMasterTut", go.transform, false);
+		pauza.loader = Scena.Objekat("Loader", null, false);
+		Dugmad(go.transform, "ResumeDugme", "HowToDugme", "ExitDugme", "RestartDugme");
+		Time.timeScale = 0f;
+		go.SetActive(true);
+		Klik(kamera, "ResumeDugme");
+		Assert.Equal(1f, Time.timeScale);
+		Assert.True(pauza.HUD.activeSelf);
+		Assert.False(go.activeSelf);
+		Time.timeScale = 0f;
+		go.SetActive(true);
+		Scena.Nazad();
+		Assert.Equal(1f, Time.timeScale);
+		Assert.False(go.activeSelf);
+		Time.timeScale = 0f;
+		go.SetActive(true);
+		Klik(kamera, "HowToDugme");
+		Assert.True(pauza.sveMasterTut.activeSelf);
+		Assert.False(pauza.sveMaster.activeSelf);
+		Assert.Equal(0f, Time.timeScale);
+		Klik(kamera, "ExitDugme");
+		Assert.Equal(1f, Time.timeScale);
+		Assert.True(pauza.loader.activeSelf);
+		Time.timeScale = 0f;
+		Klik(kamera, "RestartDugme");
+		Assert.Equal(1f, Time.timeScale);
+		Assert.Equal(6, ucitana);
+		Assert.True(pauza == null);
+	}
+
+	static AudioSource[] Zvuci(GameObject go, int broj)
+	{
+		AudioSource[] zvuci = new AudioSource[broj];
+		for (int i = 0; i < broj; i++)
+		{
+			zvuci[i] = go.AddComponent<AudioSource>();
+		}
+		return zvuci;
+	}
+
+	[Fact]
+	public void PauzaKokosakaNastavljaKrozMainControllerIzlaziIRestartuje()
+	{
+		Application.LoadLevel(14);
+		Host.Frame(0.02f);
+		int ucitana = 0;
+		Host.OnSceneLoad = n => ucitana = n;
+		Camera hud = Scena.Kamera("HUDCamera", "Untagged");
+		MainController main = Scena.Objekat("MainController").AddComponent<MainController>();
+		main.dialogsControl = Scena.Objekat("Dijalozi").AddComponent<GameplayDialogsControl>();
+		GameObject go = Scena.Objekat("PauseDialog", null, false);
+		PauseDialog pauza = go.AddComponent<PauseDialog>();
+		pauza.HudCamera = hud;
+		pauza.mainControll = main;
+		pauza.soundCtrl = go.AddComponent<SoundControlChicken>();
+		pauza.soundCtrl.sounds = Zvuci(go, 1);
+		pauza.loaderZaGameplay = Scena.Objekat("Loader", null, false);
+		Dugmad(go.transform, "CloseButton", "ExitDugme", "RestartDugme");
+		main.dialogsControl.dialogs = new[] { go };
+		Time.timeScale = 0f;
+		main.dialogsControl.EnableDialog(0);
+		Assert.True(GameplayDialogsControl.dialogActive);
+		Klik(hud, "CloseButton");
+		Assert.False(go.activeSelf);
+		Assert.False(GameplayDialogsControl.dialogActive);
+		Assert.Equal(1f, Time.timeScale);
+		Assert.True(pauza.soundCtrl.sounds[0].isPlaying);
+		Time.timeScale = 0f;
+		main.dialogsControl.EnableDialog(0);
+		Scena.Nazad();
+		Assert.False(go.activeSelf);
+		Assert.Equal(1f, Time.timeScale);
+		main.dialogsControl.EnableDialog(0);
+		Klik(hud, "ExitDugme");
+		Assert.True(pauza.loaderZaGameplay.activeSelf);
+		Klik(hud, "RestartDugme");
+		Assert.Equal(14, ucitana);
+	}
+
+	static KontrolaZvuka ZvuciZmije()
+	{
+		KontrolaZvuka zvuci = Scena.Objekat("ZvuciSveZmija").AddComponent<KontrolaZvuka>();
+		zvuci.zvuci = Zvuci(zvuci.gameObject, 4);
+		return zvuci;
+	}
+
+	[Fact]
+	public void PauzaZmijeSkrivaHUDIMuzikuINastavljaKrozMatricu()
+	{
+		Application.LoadLevel(9);
+		Host.Frame(0.02f);
+		int ucitana = 0;
+		Host.OnSceneLoad = n => ucitana = n;
+		Camera hud = Scena.Kamera("HUDCamera", "Untagged");
+		KontrolaZvuka zvuci = ZvuciZmije();
+		KontrolaDijalogaZmija dijalozi = Scena.Objekat("Dijalozi").AddComponent<KontrolaDijalogaZmija>();
+		GameObject go = Scena.Objekat("PauzaEkran", dijalozi.transform, false);
+		PauzaEkran pauza = go.AddComponent<PauzaEkran>();
+		pauza.HudCamera = hud;
+		pauza.kontrolaExpert = Scena.Objekat("Matrica").AddComponent<KontrolaMatriceExpert>();
+		pauza.ceoHUD = Scena.Objekat("CeoHUD");
+		pauza.loopMuzika = Scena.Objekat("LoopMuzika");
+		pauza.loader = Scena.Objekat("Loader", null, false);
+		Dugmad(go.transform, "Resume2Dugme", "QuitDugme", "RestartDugme");
+		dijalozi.dijalozi = new[] { go };
+		dijalozi.PrikaziDijalog(0);
+		Assert.Equal(0f, Time.timeScale);
+		Assert.False(pauza.ceoHUD.activeSelf);
+		Assert.False(pauza.loopMuzika.activeSelf);
+		Klik(hud, "Resume2Dugme");
+		Assert.Equal(1f, Time.timeScale);
+		Assert.False(go.activeSelf);
+		Assert.True(pauza.ceoHUD.activeSelf);
+		Assert.True(pauza.loopMuzika.activeSelf);
+		Assert.True(zvuci.zvuci[1].isPlaying);
+		dijalozi.PrikaziDijalog(0);
+		Scena.Nazad();
+		Assert.Equal(1f, Time.timeScale);
+		Assert.True(pauza.ceoHUD.activeSelf);
+		dijalozi.PrikaziDijalog(0);
+		Klik(hud, "QuitDugme");
+		Assert.Equal(1f, Time.timeScale);
+		Assert.True(pauza.loader.activeSelf);
+		Klik(hud, "RestartDugme");
+		Assert.False(KontrolaProtokaKrozEkraneZmija.upaliPocetni);
+		Assert.Equal(9, ucitana);
 	}
 }
