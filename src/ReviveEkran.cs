@@ -25,13 +25,13 @@ public class ReviveEkran : MonoBehaviour
     {
         if(Input.GetKeyUp(KeyCode.Escape))
         {
-            // Escape dismisses a showing ad if KomunikacijaZmija.Chartboost is set. Otherwise it
+            // Escape dismisses a showing ad if Komunikacija.Chartboost is set. Otherwise it
             // declines like NoDugme and opens the end screen.
-            if (KomunikacijaZmija.Chartboost)
+            if (Komunikacija.Chartboost)
             {
-                if (GameObject.Find("KomunikacijaZmija") != null)
+                if (GameObject.Find("Komunikacija") != null)
                 {
-                    GameObject.Find("KomunikacijaZmija").SendMessage("SkloniChartboost");
+                    GameObject.Find("Komunikacija").SendMessage("SkloniChartboost");
                 }
             }
             else

@@ -346,4 +346,155 @@ public class MiniIgreEkraniTest
 		Assert.False(KontrolaProtokaKrozEkraneZmija.upaliPocetni);
 		Assert.Equal(9, ucitana);
 	}
+
+	static ReviveDialog ReviveKokoske(Camera hud)
+	{
+		MainController main = Scena.Objekat("MainController").AddComponent<MainController>();
+		main.gameOverScreen = Scena.Objekat("GameOver", null, false);
+		main.activeObjects = Scena.Objekat("ActiveObjects").AddComponent<ActiveObjectsHolder>();
+		main.activeObjects.fallControll = main.gameObject.AddComponent<FallingControll>();
+		main.activeObjects.sizeOneObjectsColor1 = Scena.Objekat("Bazen").transform;
+		Scena.Objekat("Color1Drop", main.activeObjects.transform);
+		GameObject go = Scena.Objekat("3ReviveDialogChickenLevel", null, false);
+		ReviveDialog revive = go.AddComponent<ReviveDialog>();
+		revive.HudCamera = hud;
+		revive.mainControll = main;
+		revive.soundCtrl = go.AddComponent<SoundControlChicken>();
+		Dugmad(go.transform, "YesDugme", "NoDugme");
+		return revive;
+	}
+
+	[Fact]
+	public void ReviveKokosakaPosleVideaNastavljaRundu()
+	{
+		UScenu(14);
+		Camera hud = Scena.Kamera("HUDCamera", "Untagged");
+		ReviveDialog revive = ReviveKokoske(hud);
+		Time.timeScale = 0f;
+		revive.gameObject.SetActive(true);
+		Klik(hud, "YesDugme");
+		Assert.True(Pozvan("PustiVideoReklame", "minigames"));
+		Assert.True(revive.gameObject.activeSelf);
+		GameObject.Find("Komunikacija").SendMessage("OdgledaoVideoReklame", "");
+		Assert.False(revive.gameObject.activeSelf);
+		Assert.Equal(1f, Time.timeScale);
+		Assert.Equal(0, revive.mainControll.activeObjects.transform.childCount);
+		Assert.False(revive.mainControll.gameOverScreen.activeSelf);
+	}
+
+	[Fact]
+	public void ReviveKokosakaNeINazadZavrsavajuRunduOsimDokJeReklama()
+	{
+		UScenu(14);
+		Camera hud = Scena.Kamera("HUDCamera", "Untagged");
+		ReviveDialog revive = ReviveKokoske(hud);
+		GameObject kraj = revive.mainControll.gameOverScreen;
+		revive.gameObject.SetActive(true);
+		Klik(hud, "NoDugme");
+		Assert.True(kraj.activeSelf);
+		Assert.False(revive.gameObject.activeSelf);
+		kraj.SetActive(false);
+		revive.gameObject.SetActive(true);
+		Komunikacija.Chartboost = true;
+		Scena.Nazad();
+		Assert.True(Pozvan("SkloniChartboost"));
+		Assert.False(kraj.activeSelf);
+		Komunikacija.Chartboost = false;
+		Scena.Nazad();
+		Assert.True(kraj.activeSelf);
+		Assert.False(revive.gameObject.activeSelf);
+	}
+
+	static KontrolaProtokaKrozEkraneZmija Zmija(Camera hud)
+	{
+		GameObject go = Scena.Objekat("KontrolaProtokaKrozEkraneZmija", null, false);
+		KontrolaProtokaKrozEkraneZmija zmija = go.AddComponent<KontrolaProtokaKrozEkraneZmija>();
+		zmija.teme = new[] { Scena.Objekat("Tema", null, false) };
+		zmija.kontroleSve = Scena.Objekat("KontroleSve", null, false);
+		zmija.Muzika = Scena.Objekat("Muzika", null, false);
+		zmija.ceoHUD = Scena.Objekat("CeoHUD");
+		zmija.kontrolaExpert = go.AddComponent<KontrolaMatriceExpert>();
+		zmija.brojOsvojenihCoina = Tekst("Coini", go.transform);
+		zmija.brojOsvojenihPoena = Tekst("Poeni", go.transform);
+		zmija.highscorePoena = Tekst("Highscore", go.transform);
+		GameObject revive = Scena.Objekat("ReviveEkran", null, false);
+		ReviveEkran ekran = revive.AddComponent<ReviveEkran>();
+		ekran.HudCamera = hud;
+		ekran.ceoHUD = zmija.ceoHUD;
+		Dugmad(revive.transform, "YesDugme", "NoDugme");
+		zmija.ekrani = go.AddComponent<KontrolaEkranaZmija>();
+		zmija.ekrani.ekrani = new[] { revive, Scena.Objekat("KrajEkran", null, false) };
+		ZvuciZmije();
+		go.SetActive(true);
+		Host.Frame(0.02f);
+		return zmija;
+	}
+
+	[Fact]
+	public void ReviveZmijePosleVideaVracaZmijuUIgru()
+	{
+		UScenu(9);
+		Camera hud = Scena.Kamera("HUDCamera", "Untagged");
+		KontrolaProtokaKrozEkraneZmija zmija = Zmija(hud);
+		GameObject revive = zmija.ekrani.ekrani[0];
+		zmija.UpaliReviveEkran();
+		Time.timeScale = 0f;
+		Assert.True(revive.activeSelf);
+		Assert.False(zmija.kontroleSve.activeSelf);
+		Assert.False(zmija.ceoHUD.activeSelf);
+		Klik(hud, "YesDugme");
+		Assert.True(Pozvan("PustiVideoReklame", "minigames"));
+		GameObject.Find("Komunikacija").SendMessage("OdgledaoVideoReklame", "");
+		Assert.False(revive.activeSelf);
+		Assert.True(zmija.kontroleSve.activeSelf);
+		Assert.True(zmija.ceoHUD.activeSelf);
+		Assert.Equal(1f, Time.timeScale);
+		Assert.True(GameObject.Find("ZvuciSveZmija").GetComponent<KontrolaZvuka>().zvuci[3].isPlaying);
+	}
+
+	[Fact]
+	public void ReviveZmijeNazadZatvaraReklamuAInaceVodiNaKrajKaoNe()
+	{
+		UScenu(9);
+		Camera hud = Scena.Kamera("HUDCamera", "Untagged");
+		KontrolaProtokaKrozEkraneZmija zmija = Zmija(hud);
+		GameObject revive = zmija.ekrani.ekrani[0], kraj = zmija.ekrani.ekrani[1];
+		zmija.UpaliReviveEkran();
+		Komunikacija.Chartboost = true;
+		Scena.Nazad();
+		Assert.True(Pozvan("SkloniChartboost"));
+		Assert.False(kraj.activeSelf);
+		Komunikacija.Chartboost = false;
+		Scena.Nazad();
+		Assert.True(kraj.activeSelf);
+		Assert.False(revive.activeSelf);
+		zmija.UpaliReviveEkran();
+		Klik(hud, "NoDugme");
+		Assert.True(kraj.activeSelf);
+		Assert.False(revive.activeSelf);
+	}
+
+	[Fact]
+	public void KrajZmijeDodajeKoineCuvaNajboljiIObjavljujeGa()
+	{
+		UScenu(9);
+		KontrolaProtokaKrozEkraneZmija zmija = Zmija(Scena.Kamera("HUDCamera", "Untagged"));
+		PlayerPrefs.SetInt("brojKoina", 100);
+		PlayerPrefs.SetInt("highscoreZmija", 40);
+		KomunikacijaZmija.trenutanSkor = 50;
+		KomunikacijaZmija.brojKoina = 15;
+		zmija.UpaliKrajEkran();
+		Assert.Equal(115, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal(50, PlayerPrefs.GetInt("highscoreZmija"));
+		Assert.Equal("15", zmija.brojOsvojenihCoina.text);
+		Assert.Equal("50", zmija.highscorePoena.text);
+		Assert.True(zmija.ekrani.ekrani[1].activeSelf);
+		Assert.False(zmija.ceoHUD.activeSelf);
+		Assert.Equal(new[] { 3, 50 }, GPlaySkripta.objavljeniSkorovi[0]);
+		KomunikacijaZmija.trenutanSkor = 30;
+		zmija.UpaliKrajEkran();
+		Assert.Equal("30", zmija.brojOsvojenihPoena.text);
+		Assert.Equal(50, PlayerPrefs.GetInt("highscoreZmija"));
+		Assert.Equal(new[] { 3, 50 }, GPlaySkripta.objavljeniSkorovi[1]);
+	}
 }
