@@ -497,4 +497,83 @@ public class MiniIgreEkraniTest
 		Assert.Equal(50, PlayerPrefs.GetInt("highscoreZmija"));
 		Assert.Equal(new[] { 3, 50 }, GPlaySkripta.objavljeniSkorovi[1]);
 	}
+
+	[Fact]
+	public void DugmeZvukaGasiIPaliZvukIPamtiGa()
+	{
+		Camera kamera = Scena.Kamera("Main Camera", "MainCamera");
+		GameObject dugme = Scena.Dugme("SoundOnOffDugme", Vector3.zero);
+		dugme.SetActive(false);
+		MiniGamesSoundButton zvuk = dugme.AddComponent<MiniGamesSoundButton>();
+		zvuk.SoundOFFLabel = Scena.Objekat("SoundOFF", dugme.transform);
+		dugme.SetActive(true);
+		Assert.False(zvuk.SoundOFFLabel.activeSelf);
+		Scena.Klik(kamera, dugme);
+		Assert.Equal(2, PlayerPrefs.GetInt("MuzikaOn"));
+		Assert.Equal(0f, AudioListener.volume);
+		Assert.False(SettingsEkran.muzika);
+		Assert.True(zvuk.SoundOFFLabel.activeSelf);
+		Scena.Klik(kamera, dugme);
+		Assert.Equal(1, PlayerPrefs.GetInt("MuzikaOn"));
+		Assert.Equal(1f, AudioListener.volume);
+		Assert.True(SettingsEkran.muzika);
+		Assert.False(zvuk.SoundOFFLabel.activeSelf);
+	}
+
+	static EmmaFruitEkran Promo(Camera hud)
+	{
+		KontrolaZvuka zvuk = Scena.Objekat("SoundController").AddComponent<KontrolaZvuka>();
+		zvuk.zvuci = Zvuci(zvuk.gameObject, 1);
+		KontrolaDijaloga dijalozi = Scena.Objekat("KontrolaDijaloga").AddComponent<KontrolaDijaloga>();
+		GameObject go = Scena.Objekat("EmmaFruitDijalog", null, false);
+		EmmaFruitEkran promo = go.AddComponent<EmmaFruitEkran>();
+		Dugmad(go.transform, "EmmaFruitDugme", "xDugme");
+		promo.dugmeInstall = go.transform.Find("EmmaFruitDugme").gameObject.AddComponent<Animator>();
+		promo.xDugme = go.transform.Find("xDugme").gameObject;
+		dijalozi.dijaloziSvi = new[] { go };
+		go.SetActive(true);
+		return promo;
+	}
+
+	[Fact]
+	public void PromoOtvaraProdavnicuAXSePojaviPosleDveSekundeIZatvara()
+	{
+		Camera hud = Scena.Kamera("HUDCamera", "Untagged");
+		EmmaFruitEkran promo = Promo(hud);
+		Assert.True(KontrolaDijaloga.aktivanDijalog);
+		Assert.False(promo.xDugme.activeSelf);
+		Klik(hud, "EmmaFruitDugme");
+		Assert.Equal(new[] { "https://play.google.com/store/apps/details?id=com.emmathecat.fruitmania" }, Host.OpenedUrls);
+		Assert.True(promo.dugmeInstall.GetBool("treperiDugme"));
+		Host.Frames(100, 0.02f);
+		Assert.True(promo.xDugme.activeSelf);
+		Time.timeScale = 0f;
+		Klik(hud, "xDugme");
+		Assert.False(promo.gameObject.activeSelf);
+		Assert.False(KontrolaDijaloga.aktivanDijalog);
+		Assert.Equal(1f, Time.timeScale);
+	}
+
+	[Fact]
+	public void PromoNazadZatvaraReklamuPaDijalogeAIkoniceGaseSvojuPromociju()
+	{
+		UScenu(2);
+		EmmaFruitEkran promo = Promo(Scena.Kamera("HUDCamera", "Untagged"));
+		Komunikacija.Chartboost = true;
+		Scena.Nazad();
+		Assert.True(Pozvan("SkloniChartboost"));
+		Assert.True(promo.gameObject.activeSelf);
+		Komunikacija.Chartboost = false;
+		Scena.Nazad();
+		Assert.False(promo.gameObject.activeSelf);
+		GameObject promocija = Scena.Objekat("Promocija");
+		GameObject go = Scena.Objekat("Ikonice", promocija.transform, false);
+		ikoniceEmmaBlast ikonice = go.AddComponent<ikoniceEmmaBlast>();
+		ikonice.ikonice = new[] { Scena.Objekat("Ikona0", go.transform), Scena.Objekat("Ikona1", go.transform), Scena.Objekat("Ikona2", go.transform) };
+		go.SetActive(true);
+		Host.Frame(0.02f);
+		Assert.False(promocija.activeSelf);
+		Assert.Single(ikonice.ikonice, i => i.activeSelf);
+		Assert.Empty(Host.Errors);
+	}
 }
