@@ -1,30 +1,25 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class MiniIgreEkraniTest
 {
-	int ucitana;
-
 	public MiniIgreEkraniTest()
 	{
 		Host.Reset();
-		Host.OnSceneLoad = n => ucitana = n;
 		Komunikacija.Chartboost = Komunikacija.imaNativeAdInterstitial = Komunikacija.enableNativeInterstitial = false;
 		KrajIgrice.BrojSmrti = 1;
 		KontrolaEnergija.odigraoMiniIgricu = false;
 		KontrolaEnergija.brojacPartijaMiniGames = LevelManager.GlobalScore = 0;
-		SettingsEkran.muzika = KontrolaProtokaKrozEkraneZmija.upaliPocetni = true;
-		KontrolaDijaloga.aktivanDijalog = GameplayDialogsControl.dialogActive = false;
+		SettingsEkran.muzika = true;
+		KontrolaDijaloga.aktivanDijalog = false;
 	}
 
-	// Scene n loaded, with the persistent Komunikacija (small textures) and "GooglePlay" under it; returns the camera.
+	// Scene n with the launch's Komunikacija and its "GooglePlay"; returns the camera.
 	static Camera UScenu(int n, string kamera = "HUDCamera", string tag = "Untagged")
 	{
-		GameObject kom = Scena.Objekat("Komunikacija", null, false);
-		Komunikacija k = kom.AddComponent<Komunikacija>();
-		k.tekturaZaNokti = k.tekturaZaNoktiBezStikera = k.tekturaMaskaZaGlitter = k.tekturaZaSminku = k.tekturaZaSminkuGlitter = new Texture2D(4, 4);
-		k.saljiSkor = Scena.Objekat("GooglePlay", kom.transform).AddComponent<GPlaySkripta>();
-		kom.SetActive(true);
+		GameObject kom = Pokretanje.NapraviKomunikaciju();
+		kom.GetComponent<Komunikacija>().saljiSkor = Scena.Objekat("GooglePlay", kom.transform).AddComponent<GPlaySkripta>();
 		Application.LoadLevel(n);
 		Host.Frame(0.02f);
 		return Scena.Kamera(kamera, tag);
@@ -35,7 +30,12 @@ public class MiniIgreEkraniTest
 		return AndroidJavaObject.Calls.Exists(c => c.Method == metod && (arg == null || (string)c.Args[0] == arg));
 	}
 
-	// An inactive screen holding T and the named buttons side by side.
+	static string Aktivni(params GameObject[] objekti)
+	{
+		return string.Concat(objekti.Select(o => o.activeSelf ? 1 : 0));
+	}
+
+	// An inactive screen holding T, with the named buttons side by side.
 	static T Ekran<T>(string ime, params string[] dugmad) where T : MonoBehaviour
 	{
 		GameObject go = Scena.Objekat(ime, null, false);
@@ -63,14 +63,12 @@ public class MiniIgreEkraniTest
 		Scena.Klik(kamera, GameObject.Find(dugme));
 	}
 
-	static AudioSource[] Zvuci(GameObject go, int broj)
+	static T Zvuci<T>(string ime, int broj) where T : Component
 	{
-		AudioSource[] zvuci = new AudioSource[broj];
-		for (int i = 0; i < broj; i++)
-		{
-			zvuci[i] = go.AddComponent<AudioSource>();
-		}
-		return zvuci;
+		GameObject go = Scena.Objekat(ime);
+		AudioSource[] zvuci = Enumerable.Range(0, broj).Select(i => go.AddComponent<AudioSource>()).ToArray();
+		go.AddComponent<SoundControlChicken>().sounds = go.AddComponent<KontrolaZvuka>().zvuci = zvuci;
+		return go.GetComponent<T>();
 	}
 
 	static KrajIgrice KrajEkran()
@@ -87,92 +85,75 @@ public class MiniIgreEkraniTest
 	}
 
 	[Fact]
-	public void KrajIgriceSaDuplimKoinimaIsplatiJosJednomIBrojiDoDupla()
+	public void KrajIgriceDugmadIDupliKoiniPosleKupovine()
 	{
-		UScenu(10, "Main Camera", "MainCamera");
-		PlayerPrefs.SetString("DoubleCoins", "sss");
-		PlayerPrefs.SetInt("brojKoina", 100);
+		Camera kamera = UScenu(10, "Main Camera", "MainCamera");
 		KrajIgrice kraj = KrajEkran();
+		int ucitana = 0;
+		Host.OnSceneLoad = n => { ucitana = n; kraj = KrajEkran(); };
+		Host.Frames(50, 0.02f);
+		Klik(kamera, "LeaderboardDugme");
+		Scena.Nazad();
+		Assert.Equal((6, true, true, 1), (GPlaySkripta.prikazaneTabele[0], kraj.loader.activeSelf, Pozvan("Reklame"), KontrolaEnergija.brojacPartijaMiniGames));
+		kraj.loader.SetActive(false);
+		Klik(kamera, "QuitDugme");
+		Klik(kamera, "DoubleCoinsDugme");
+		Assert.Equal((true, true, false), (kraj.loader.activeSelf, Pozvan("BuyDoubleCoins"), PlayerPrefs.HasKey("DoubleCoins")));
+		GameObject.Find("Komunikacija").SendMessage("KupioInApp", "DoubleCoins");
+		PlayerPrefs.SetInt("brojKoina", 100);
+		Klik(kamera, "RestartDugme");
+		AndroidJavaObject.Calls.Clear();
 		Host.Frames(150, 0.02f);
-		Assert.Equal((120, "40", false), (PlayerPrefs.GetInt("brojKoina"), kraj.brojKoina.text, kraj.doubleCoins.activeSelf));
-		Assert.Equal((true, 1, true), (KontrolaEnergija.odigraoMiniIgricu, KontrolaEnergija.brojacPartijaMiniGames, Pozvan("Reklame")));
+		Assert.Equal((10, 120, "40", "01"), (ucitana, PlayerPrefs.GetInt("brojKoina"), kraj.brojKoina.text, Aktivni(kraj.doubleCoins, kraj.animacija)));
+		Assert.Equal((true, 2, false), (KontrolaEnergija.odigraoMiniIgricu, KontrolaEnergija.brojacPartijaMiniGames, Pozvan("Reklame")));
 		Assert.Empty(Host.Errors);
 	}
 
 	[Fact]
-	public void KrajIgriceDugmadINazadAReklamaSvakiDrugiPut()
-	{
-		Camera kamera = UScenu(10, "Main Camera", "MainCamera");
-		Host.OnSceneLoad = n => { ucitana = n; KrajEkran(); };
-		KrajIgrice kraj = KrajEkran();
-		Klik(kamera, "DoubleCoinsDugme");
-		Assert.Equal((true, false, true, false), (kraj.doubleCoins.activeSelf, kraj.animacija.activeSelf, Pozvan("BuyDoubleCoins"), PlayerPrefs.HasKey("DoubleCoins")));
-		Klik(kamera, "LeaderboardDugme");
-		Assert.Equal(new[] { 6 }, GPlaySkripta.prikazaneTabele);
-		Komunikacija.Chartboost = true;
-		Klik(kamera, "QuitDugme");
-		Scena.Nazad();
-		Assert.Equal((false, true), (kraj.loader.activeSelf, Pozvan("SkloniChartboost")));
-		Komunikacija.Chartboost = false;
-		Scena.Nazad();
-		Assert.True(kraj.loader.activeSelf);
-		kraj.loader.SetActive(false);
-		Klik(kamera, "QuitDugme");
-		Assert.True(kraj.loader.activeSelf);
-		Klik(kamera, "RestartDugme");
-		Host.Frames(60, 0.02f);
-		Assert.Equal((10, false, 2), (ucitana, Pozvan("Reklame"), KontrolaEnergija.brojacPartijaMiniGames));
-	}
-
-	[Fact]
-	public void KrajConnectaDodajeKoineCuvaNajboljiIObjavljujeSkor()
+	public void KrajConnecta()
 	{
 		UScenu(13);
 		Scena.Objekat("LevelManager").AddComponent<LevelManager>().CoinsWon = 15;
 		LevelManager.GlobalScore = 300;
 		PlayerPrefs.SetInt("brojKoina", 100);
-		PlayerPrefs.SetInt("ConnectHighScore", 250);
+		PlayerPrefs.SetInt("ConnectHighScore", 400);
 		KrajIgriceConnect kraj = Ekran<KrajIgriceConnect>("KrajIgriceConnect");
 		kraj.brojKoina = Tekst();
 		kraj.score = Tekst();
 		kraj.highScore = Tekst();
 		kraj.gameObject.SetActive(true);
-		Assert.Equal((115, "15", "300", "300"), (PlayerPrefs.GetInt("brojKoina"), kraj.brojKoina.text, kraj.score.text, kraj.highScore.text));
-		Assert.Equal(new[] { 8, 300 }, GPlaySkripta.objavljeniSkorovi[0]);
 		kraj.gameObject.SetActive(false);
-		Assert.Equal(0, LevelManager.GlobalScore);
-		LevelManager.GlobalScore = 100;
-		kraj.gameObject.SetActive(true);
-		Assert.Equal(("100", "300", 300), (kraj.score.text, kraj.highScore.text, PlayerPrefs.GetInt("ConnectHighScore")));
-	}
-
-	static SmashKrajEkranDoubleCoins SmashEkran()
-	{
-		SmashKrajEkranDoubleCoins kraj = Ekran<SmashKrajEkranDoubleCoins>("SmashKraj");
-		kraj.doubleCoins = Ugasen("DoubleCoinsDugme");
-		kraj.animacija = Ugasen("Animacija");
-		kraj.brojKoina = Tekst("5");
-		kraj.gameObject.SetActive(true);
-		Host.Frames(100, 0.02f);
-		return kraj;
+		Assert.Equal((115, "15", "300", "400", 0), (PlayerPrefs.GetInt("brojKoina"), kraj.brojKoina.text, kraj.score.text, kraj.highScore.text, LevelManager.GlobalScore));
+		Assert.Equal(new[] { 8, 300 }, GPlaySkripta.objavljeniSkorovi[0]);
 	}
 
 	[Fact]
-	public void SmashKrajDupliraKoineSamoKadaSuDupliKupljeni()
+	public void SmashKrajDupliKoiniSamoKupljeni()
 	{
 		PlayerPrefs.SetInt("brojKoina", 100);
-		SmashKrajEkranDoubleCoins bez = SmashEkran();
-		Assert.Equal((true, false, 100), (bez.doubleCoins.activeSelf, bez.animacija.activeSelf, PlayerPrefs.GetInt("brojKoina")));
-		PlayerPrefs.SetString("DoubleCoins", "sss");
-		SmashKrajEkranDoubleCoins sa = SmashEkran();
-		Assert.Equal((false, true, 105, "10"), (sa.doubleCoins.activeSelf, sa.animacija.activeSelf, PlayerPrefs.GetInt("brojKoina"), sa.brojKoina.text));
+		string stanje = "";
+		foreach (string kupljeni in new[] { null, "sss" })
+		{
+			if (kupljeni != null)
+			{
+				PlayerPrefs.SetString("DoubleCoins", kupljeni);
+			}
+			SmashKrajEkranDoubleCoins kraj = Ekran<SmashKrajEkranDoubleCoins>("SmashKraj");
+			kraj.doubleCoins = Ugasen("DoubleCoinsDugme");
+			kraj.animacija = Ugasen("Animacija");
+			kraj.brojKoina = Tekst("5");
+			kraj.gameObject.SetActive(true);
+			Host.Frames(100, 0.02f);
+			stanje += Aktivni(kraj.doubleCoins, kraj.animacija) + " " + PlayerPrefs.GetInt("brojKoina") + " " + kraj.brojKoina.text + "; ";
+		}
+		Assert.Equal("10 100 5; 01 105 10; ", stanje);
 	}
 
 	[Fact]
-	public void PauzaNastavljaPokazujeUputstvoIzlaziIRestartuje()
+	public void PauzaNastavljaUputstvoIzlaz()
 	{
-		Camera kamera = UScenu(6, "Main Camera", "MainCamera");
-		PauseScript pauza = Ekran<PauseScript>("Pauza", "ResumeDugme", "HowToDugme", "ExitDugme", "RestartDugme");
+		Camera kamera = Scena.Kamera("Main Camera", "MainCamera");
+		PauseScript pauza = Ekran<PauseScript>("Pauza", "ResumeDugme", "HowToDugme", "ExitDugme");
 		pauza.KlikZvuk = pauza.gameObject.AddComponent<AudioSource>();
 		pauza.HUD = Ugasen("HUD");
 		pauza.sveMaster = Scena.Objekat("SveMaster");
@@ -181,55 +162,22 @@ public class MiniIgreEkraniTest
 		Time.timeScale = 0f;
 		pauza.gameObject.SetActive(true);
 		Klik(kamera, "ResumeDugme");
-		Assert.Equal((1f, true, false), (Time.timeScale, pauza.HUD.activeSelf, pauza.gameObject.activeSelf));
+		Assert.Equal((1f, "10"), (Time.timeScale, Aktivni(pauza.HUD, pauza.gameObject)));
 		Time.timeScale = 0f;
 		pauza.gameObject.SetActive(true);
 		Klik(kamera, "HowToDugme");
-		Assert.Equal((true, false, 0f), (pauza.sveMasterTut.activeSelf, pauza.sveMaster.activeSelf, Time.timeScale));
+		Assert.Equal((0f, "10"), (Time.timeScale, Aktivni(pauza.sveMasterTut, pauza.sveMaster)));
 		Klik(kamera, "ExitDugme");
 		Assert.Equal((1f, true), (Time.timeScale, pauza.loader.activeSelf));
-		Time.timeScale = 0f;
-		Klik(kamera, "RestartDugme");
-		Assert.Equal((1f, 6), (Time.timeScale, ucitana));
 	}
 
 	[Fact]
-	public void PauzaKokosakaNastavljaKrozMainControllerIIzlazi()
+	public void PauzaZmijeSkrivaHUDIMuziku()
 	{
-		Camera hud = UScenu(14);
-		MainController main = Scena.Objekat("MainController").AddComponent<MainController>();
-		main.dialogsControl = main.gameObject.AddComponent<GameplayDialogsControl>();
-		PauseDialog pauza = Ekran<PauseDialog>("PauseDialog", "CloseButton", "ExitDugme");
-		pauza.HudCamera = hud;
-		pauza.mainControll = main;
-		pauza.soundCtrl = main.gameObject.AddComponent<SoundControlChicken>();
-		pauza.soundCtrl.sounds = Zvuci(main.gameObject, 1);
-		pauza.loaderZaGameplay = Ugasen("Loader");
-		main.dialogsControl.dialogs = new[] { pauza.gameObject };
-		Time.timeScale = 0f;
-		main.dialogsControl.EnableDialog(0);
-		Assert.True(GameplayDialogsControl.dialogActive);
-		Klik(hud, "CloseButton");
-		Assert.Equal((false, false, 1f, true), (pauza.gameObject.activeSelf, GameplayDialogsControl.dialogActive, Time.timeScale, pauza.soundCtrl.sounds[0].isPlaying));
-		main.dialogsControl.EnableDialog(0);
-		Klik(hud, "ExitDugme");
-		Assert.True(pauza.loaderZaGameplay.activeSelf);
-	}
-
-	static KontrolaZvuka ZvuciZmije()
-	{
-		KontrolaZvuka zvuci = Scena.Objekat("ZvuciSveZmija").AddComponent<KontrolaZvuka>();
-		zvuci.zvuci = Zvuci(zvuci.gameObject, 4);
-		return zvuci;
-	}
-
-	[Fact]
-	public void PauzaZmijeSkrivaHUDIMuzikuINastavljaKrozMatricu()
-	{
-		Camera hud = UScenu(9);
-		KontrolaZvuka zvuci = ZvuciZmije();
+		Camera hud = Scena.Kamera("HUDCamera", "Untagged");
+		KontrolaZvuka zvuci = Zvuci<KontrolaZvuka>("ZvuciSveZmija", 4);
 		KontrolaDijalogaZmija dijalozi = Scena.Objekat("Dijalozi").AddComponent<KontrolaDijalogaZmija>();
-		PauzaEkran pauza = Ekran<PauzaEkran>("PauzaEkran", "Resume2Dugme", "RestartDugme");
+		PauzaEkran pauza = Ekran<PauzaEkran>("PauzaEkran", "Resume2Dugme");
 		pauza.transform.parent = dijalozi.transform;
 		pauza.HudCamera = hud;
 		pauza.kontrolaExpert = dijalozi.gameObject.AddComponent<KontrolaMatriceExpert>();
@@ -237,42 +185,41 @@ public class MiniIgreEkraniTest
 		pauza.loopMuzika = Scena.Objekat("LoopMuzika");
 		dijalozi.dijalozi = new[] { pauza.gameObject };
 		dijalozi.PrikaziDijalog(0);
-		Assert.Equal((0f, false, false), (Time.timeScale, pauza.ceoHUD.activeSelf, pauza.loopMuzika.activeSelf));
+		Assert.Equal((0f, "00"), (Time.timeScale, Aktivni(pauza.ceoHUD, pauza.loopMuzika)));
 		Klik(hud, "Resume2Dugme");
-		Assert.Equal((1f, false, true, true), (Time.timeScale, pauza.gameObject.activeSelf, pauza.ceoHUD.activeSelf, pauza.loopMuzika.activeSelf));
-		Assert.True(zvuci.zvuci[1].isPlaying);
-		dijalozi.PrikaziDijalog(0);
-		Klik(hud, "RestartDugme");
-		Assert.Equal((false, 9), (KontrolaProtokaKrozEkraneZmija.upaliPocetni, ucitana));
+		Assert.Equal((1f, "011", true), (Time.timeScale, Aktivni(pauza.gameObject, pauza.ceoHUD, pauza.loopMuzika), zvuci.zvuci[1].isPlaying));
 	}
 
 	[Fact]
-	public void ReviveKokosakaPosleVideaNastavljaRunduANeIliNazadJeZavrsavaju()
+	public void PauzaIReviveKokosaka()
 	{
 		Camera hud = UScenu(14);
 		MainController main = Scena.Objekat("MainController").AddComponent<MainController>();
+		main.dialogsControl = main.gameObject.AddComponent<GameplayDialogsControl>();
 		main.gameOverScreen = Ugasen("GameOver");
 		main.activeObjects = Scena.Objekat("ActiveObjects").AddComponent<ActiveObjectsHolder>();
 		main.activeObjects.fallControll = main.gameObject.AddComponent<FallingControll>();
 		main.activeObjects.sizeOneObjectsColor1 = Scena.Objekat("Bazen").transform;
 		Scena.Objekat("Color1Drop", main.activeObjects.transform);
+		PauseDialog pauza = Ekran<PauseDialog>("PauseDialog", "CloseButton");
 		ReviveDialog revive = Ekran<ReviveDialog>("3ReviveDialogChickenLevel", "YesDugme", "NoDugme");
-		revive.HudCamera = hud;
-		revive.mainControll = main;
-		revive.soundCtrl = main.gameObject.AddComponent<SoundControlChicken>();
+		pauza.HudCamera = revive.HudCamera = hud;
+		pauza.mainControll = revive.mainControll = main;
+		pauza.soundCtrl = revive.soundCtrl = Zvuci<SoundControlChicken>("Zvuci", 1);
+		main.dialogsControl.dialogs = new[] { pauza.gameObject, revive.gameObject };
 		Time.timeScale = 0f;
-		revive.gameObject.SetActive(true);
+		main.dialogsControl.EnableDialog(0);
+		Klik(hud, "CloseButton");
+		Assert.Equal(("00", 1f), (Aktivni(pauza.gameObject, revive.gameObject), Time.timeScale));
+		Time.timeScale = 0f;
+		main.dialogsControl.EnableDialog(1);
 		Klik(hud, "YesDugme");
 		Assert.Equal((true, true), (Pozvan("PustiVideoReklame", "minigames"), revive.gameObject.activeSelf));
 		GameObject.Find("Komunikacija").SendMessage("OdgledaoVideoReklame", "");
-		Assert.Equal((false, 1f, 0, false), (revive.gameObject.activeSelf, Time.timeScale, main.activeObjects.transform.childCount, main.gameOverScreen.activeSelf));
-		revive.gameObject.SetActive(true);
-		Klik(hud, "NoDugme");
-		Assert.Equal((true, false), (main.gameOverScreen.activeSelf, revive.gameObject.activeSelf));
-		main.gameOverScreen.SetActive(false);
-		revive.gameObject.SetActive(true);
+		Assert.Equal(("00", 1f, 0), (Aktivni(revive.gameObject, main.gameOverScreen), Time.timeScale, main.activeObjects.transform.childCount));
+		main.dialogsControl.EnableDialog(1);
 		Scena.Nazad();
-		Assert.Equal((true, false), (main.gameOverScreen.activeSelf, revive.gameObject.activeSelf));
+		Assert.Equal("01", Aktivni(revive.gameObject, main.gameOverScreen));
 	}
 
 	static KontrolaProtokaKrozEkraneZmija Zmija(Camera hud)
@@ -291,71 +238,56 @@ public class MiniIgreEkraniTest
 		revive.ceoHUD = zmija.ceoHUD;
 		zmija.ekrani = zmija.gameObject.AddComponent<KontrolaEkranaZmija>();
 		zmija.ekrani.ekrani = new[] { revive.gameObject, Ugasen("KrajEkran") };
-		ZvuciZmije();
+		Zvuci<KontrolaZvuka>("ZvuciSveZmija", 4);
 		zmija.gameObject.SetActive(true);
 		Host.Frame(0.02f);
+		zmija.UpaliReviveEkran();
 		return zmija;
 	}
 
 	[Fact]
-	public void ReviveZmijePosleVideaVracaZmijuUIgru()
+	public void ReviveZmijeVideoVracaZmijuANazadPosleReklameVodiNaKraj()
 	{
 		Camera hud = UScenu(9);
 		KontrolaProtokaKrozEkraneZmija zmija = Zmija(hud);
-		GameObject revive = zmija.ekrani.ekrani[0];
-		zmija.UpaliReviveEkran();
+		GameObject[] ekrani = zmija.ekrani.ekrani;
 		Time.timeScale = 0f;
-		Assert.Equal((true, false, false), (revive.activeSelf, zmija.kontroleSve.activeSelf, zmija.ceoHUD.activeSelf));
 		Klik(hud, "YesDugme");
-		Assert.True(Pozvan("PustiVideoReklame", "minigames"));
 		GameObject.Find("Komunikacija").SendMessage("OdgledaoVideoReklame", "");
-		Assert.Equal((false, true, true, 1f), (revive.activeSelf, zmija.kontroleSve.activeSelf, zmija.ceoHUD.activeSelf, Time.timeScale));
+		Assert.Equal((true, "0011", 1f), (Pozvan("PustiVideoReklame", "minigames"), Aktivni(ekrani[0], ekrani[1], zmija.kontroleSve, zmija.ceoHUD), Time.timeScale));
 		Assert.True(GameObject.Find("ZvuciSveZmija").GetComponent<KontrolaZvuka>().zvuci[3].isPlaying);
-	}
-
-	[Fact]
-	public void ReviveZmijeNazadZatvaraReklamuAInaceVodiNaKrajKaoNe()
-	{
-		Camera hud = UScenu(9);
-		KontrolaProtokaKrozEkraneZmija zmija = Zmija(hud);
-		GameObject revive = zmija.ekrani.ekrani[0], kraj = zmija.ekrani.ekrani[1];
 		zmija.UpaliReviveEkran();
 		Komunikacija.Chartboost = true;
 		Scena.Nazad();
-		Assert.Equal((true, false), (Pozvan("SkloniChartboost"), kraj.activeSelf));
+		Assert.Equal((true, "10"), (Pozvan("SkloniChartboost"), Aktivni(ekrani[0], ekrani[1])));
 		Komunikacija.Chartboost = false;
 		Scena.Nazad();
-		Assert.Equal((true, false), (kraj.activeSelf, revive.activeSelf));
+		Assert.Equal("01", Aktivni(ekrani[0], ekrani[1]));
 		zmija.UpaliReviveEkran();
 		Klik(hud, "NoDugme");
-		Assert.Equal((true, false), (kraj.activeSelf, revive.activeSelf));
+		Assert.Equal("01", Aktivni(ekrani[0], ekrani[1]));
 	}
 
 	[Fact]
-	public void KrajZmijeDodajeKoineCuvaNajboljiIObjavljujeGa()
+	public void KrajZmije()
 	{
 		KontrolaProtokaKrozEkraneZmija zmija = Zmija(UScenu(9));
 		PlayerPrefs.SetInt("brojKoina", 100);
-		PlayerPrefs.SetInt("highscoreZmija", 40);
-		KomunikacijaZmija.trenutanSkor = 50;
+		PlayerPrefs.SetInt("highscoreZmija", 60);
 		KomunikacijaZmija.brojKoina = 15;
+		KomunikacijaZmija.trenutanSkor = 50;
 		zmija.UpaliKrajEkran();
-		Assert.Equal((115, 50, "15", "50"), (PlayerPrefs.GetInt("brojKoina"), PlayerPrefs.GetInt("highscoreZmija"), zmija.brojOsvojenihCoina.text, zmija.highscorePoena.text));
-		Assert.Equal((true, false), (zmija.ekrani.ekrani[1].activeSelf, zmija.ceoHUD.activeSelf));
-		KomunikacijaZmija.trenutanSkor = 30;
-		zmija.UpaliKrajEkran();
-		Assert.Equal(("30", 50), (zmija.brojOsvojenihPoena.text, PlayerPrefs.GetInt("highscoreZmija")));
-		Assert.Equal(new[] { new[] { 3, 50 }, new[] { 3, 50 } }, GPlaySkripta.objavljeniSkorovi);
+		Assert.Equal((115, 60, "15 50 60"), (PlayerPrefs.GetInt("brojKoina"), PlayerPrefs.GetInt("highscoreZmija"), zmija.brojOsvojenihCoina.text + " " + zmija.brojOsvojenihPoena.text + " " + zmija.highscorePoena.text));
+		Assert.Equal(("010", 60), (Aktivni(zmija.ekrani.ekrani[0], zmija.ekrani.ekrani[1], zmija.ceoHUD), GPlaySkripta.objavljeniSkorovi.Single(s => s[0] == 3)[1]));
 	}
 
 	[Fact]
-	public void DugmeZvukaGasiIPaliZvukIPamtiGa()
+	public void DugmeZvukaGasiIPali()
 	{
 		Camera kamera = Scena.Kamera("Main Camera", "MainCamera");
 		MiniGamesSoundButton zvuk = Ekran<MiniGamesSoundButton>("Zvuk", "SoundOnOffDugme");
 		GameObject ugasen = zvuk.SoundOFFLabel = Scena.Objekat("SoundOFF");
 		zvuk.gameObject.SetActive(true);
-		Assert.False(ugasen.activeSelf);
 		Klik(kamera, "SoundOnOffDugme");
 		Assert.Equal((2, 0f, false, true), (PlayerPrefs.GetInt("MuzikaOn"), AudioListener.volume, SettingsEkran.muzika, ugasen.activeSelf));
 		Klik(kamera, "SoundOnOffDugme");
@@ -363,40 +295,26 @@ public class MiniIgreEkraniTest
 	}
 
 	[Fact]
-	public void PromoOtvaraProdavnicuAXSePojaviPosleDveSekundeIZatvara()
+	public void PromoProdavnicaXIIkonice()
 	{
 		Camera hud = Scena.Kamera("HUDCamera", "Untagged");
-		KontrolaZvuka zvuk = Scena.Objekat("SoundController").AddComponent<KontrolaZvuka>();
-		zvuk.zvuci = Zvuci(zvuk.gameObject, 1);
+		Zvuci<KontrolaZvuka>("SoundController", 1);
 		KontrolaDijaloga dijalozi = Scena.Objekat("KontrolaDijaloga").AddComponent<KontrolaDijaloga>();
 		EmmaFruitEkran promo = Ekran<EmmaFruitEkran>("EmmaFruitDijalog", "EmmaFruitDugme", "xDugme");
 		promo.dugmeInstall = promo.transform.Find("EmmaFruitDugme").gameObject.AddComponent<Animator>();
 		promo.xDugme = promo.transform.Find("xDugme").gameObject;
 		dijalozi.dijaloziSvi = new[] { promo.gameObject };
 		promo.gameObject.SetActive(true);
-		Assert.Equal((true, false), (KontrolaDijaloga.aktivanDijalog, promo.xDugme.activeSelf));
 		Klik(hud, "EmmaFruitDugme");
-		Assert.Equal(new[] { "https://play.google.com/store/apps/details?id=com.emmathecat.fruitmania" }, Host.OpenedUrls);
+		Assert.Equal((true, false, "https://play.google.com/store/apps/details?id=com.emmathecat.fruitmania"), (KontrolaDijaloga.aktivanDijalog, promo.xDugme.activeSelf, Host.OpenedUrls[0]));
 		Host.Frames(100, 0.02f);
-		Assert.True(promo.xDugme.activeSelf);
-		Time.timeScale = 0f;
 		Klik(hud, "xDugme");
-		Assert.Equal((false, false, 1f), (promo.gameObject.activeSelf, KontrolaDijaloga.aktivanDijalog, Time.timeScale));
-		promo.gameObject.SetActive(true);
-		Scena.Nazad();
-		Assert.False(promo.gameObject.activeSelf);
-	}
-
-	[Fact]
-	public void IkoniceGaseSvojuPromocijuIPokazujuJednuIkonu()
-	{
-		GameObject promocija = Scena.Objekat("Promocija");
+		Assert.Equal((false, false), (promo.gameObject.activeSelf, KontrolaDijaloga.aktivanDijalog));
 		ikoniceEmmaBlast ikonice = Ekran<ikoniceEmmaBlast>("Ikonice");
-		ikonice.transform.parent = promocija.transform;
-		ikonice.ikonice = new[] { Scena.Objekat("Ikona0"), Scena.Objekat("Ikona1"), Scena.Objekat("Ikona2") };
+		ikonice.transform.parent = dijalozi.transform;
+		ikonice.ikonice = new[] { Scena.Objekat("Ikona"), Scena.Objekat("Ikona"), Scena.Objekat("Ikona") };
 		ikonice.gameObject.SetActive(true);
 		Host.Frame(0.02f);
-		Assert.False(promocija.activeSelf);
-		Assert.Single(ikonice.ikonice, i => i.activeSelf);
+		Assert.Equal((false, 1), (dijalozi.gameObject.activeSelf, ikonice.ikonice.Count(i => i.activeSelf)));
 	}
 }

@@ -6,39 +6,35 @@ public class PadajuceKokoskeTest
 	public PadajuceKokoskeTest()
 	{
 		Host.Reset();
-		MainController.s_mainSpeedOfFalling = 0.1f;
-	}
-
-	static GameObject Kap(string ime, Transform roditelj)
-	{
-		GameObject go = Scena.Objekat(ime, roditelj, false);
-		go.transform.position = new Vector3(0f, 10f, 0f);
-		go.AddComponent<BoxCollider>();
-		go.AddComponent<DropScript>();
-		go.SetActive(true);
-		return go;
+		MainController.s_mainSpeedOfFalling = 0.2f;
 	}
 
 	[Fact]
 	public void KapPadaDokJePadanjeUkljucenoIVracaSeUSvojBazen()
 	{
-		MainController.s_mainSpeedOfFalling = 0.2f;
 		ActiveObjectsHolder aktivni = Scena.Objekat("ActiveObjects").AddComponent<ActiveObjectsHolder>();
 		aktivni.fallControll = aktivni.gameObject.AddComponent<FallingControll>();
 		aktivni.fallControll.numberOfFallen = 5;
 		aktivni.sizeOneObjectsColor1 = Scena.Objekat("Bazen1").transform;
 		aktivni.sizeThreeObjectsColor2 = Scena.Objekat("Bazen6").transform;
-		GameObject mala = Kap("Color1Drop", aktivni.transform), velika = Kap("Color2DropSize3", aktivni.transform);
+		GameObject kap = null;
+		foreach (string ime in new[] { "Color1Drop", "Color2DropSize3" })
+		{
+			kap = Scena.Objekat(ime, aktivni.transform, false);
+			kap.transform.position = new Vector3(0f, 10f, 0f);
+			kap.AddComponent<BoxCollider>();
+			kap.AddComponent<DropScript>();
+			kap.SetActive(true);
+		}
+		kap = aktivni.transform.GetChild(0).gameObject;
 		Host.Frames(10, 0.1f);
-		Assert.Equal(-9f, mala.transform.position.y, 3);
+		Assert.Equal(-9f, kap.transform.position.y, 3);
 		aktivni.DisableFalling();
 		Host.Frames(10, 0.1f);
-		Assert.Equal(-9f, velika.transform.position.y, 3);
+		Assert.Equal(-9f, kap.transform.position.y, 3);
 		aktivni.ReturnAllToParent();
-		Assert.Equal((0, 3), (aktivni.transform.childCount, aktivni.fallControll.numberOfFallen));
-		Assert.Same(aktivni.sizeOneObjectsColor1, mala.transform.parent);
-		Assert.Same(aktivni.sizeThreeObjectsColor2, velika.transform.parent);
-		Assert.Equal((false, Vector3.zero), (mala.activeSelf, mala.transform.localPosition));
+		Assert.Equal((0, 3, false, Vector3.zero), (aktivni.transform.childCount, aktivni.fallControll.numberOfFallen, kap.activeSelf, kap.transform.localPosition));
+		Assert.Equal((aktivni.sizeOneObjectsColor1, 1), (kap.transform.parent, aktivni.sizeThreeObjectsColor2.childCount));
 	}
 
 	[Fact]
@@ -56,13 +52,11 @@ public class PadajuceKokoskeTest
 		GameObject sjaj = Scena.Objekat("Sjaj", kap.transform);
 		sjaj.AddComponent<SpriteRenderer>();
 		sjaj.AddComponent<ChildOfChicken>();
-		bazen.AddComponent<DropObjectsPool>().SetColorOfChildren(new Color(1f, 0.8f, 0.2f), default(TypeOfChicken));
-		Assert.Equal((new Color(1f, 0.8f, 0.2f), true), (aura.color, aura.enabled));
-		Assert.Equal(new Color(1f, 0.8f, 0.2f), kokoska.coloringParts[0].color);
-		Assert.Equal(new Color(0.5f, 0.4f, 0.1f), kokoska.darkColoringParts[0].color);
+		Color boja = new Color(1f, 0.8f, 0.2f);
+		bazen.AddComponent<DropObjectsPool>().SetColorOfChildren(boja, default(TypeOfChicken));
+		Assert.Equal((boja, true, boja, new Color(0.5f, 0.4f, 0.1f)), (aura.color, aura.enabled, kokoska.coloringParts[0].color, kokoska.darkColoringParts[0].color));
 		kap.SetActive(true);
-		Assert.Equal(new Color(1f, 0.8f, 0.2f, 0.1f), sjaj.GetComponent<SpriteRenderer>().color);
-		Assert.Equal((true, false), (kokoska.fallingPart.activeSelf, kokoska.standingPart.activeSelf));
+		Assert.Equal((new Color(1f, 0.8f, 0.2f, 0.1f), true, false), (sjaj.GetComponent<SpriteRenderer>().color, kokoska.fallingPart.activeSelf, kokoska.standingPart.activeSelf));
 		kokoska.SetFallingState(false);
 		Assert.Equal((false, true), (kokoska.fallingPart.activeSelf, kokoska.standingPart.activeSelf));
 	}
@@ -72,16 +66,15 @@ public class PadajuceKokoskeTest
 	{
 		GameObject[] d = { Scena.Objekat("Pauza"), Scena.Objekat("Revive"), Scena.Objekat("Kraj") };
 		GameplayDialogsControl igra = Scena.Objekat("Dijalozi").AddComponent<GameplayDialogsControl>();
-		igra.dialogs = new[] { d[0], null, d[2] };
-		igra.EnableDialog(2);
-		Assert.Equal((false, true, true), (d[0].activeSelf, d[1].activeSelf, d[2].activeSelf));
-		igra.TurnOffAllDialogs();
-		Assert.False(d[2].activeSelf);
 		DialogsControlChcicken kokoske = igra.gameObject.AddComponent<DialogsControlChcicken>();
+		igra.dialogs = new[] { d[0], null, d[2] };
 		kokoske.dialogs = d;
+		igra.EnableDialog(2);
+		string stanje = "" + d[0].activeSelf + d[1].activeSelf + d[2].activeSelf;
 		kokoske.EnableDialog(1);
-		Assert.Equal((false, true, false), (d[0].activeSelf, d[1].activeSelf, d[2].activeSelf));
+		stanje += " " + d[0].activeSelf + d[1].activeSelf + d[2].activeSelf;
+		igra.TurnOffAllDialogs();
 		kokoske.TurnOffAllDialogs();
-		Assert.False(d[1].activeSelf);
+		Assert.Equal("FalseTrueTrue FalseTrueFalse False", stanje + " " + (d[0].activeSelf || d[1].activeSelf || d[2].activeSelf));
 	}
 }
