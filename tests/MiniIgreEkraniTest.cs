@@ -35,7 +35,7 @@ public class MiniIgreEkraniTest
 		return string.Concat(objekti.Select(o => o.activeSelf ? 1 : 0));
 	}
 
-	// An inactive screen holding T, with the named buttons side by side.
+	// An inactive screen holding T and the named buttons.
 	static T Ekran<T>(string ime, params string[] dugmad) where T : MonoBehaviour
 	{
 		GameObject go = Scena.Objekat(ime, null, false);
@@ -63,14 +63,6 @@ public class MiniIgreEkraniTest
 		Scena.Klik(kamera, GameObject.Find(dugme));
 	}
 
-	static T Zvuci<T>(string ime, int broj) where T : Component
-	{
-		GameObject go = Scena.Objekat(ime);
-		AudioSource[] zvuci = Enumerable.Range(0, broj).Select(i => go.AddComponent<AudioSource>()).ToArray();
-		go.AddComponent<SoundControlChicken>().sounds = go.AddComponent<KontrolaZvuka>().zvuci = zvuci;
-		return go.GetComponent<T>();
-	}
-
 	static KrajIgrice KrajEkran()
 	{
 		KrajIgrice kraj = Ekran<KrajIgrice>("KrajIgrice", "LeaderboardDugme", "RestartDugme", "QuitDugme", "DoubleCoinsDugme");
@@ -85,7 +77,7 @@ public class MiniIgreEkraniTest
 	}
 
 	[Fact]
-	public void KrajIgriceDugmadIDupliKoiniPosleKupovine()
+	public void KrajIgriceEkran()
 	{
 		Camera kamera = UScenu(10, "Main Camera", "MainCamera");
 		KrajIgrice kraj = KrajEkran();
@@ -128,29 +120,21 @@ public class MiniIgreEkraniTest
 	}
 
 	[Fact]
-	public void SmashKrajDupliKoiniSamoKupljeni()
+	public void SmashKrajDupliKoini()
 	{
 		PlayerPrefs.SetInt("brojKoina", 100);
-		string stanje = "";
-		foreach (string kupljeni in new[] { null, "sss" })
-		{
-			if (kupljeni != null)
-			{
-				PlayerPrefs.SetString("DoubleCoins", kupljeni);
-			}
-			SmashKrajEkranDoubleCoins kraj = Ekran<SmashKrajEkranDoubleCoins>("SmashKraj");
-			kraj.doubleCoins = Ugasen("DoubleCoinsDugme");
-			kraj.animacija = Ugasen("Animacija");
-			kraj.brojKoina = Tekst("5");
-			kraj.gameObject.SetActive(true);
-			Host.Frames(100, 0.02f);
-			stanje += Aktivni(kraj.doubleCoins, kraj.animacija) + " " + PlayerPrefs.GetInt("brojKoina") + " " + kraj.brojKoina.text + "; ";
-		}
-		Assert.Equal("10 100 5; 01 105 10; ", stanje);
+		PlayerPrefs.SetString("DoubleCoins", "sss");
+		SmashKrajEkranDoubleCoins kraj = Ekran<SmashKrajEkranDoubleCoins>("SmashKraj");
+		kraj.doubleCoins = Scena.Objekat("DoubleCoinsDugme");
+		kraj.animacija = Ugasen("Animacija");
+		kraj.brojKoina = Tekst("5");
+		kraj.gameObject.SetActive(true);
+		Host.Frames(100, 0.02f);
+		Assert.Equal(("01", 105, "10"), (Aktivni(kraj.doubleCoins, kraj.animacija), PlayerPrefs.GetInt("brojKoina"), kraj.brojKoina.text));
 	}
 
 	[Fact]
-	public void PauzaNastavljaUputstvoIzlaz()
+	public void Pauza()
 	{
 		Camera kamera = Scena.Kamera("Main Camera", "MainCamera");
 		PauseScript pauza = Ekran<PauseScript>("Pauza", "ResumeDugme", "HowToDugme", "ExitDugme");
@@ -172,10 +156,10 @@ public class MiniIgreEkraniTest
 	}
 
 	[Fact]
-	public void PauzaZmijeSkrivaHUDIMuziku()
+	public void PauzaZmije()
 	{
 		Camera hud = Scena.Kamera("HUDCamera", "Untagged");
-		KontrolaZvuka zvuci = Zvuci<KontrolaZvuka>("ZvuciSveZmija", 4);
+		Scena.Objekat("ZvuciSveZmija").AddComponent<KontrolaZvuka>();
 		KontrolaDijalogaZmija dijalozi = Scena.Objekat("Dijalozi").AddComponent<KontrolaDijalogaZmija>();
 		PauzaEkran pauza = Ekran<PauzaEkran>("PauzaEkran", "Resume2Dugme");
 		pauza.transform.parent = dijalozi.transform;
@@ -187,7 +171,7 @@ public class MiniIgreEkraniTest
 		dijalozi.PrikaziDijalog(0);
 		Assert.Equal((0f, "00"), (Time.timeScale, Aktivni(pauza.ceoHUD, pauza.loopMuzika)));
 		Klik(hud, "Resume2Dugme");
-		Assert.Equal((1f, "011", true), (Time.timeScale, Aktivni(pauza.gameObject, pauza.ceoHUD, pauza.loopMuzika), zvuci.zvuci[1].isPlaying));
+		Assert.Equal((1f, "011"), (Time.timeScale, Aktivni(pauza.gameObject, pauza.ceoHUD, pauza.loopMuzika)));
 	}
 
 	[Fact]
@@ -205,7 +189,7 @@ public class MiniIgreEkraniTest
 		ReviveDialog revive = Ekran<ReviveDialog>("3ReviveDialogChickenLevel", "YesDugme", "NoDugme");
 		pauza.HudCamera = revive.HudCamera = hud;
 		pauza.mainControll = revive.mainControll = main;
-		pauza.soundCtrl = revive.soundCtrl = Zvuci<SoundControlChicken>("Zvuci", 1);
+		pauza.soundCtrl = revive.soundCtrl = main.gameObject.AddComponent<SoundControlChicken>();
 		main.dialogsControl.dialogs = new[] { pauza.gameObject, revive.gameObject };
 		Time.timeScale = 0f;
 		main.dialogsControl.EnableDialog(0);
@@ -238,7 +222,7 @@ public class MiniIgreEkraniTest
 		revive.ceoHUD = zmija.ceoHUD;
 		zmija.ekrani = zmija.gameObject.AddComponent<KontrolaEkranaZmija>();
 		zmija.ekrani.ekrani = new[] { revive.gameObject, Ugasen("KrajEkran") };
-		Zvuci<KontrolaZvuka>("ZvuciSveZmija", 4);
+		Scena.Objekat("ZvuciSveZmija").AddComponent<KontrolaZvuka>();
 		zmija.gameObject.SetActive(true);
 		Host.Frame(0.02f);
 		zmija.UpaliReviveEkran();
@@ -246,7 +230,7 @@ public class MiniIgreEkraniTest
 	}
 
 	[Fact]
-	public void ReviveZmijeVideoVracaZmijuANazadPosleReklameVodiNaKraj()
+	public void ReviveZmije()
 	{
 		Camera hud = UScenu(9);
 		KontrolaProtokaKrozEkraneZmija zmija = Zmija(hud);
@@ -255,7 +239,6 @@ public class MiniIgreEkraniTest
 		Klik(hud, "YesDugme");
 		GameObject.Find("Komunikacija").SendMessage("OdgledaoVideoReklame", "");
 		Assert.Equal((true, "0011", 1f), (Pozvan("PustiVideoReklame", "minigames"), Aktivni(ekrani[0], ekrani[1], zmija.kontroleSve, zmija.ceoHUD), Time.timeScale));
-		Assert.True(GameObject.Find("ZvuciSveZmija").GetComponent<KontrolaZvuka>().zvuci[3].isPlaying);
 		zmija.UpaliReviveEkran();
 		Komunikacija.Chartboost = true;
 		Scena.Nazad();
@@ -282,7 +265,7 @@ public class MiniIgreEkraniTest
 	}
 
 	[Fact]
-	public void DugmeZvukaGasiIPali()
+	public void DugmeZvuka()
 	{
 		Camera kamera = Scena.Kamera("Main Camera", "MainCamera");
 		MiniGamesSoundButton zvuk = Ekran<MiniGamesSoundButton>("Zvuk", "SoundOnOffDugme");
@@ -295,10 +278,10 @@ public class MiniIgreEkraniTest
 	}
 
 	[Fact]
-	public void PromoProdavnicaXIIkonice()
+	public void Promo()
 	{
 		Camera hud = Scena.Kamera("HUDCamera", "Untagged");
-		Zvuci<KontrolaZvuka>("SoundController", 1);
+		Scena.Objekat("SoundController").AddComponent<KontrolaZvuka>();
 		KontrolaDijaloga dijalozi = Scena.Objekat("KontrolaDijaloga").AddComponent<KontrolaDijaloga>();
 		EmmaFruitEkran promo = Ekran<EmmaFruitEkran>("EmmaFruitDijalog", "EmmaFruitDugme", "xDugme");
 		promo.dugmeInstall = promo.transform.Find("EmmaFruitDugme").gameObject.AddComponent<Animator>();

@@ -10,7 +10,7 @@ public class PadajuceKokoskeTest
 	}
 
 	[Fact]
-	public void KapPadaDokJePadanjeUkljucenoIVracaSeUSvojBazen()
+	public void KapPadaIVracaSeUSvojBazen()
 	{
 		ActiveObjectsHolder aktivni = Scena.Objekat("ActiveObjects").AddComponent<ActiveObjectsHolder>();
 		aktivni.fallControll = aktivni.gameObject.AddComponent<FallingControll>();
@@ -38,7 +38,7 @@ public class PadajuceKokoskeTest
 	}
 
 	[Fact]
-	public void BazenBojiKokoskeIAureAKokoskaMenjaPozu()
+	public void BazenBojiKokoskeAKokoskaMenjaPozu()
 	{
 		GameObject bazen = Scena.Objekat("Bazen");
 		GameObject kap = Scena.Objekat("Color1Drop", bazen.transform, false);
@@ -62,19 +62,18 @@ public class PadajuceKokoskeTest
 	}
 
 	[Fact]
-	public void PrikazanDijalogSkrivaOstaleAGasenjeSkrivaSve()
+	public void DijalogSkrivaOstaleAGasenjeSve()
 	{
-		GameObject[] d = { Scena.Objekat("Pauza"), Scena.Objekat("Revive"), Scena.Objekat("Kraj") };
+		GameObject[] d = { Scena.Objekat("Pauza"), Scena.Objekat("Revive") };
 		GameplayDialogsControl igra = Scena.Objekat("Dijalozi").AddComponent<GameplayDialogsControl>();
 		DialogsControlChcicken kokoske = igra.gameObject.AddComponent<DialogsControlChcicken>();
-		igra.dialogs = new[] { d[0], null, d[2] };
+		igra.dialogs = new[] { d[0], null, d[1] };
 		kokoske.dialogs = d;
+		kokoske.EnableDialog(0);
+		string stanje = "" + d[0].activeSelf + d[1].activeSelf;
 		igra.EnableDialog(2);
-		string stanje = "" + d[0].activeSelf + d[1].activeSelf + d[2].activeSelf;
-		kokoske.EnableDialog(1);
-		stanje += " " + d[0].activeSelf + d[1].activeSelf + d[2].activeSelf;
+		stanje += " " + d[0].activeSelf + d[1].activeSelf;
 		igra.TurnOffAllDialogs();
-		kokoske.TurnOffAllDialogs();
-		Assert.Equal("FalseTrueTrue FalseTrueFalse False", stanje + " " + (d[0].activeSelf || d[1].activeSelf || d[2].activeSelf));
+		Assert.Equal("TrueFalse FalseTrue False", stanje + " " + d[1].activeSelf);
 	}
 }

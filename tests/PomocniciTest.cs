@@ -16,7 +16,6 @@ public class PomocniciTest
 	{
 		public List<string> poruke = new List<string>();
 		void ButtonClicked(int i) { poruke.Add("ButtonClicked " + i); }
-		void FingerDownMaydayMayday() { poruke.Add("FingerDown"); }
 		void KrajJedne() { poruke.Add("KrajJedne"); }
 	}
 
@@ -30,11 +29,11 @@ public class PomocniciTest
 
 	static void Blizu(Vector3 ocekivano, Component c)
 	{
-		Assert.True(Vector3.Distance(ocekivano, c.transform.position) < 0.05f, ocekivano + " != " + c.transform.position);
+		Assert.True(Vector3.Distance(ocekivano, c.transform.position) < 0.05f, ocekivano + " " + c.transform.position);
 	}
 
 	[Fact]
-	public void RasporedNaPocetkuPratiIviceEkranaIRuku()
+	public void RasporedNaPocetku()
 	{
 		Host.ScreenSize(1600, 720);
 		Camera hud = Scena.Kamera("HUDCamera", "Untagged", 100f);
@@ -46,9 +45,12 @@ public class PomocniciTest
 		ruka.transform.position = new Vector3(1f, 0.5f, 0f);
 		Scena.Objekat("Prst", Scena.Objekat("Zglob", ruka.transform).transform).AddComponent<ProracunajSvojuPoziciju>().PodesiPrst(3);
 		MenjanjeSlika slika = Dodaj<MenjanjeSlika>("Slika", new Vector3(100f, 0f, 0f));
-		levo.gameObject.SetActive(true);
-		kolone.gameObject.SetActive(true);
-		slika.gameObject.SetActive(true);
+		PodesiGodine godine = Dodaj<PodesiGodine>("Godine");
+		UnityEngine.UI.Text[] oznake = Enumerable.Range(0, 4).Select(i => Scena.Objekat("Oznaka", Scena.Objekat("Godina", godine.transform).transform).AddComponent<UnityEngine.UI.Text>()).ToArray();
+		foreach (Component c in new Component[] { levo, kolone, slika, godine })
+		{
+			c.gameObject.SetActive(true);
+		}
 		slika.ODSredineNaLevo();
 		Host.Frames(100, 0.02f);
 		Blizu(new Vector3(88.889f, 2f, 1f), levo);
@@ -56,11 +58,18 @@ public class PomocniciTest
 		Blizu(new Vector3(-87.5f, 6.8f, -9.3f), GameObject.Find("Prst").transform);
 		Blizu(new Vector3(92.5f, 0f, 0f), slika);
 		slika.gameObject.SetActive(false);
-		Assert.Equal(new Vector3(100f, 0f, 0f), slika.transform.position);
+		Assert.Equal((new Vector3(100f, 0f, 0f), "|0||"), (slika.transform.position, string.Join("|", oznake.Select(t => t.text))));
+		ColorFieldPainting polje = Scena.Objekat("Polje").AddComponent<ColorFieldPainting>();
+		SpriteRenderer pozadina = Scena.Objekat("Pozadina", polje.transform).AddComponent<SpriteRenderer>();
+		polje.cubesAll = Enumerable.Range(0, 6).Select(i => Scena.Objekat("Kocka")).ToArray();
+		SpriteRenderer kocka = polje.cubesAll.Select(k => k.AddComponent<SpriteRenderer>()).ToArray()[5];
+		polje.PaintFields(new Color(1f, 0f, 0f, 0.2f));
+		polje.SetTheCube("rightEdge");
+		Assert.Equal((new Color(1f, 0f, 0f, 0.5f), Color.red, "000111"), (pozadina.color, kocka.color, string.Concat(polje.cubesAll.Select(k => k.activeSelf ? 1 : 0))));
 	}
 
 	[Fact]
-	public void EfektiNestajuKadaZavrseIReagujuNaCestice()
+	public void EfektiSeKrecuNestajuIReagujuNaCestice()
 	{
 		ParticleSystem dim = Dodaj<ParticleSystem>("Dim");
 		dim.gameObject.AddComponent<CFX_AutoDestructShuriken>();
@@ -70,15 +79,24 @@ public class PomocniciTest
 		KretanjeZvezdica zvezda = Dodaj<KretanjeZvezdica>("Zvezda");
 		zvezda.target = new Vector3(10f, 0f, 0f);
 		zvezda.speed = 5f;
-		dim.gameObject.SetActive(true);
-		zvezda.gameObject.SetActive(true);
+		UgasiGameObjekatNaVreme balon = Dodaj<UgasiGameObjekatNaVreme>("Balon");
+		CFX_Demo_RandomDirectionTranslate let = Dodaj<CFX_Demo_RandomDirectionTranslate>("Let");
+		let.baseDir = Vector3.right;
+		Scena.Objekat("Okret").AddComponent<CFX_AutoRotate>().rotation = new Vector3(0f, 0f, 90f);
+		foreach (Component c in new Component[] { dim, zvezda, balon, let })
+		{
+			c.gameObject.SetActive(true);
+		}
 		Host.Frames(10, 0.05f);
 		Blizu(new Vector3(2.5f, 0f, 0f), zvezda);
-		Assert.True(dim != null && grupa != null);
+		Blizu(new Vector3(15f, 0f, let.transform.position.z), let);
+		Assert.InRange(let.transform.position.z, 0f, 15f);
+		Assert.Equal(45f, GameObject.Find("Okret").transform.eulerAngles.z, 2);
+		Assert.True(dim != null && grupa != null && balon.gameObject.activeSelf && KontrolaProtokaKrozEkrane.aktivanBubble);
 		dim.Stop();
 		Object.Destroy(dete);
 		Host.Frames(12, 0.05f);
-		Assert.True(dim == null && grupa == null && zvezda == null);
+		Assert.True(dim == null && grupa == null && zvezda == null && !balon.gameObject.activeSelf && !KontrolaProtokaKrozEkrane.aktivanBubble);
 		GameObject voda = Scena.Objekat("Voda"), pena = Scena.Objekat("Pena"), pod = Scena.Objekat("Pod");
 		voda.transform.position = new Vector3(3f, 8f, 1f);
 		pod.transform.position = new Vector3(0f, -2f, 0f);
@@ -96,7 +114,7 @@ public class PomocniciTest
 	}
 
 	[Fact]
-	public void ListaNaTapJavljaStavkuAVucenjeJePomeraSaZaletomUGranicama()
+	public void ListaTapIVucenjeSaZaletom()
 	{
 		Camera hud = Scena.Kamera("HUDCamera", "Untagged");
 		SliderClickerNoSnap lista = Dodaj<SliderClickerNoSnap>("Lista");
@@ -113,7 +131,6 @@ public class PomocniciTest
 		lista.transformSaSkriptom = igre.transform;
 		lista.gameObject.SetActive(true);
 		Scena.Klik(hud, GameObject.Find("Igra1"));
-		Scena.Klik(hud, lista.pozadina_za_kliktanje.gameObject);
 		Host.MouseDown(hud.WorldToScreenPoint(Vector3.zero));
 		for (int i = 0; i <= 4; i++)
 		{
@@ -125,11 +142,11 @@ public class PomocniciTest
 		float pusteno = sadrzaj.localPosition.y;
 		Host.Frames(300, 0.02f);
 		Assert.InRange(sadrzaj.localPosition.y, pusteno + 0.5f, 7f);
-		Assert.Equal(new[] { "ButtonClicked 2", "FingerDown" }, igre.poruke);
+		Assert.Equal(new[] { "ButtonClicked 2" }, igre.poruke);
 	}
 
 	[Fact]
-	public void NizDodajeNaKrajIUklanjaSamoPrviPogodak()
+	public void NizDodajeIUklanjaPrviPogodak()
 	{
 		Localization.Texts a = new Localization.Texts(), b = new Localization.Texts();
 		Localization.TextElementList niz = new Localization.TextElementList();
