@@ -2,8 +2,14 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class MiniIgreEkraniTest
+public class MiniIgreEkraniTest : System.IDisposable
 {
+	// Komunikacija.Reklame picks this flag at random: leave it off for the classes after this one.
+	public void Dispose()
+	{
+		Komunikacija.enableNativeInterstitial = false;
+	}
+
 	public MiniIgreEkraniTest()
 	{
 		Host.Reset();
