@@ -13,7 +13,7 @@ public class GodineEkranTest
 	{
 		Host.Reset();
 		Komunikacija.Chartboost = false;
-		Komunikacija.test = false;
+		Komunikacija.test = Komunikacija.enableNativeInterstitial = false;
 		BeetweenScenesManager.firstLoader = false;
 		BeetweenScenesManager.sceneToLoad = 0;
 		Pokretanje.NapraviKomunikaciju(2, 2);
