@@ -353,6 +353,7 @@ public class KomunikacijaTest
 		{
 			kom.SendMessage("Reklame", "MenjanjeSobaDnevna");
 		}
+		Assert.True(ni.activeSelf);
 		kom.SendMessage("SkloniChartboost");
 		Assert.False(ni.activeSelf);
 		Assert.False(Komunikacija.Chartboost);
@@ -494,7 +495,7 @@ public class KomunikacijaTest
 		}
 		for (int i = 0; i < prve.Length; i++)
 		{
-			prve[i].SetPixel(i, 2, new Color32((byte)(40 * i), 200, 30, 255));
+			prve[i].SetPixel(i % 4, 2, new Color32((byte)(40 * i), 200, 30, 255));
 		}
 
 		Host.Relaunch();

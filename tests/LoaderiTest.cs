@@ -1,12 +1,20 @@
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
 public class LoaderiTest
 {
+	static readonly List<int> ucitane = new List<int>();
+
 	/// <summary>The leaving scene's loader with its "splash 1"; scene 1 holds the BeetweenScenesManager.</summary>
 	static GameObject Loader(out SpriteRenderer splash)
 	{
-		Host.OnSceneLoad = Pokretanje.NapraviScenu;
+		ucitane.Clear();
+		Host.OnSceneLoad = n =>
+		{
+			ucitane.Add(n);
+			Pokretanje.NapraviScenu(n);
+		};
 		GameObject go = Scena.Objekat("Loader", null, false);
 		splash = Scena.Objekat("splash 1", go.transform).AddComponent<SpriteRenderer>();
 		return go;
@@ -19,6 +27,7 @@ public class LoaderiTest
 		Host.Frames(5, 0.02f);
 		Assert.InRange(BeetweenScenesManager.numberForSplash, 1, 3);
 		Assert.Equal("Splash/" + BeetweenScenesManager.numberForSplash, splash.sprite.name);
+		Assert.Equal(new[] { 1, Application.loadedLevel }, ucitane);
 		return Application.loadedLevel;
 	}
 
@@ -45,6 +54,8 @@ public class LoaderiTest
 		Assert.Equal(27, IzAge());
 		PlayerPrefs.SetString("OstavljenDaSpava", "ne");
 		Assert.Equal(24, IzAge());
+		PlayerPrefs.SetInt("VelicinaPande", 5);
+		Assert.Equal(2, IzAge());
 		Assert.Empty(Host.Errors);
 	}
 
