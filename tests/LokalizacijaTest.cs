@@ -4,14 +4,20 @@ using Xunit;
 
 public class LokalizacijaTest
 {
-	// Interfejs, ImenaItema, MiniIgrice and Subscription entry i as the placeholder data holds it, shaped as shown.
-	static string Ocekivan(string jezik, int i)
+	// Entry i of a localisation folder as its placeholder data holds it (each folder has its own word), shaped as shown.
+	static readonly string[] Folderi = { "Interfejs", "ImenaItema", "MiniIgrice", "Subscription" };
+	static readonly string[] Engleski = { "Tekst", "Ime", "Igra", "Pretplata" };
+	static readonly string[] Tajlandski = { "ข้อความ", "ชื่อ", "เกม", "สมาชิก" };
+	static readonly string[] Arapski = { "\uFEBA\uFEE7", "\uFEE2\uFEB3\uFE8D", "\uFE94\uFE92\uFECC\uFEDF", "\uFED9\uFE8D\uFEAE\uFE98\uFEB7\uFE8D" };
+
+	static string Ocekivan(string jezik, int i, string folder = "Interfejs")
 	{
+		int f = System.Array.IndexOf(Folderi, folder);
 		if (jezik == "Arapski")
 		{
-			return i + " \uFEBA\uFEE7";
+			return i + " " + Arapski[f];
 		}
-		return jezik == "Tajlandski" ? "ข้อความ " + i : "Tekst " + i;
+		return (jezik == "Tajlandski" ? Tajlandski[f] : Engleski[f]) + " " + i;
 	}
 
 	static TextMesh Tekst(string ime, Transform roditelj = null)
@@ -131,7 +137,7 @@ public class LokalizacijaTest
 			Host.Frame(0.02f);
 			Assert.Equal(Ocekivan("Arapski", 186), dugme.text);
 			Assert.Equal(0.6f, dugme.transform.localScale.x, 4);
-			Assert.Equal(Ocekivan("Arapski", 12), pretplata.Tekstovi[0].text);
+			Assert.Equal(Ocekivan("Arapski", 12, "Subscription"), pretplata.Tekstovi[0].text);
 		}
 		finally
 		{
@@ -169,11 +175,11 @@ public class LokalizacijaTest
 
 			Assert.Equal(Ocekivan(jezik, 2), parser.Tekstovi[10].text);
 			Assert.Equal(Ocekivan(jezik, 98), parser.Tekstovi[212].text);
-			Assert.Equal(Ocekivan(jezik, 7), pretplata.Tekstovi[0].text);
+			Assert.Equal(Ocekivan(jezik, 7, "Subscription"), pretplata.Tekstovi[0].text);
 			Assert.Equal(Ocekivan(jezik, 121), prvaScena.Tekstovi[0].text);
-			Assert.Equal(Ocekivan(jezik, 68), watchOut.Tekstovi[8].text);
-			Assert.Equal(Ocekivan(jezik, 324), imena.VratiMiTekstBezEntera(324));
-			Assert.Equal(Ocekivan(jezik, 328), parser.VratiMiTekst(328));
+			Assert.Equal(Ocekivan(jezik, 68, "MiniIgrice"), watchOut.Tekstovi[8].text);
+			Assert.Equal(Ocekivan(jezik, 324, "ImenaItema"), imena.VratiMiTekstBezEntera(324));
+			Assert.Equal(Ocekivan(jezik, 328, "ImenaItema"), parser.VratiMiTekst(328));
 			Assert.Equal(Ocekivan(jezik, 150), parser.VratiMiTekst2(150));
 			bool tai = jezik == "Tajlandski";
 			foreach (TextMesh t in new[] { parser.Tekstovi[0], pretplata.Tekstovi[0], prvaScena.Tekstovi[5], watchOut.Tekstovi[0] })

@@ -314,7 +314,7 @@ public class SpavacaSobaTest
 		Assert.True(PlayerPrefs.HasKey("KupljenItem4_28"));
 		Host.Frames(220, 0.02f);
 		Assert.True(ekran.outfitReward.activeSelf);
-		Assert.Equal("Tekst 324", ekran.outfitText.text);
+		Assert.Equal("Ime 324", ekran.outfitText.text);
 
 		Scena.Klik(hud, dugme);
 		Assert.Equal(3, BeetweenScenesManager.sceneToLoad);
