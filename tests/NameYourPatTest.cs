@@ -35,28 +35,45 @@ public class NameYourPatTest
 		Host.Frame(0.02f);
 	}
 
-	[Fact]
-	public void ImeSeCuvaDokSeKucaAOkPrviPutVodiNaNagradu()
+	// Leaves the screen through exit izlaz: 0 the OK button, 1 the X button, 2 the back key.
+	void Izadji(int izlaz)
 	{
-		Napravi();
-		PlayerPrefs.SetString("ImeKaraktera", "Rex");
-		ekran.gameObject.SetActive(true);
-		Assert.Equal("Rex", TouchScreenKeyboard.Opened.text);
-		Assert.True(TouchScreenKeyboard.Opened.active);
-		Assert.Equal("Rex", ekran.imeSlonaTXT.text);
-		Assert.False(ekran.kontrolaAnimacije.activeSelf);
-
-		Kucaj("Miki");
-		Assert.Equal("Miki", PlayerPrefs.GetString("ImeKaraktera"));
-		Assert.Equal("Miki", ekran.imeSlonaTXT.text);
-
-		Scena.Klik(kamera, GameObject.Find("OkDugme"));
+		if (izlaz == 2)
+		{
+			Scena.Nazad();
+		}
+		else
+		{
+			Scena.Klik(kamera, GameObject.Find(izlaz == 0 ? "OkDugme" : "xDugme"));
+		}
 		Host.Frames(10, 0.02f);
-		Assert.False(TouchScreenKeyboard.Opened.active);
-		Assert.True(PlayerPrefs.HasKey("PrikazaoReward"));
-		Assert.True(ekran.RewardDijalog.activeSelf);
-		Assert.False(ekran.gameObject.activeSelf);
-		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void ImeSeCuvaDokSeKucaASvakiIzlazPrviPutVodiNaNagradu()
+	{
+		for (int izlaz = 0; izlaz < 3; izlaz++)
+		{
+			Napravi();
+			PlayerPrefs.SetString("ImeKaraktera", "Rex");
+			ekran.gameObject.SetActive(true);
+			Assert.Equal("Rex", TouchScreenKeyboard.Opened.text);
+			Assert.True(TouchScreenKeyboard.Opened.active);
+			Assert.Equal("Rex", ekran.imeSlonaTXT.text);
+			Assert.False(ekran.kontrolaAnimacije.activeSelf);
+
+			Kucaj("Miki");
+			Assert.Equal("Miki", PlayerPrefs.GetString("ImeKaraktera"));
+			Assert.Equal("Miki", ekran.imeSlonaTXT.text);
+
+			Izadji(izlaz);
+			Assert.False(TouchScreenKeyboard.Opened.active);
+			Assert.True(PlayerPrefs.HasKey("PrikazaoReward"));
+			Assert.True(ekran.RewardDijalog.activeSelf);
+			Assert.False(ekran.gameObject.activeSelf);
+			Assert.False(ekran.loader.activeSelf);
+			Assert.Empty(Host.Errors);
+		}
 	}
 
 	[Fact]
@@ -82,27 +99,22 @@ public class NameYourPatTest
 	}
 
 	[Fact]
-	public void KasnijeXINazadZatvarajuTastaturuIVodeUDnevnuSobuPoVelicini()
+	public void KasnijeSvakiIzlazZatvaraTastaturuIVodiUDnevnuSobuPoVelicini()
 	{
-		foreach (int velicina in new[] { 2, 5 })
+		for (int izlaz = 0; izlaz < 3; izlaz++)
 		{
-			Napravi();
-			PlayerPrefs.SetString("PrikazaoReward", "sadsa");
-			PlayerPrefs.SetInt("VelicinaPande", velicina);
-			ekran.gameObject.SetActive(true);
-			if (velicina < 4)
+			foreach (int velicina in new[] { 2, 5 })
 			{
-				Scena.Klik(kamera, GameObject.Find("xDugme"));
+				Napravi();
+				PlayerPrefs.SetString("PrikazaoReward", "sadsa");
+				PlayerPrefs.SetInt("VelicinaPande", velicina);
+				ekran.gameObject.SetActive(true);
+				Izadji(izlaz);
+				Assert.False(TouchScreenKeyboard.Opened.active);
+				Assert.False(ekran.RewardDijalog.activeSelf);
+				Assert.Equal(velicina < 4 ? 24 : 2, Application.loadedLevel);
+				Assert.Empty(Host.Errors);
 			}
-			else
-			{
-				Scena.Nazad();
-			}
-			Host.Frames(10, 0.02f);
-			Assert.False(TouchScreenKeyboard.Opened.active);
-			Assert.False(ekran.RewardDijalog.activeSelf);
-			Assert.Equal(velicina < 4 ? 24 : 2, Application.loadedLevel);
-			Assert.Empty(Host.Errors);
 		}
 	}
 }
