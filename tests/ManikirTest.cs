@@ -168,6 +168,7 @@ public class ManikirTest
 		Otvori();
 		PodesiPrstenPojedinacan cetvrti = dugmad[3].GetComponentInChildren<PodesiPrstenPojedinacan>();
 		Assert.True(cetvrti.prstenje[0].activeSelf && !cetvrti.prstenje[1].activeSelf);
+		Assert.True(dugmad[1].GetComponentInChildren<PodesiPrstenPojedinacan>().prstenje[1].activeSelf);
 		Assert.Equal(Color.white, cetvrti.deloviBoje[0].GetComponent<Renderer>().material.color);
 
 		Klik("LakDugme3");
@@ -176,6 +177,10 @@ public class ManikirTest
 		Assert.Equal("0000FFFF", PlayerPrefs.GetString("TrenutnoSelektovanaBojaPrstena"));
 		Assert.Equal(2, PlayerPrefs.GetInt("TrenutnoSelektovanIndexPrstena"));
 		Assert.True(glavni.activeSelf);
+
+		Otvori();
+		Klik("LakDugme1");
+		Assert.Equal(0, PlayerPrefs.GetInt("TrenutnoSelektovanIndexPrstena"));
 		Assert.Empty(Host.Errors);
 	}
 
