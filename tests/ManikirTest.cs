@@ -192,7 +192,7 @@ public class ManikirTest
 		GameObject prefab = Prefab("ResourcesManikir/Stickers/StikerManikir");
 		Scena.Objekat("Ikona", Scena.Objekat("Okvir", prefab.transform).transform).AddComponent<SpriteRenderer>();
 		prefab.SetActive(true);
-		Polica<PodesiStikeri>(new[] { 0, 100 }).drzaciStikera = dugmad.Select(d => d.transform).ToArray();
+		Polica<PodesiStikeri>(new[] { 0, 100 }, 0).drzaciStikera = dugmad.Select(d => d.transform).ToArray();
 		Otvori();
 		Assert.Equal("ResourcesManikir/Stickers/1", dugmad[1].GetComponentInChildren<SpriteRenderer>().sprite.name);
 
@@ -200,6 +200,9 @@ public class ManikirTest
 		Assert.Equal(200, CoinsKontroler.brojKoina);
 		Assert.True(PlayerPrefs.HasKey("KupljenStiker1"));
 		Assert.Equal(1, PlayerPrefs.GetInt("TrenutnoSelektovanIndexStikera"));
+		Otvori();
+		Klik("LakDugme1");
+		Assert.Equal(0, PlayerPrefs.GetInt("TrenutnoSelektovanIndexStikera"));
 
 		Otvori();
 		Komunikacija.Chartboost = true;
