@@ -178,8 +178,13 @@ public class ManikirTest
 		Assert.Equal(2, PlayerPrefs.GetInt("TrenutnoSelektovanIndexPrstena"));
 		Assert.True(glavni.activeSelf);
 
+		MainMenuManikir.tutorijalManikirAktivan = true;
+		MainMenuManikir.stanjeTutorijalaManikir = 2;
 		Otvori();
+		Klik("LakDugme2");
+		Assert.True(itemi.activeSelf);
 		Klik("LakDugme1");
+		Assert.Equal(3, MainMenuManikir.stanjeTutorijalaManikir);
 		Assert.Equal(0, PlayerPrefs.GetInt("TrenutnoSelektovanIndexPrstena"));
 		Assert.Empty(Host.Errors);
 	}
@@ -200,8 +205,13 @@ public class ManikirTest
 		Assert.Equal(200, CoinsKontroler.brojKoina);
 		Assert.True(PlayerPrefs.HasKey("KupljenStiker1"));
 		Assert.Equal(1, PlayerPrefs.GetInt("TrenutnoSelektovanIndexStikera"));
+		MainMenuManikir.tutorijalManikirAktivan = true;
+		MainMenuManikir.stanjeTutorijalaManikir = 3;
 		Otvori();
+		Klik("LakDugme2");
+		Assert.True(itemi.activeSelf);
 		Klik("LakDugme1");
+		Assert.False(MainMenuManikir.tutorijalManikirAktivan);
 		Assert.Equal(0, PlayerPrefs.GetInt("TrenutnoSelektovanIndexStikera"));
 
 		Otvori();
