@@ -321,6 +321,16 @@ public class ManikirTest
 		prvi.SetActive(true);
 		Host.Frame(0.02f);
 		Assert.False(prvi.activeSelf);
+		foreach (string dugme in new[] { "xDugme", "OKDugme" })
+		{
+			PlayerPrefs.DeleteKey("PrikazanDialogNails");
+			drugi.SetActive(false);
+			prvi = Dijalog("NailSaloonDialog1", drugi);
+			prvi.SetActive(true);
+			Host.Frame(0.02f);
+			Scena.Klik(hud, prvi.transform.Find(dugme).gameObject);
+			Assert.True(!prvi.activeSelf && drugi.activeSelf);
+		}
 
 		GameObject komunikacija = Scena.Komunikacija();
 		ManikirProtok protok = Scena.Objekat("KontrolaProtokaKrozEkrane").AddComponent<ManikirProtok>();
@@ -337,6 +347,8 @@ public class ManikirTest
 		komunikacija.SendMessage("KupioInApp", "InAppFullGame");
 		Assert.True(protok.dialogPosleFullGame.activeSelf);
 		Assert.Equal("31400", GameObject.Find("Koini").GetComponent<TextMesh>().text);
+		protok.OsveziPosleKupovine("Video");
+		Assert.True(PlayerPrefs.GetInt("brojKoina") == 31400 + Komunikacija.dobitakVideo && CoinsKontroler.brojKoina == 31400 + Komunikacija.dobitakVideo);
 		Assert.Empty(Host.Errors);
 	}
 
