@@ -357,7 +357,9 @@ public class ManikirTest
 	{
 		Host.Reset();
 		Host.ScreenSize(1080, 1920);
+		PlayerPrefs.SetInt("PostavljenNaPrst0", 0);
 		PlayerPrefs.SetInt("PostavljenNaPrst1", 2);
+		PlayerPrefs.SetInt("PostavljenNaPrst2", 1);
 		PlayerPrefs.SetString("PostavljenaBojaNaPrst1", "FF0000FF");
 		PlayerPrefs.SetInt("characterActive1", 2);
 		GameObject ruka = Scena.Objekat("Ruka", null, false);
@@ -374,7 +376,7 @@ public class ManikirTest
 		ram.desnaStranaRam = Scena.Objekat("Desno").transform;
 		ruka.SetActive(true);
 		Host.Frame(0.02f);
-		Assert.Equal(new[] { tipovi[2][1] }, tipovi.SelectMany(t => t).Where(g => g.activeSelf));
+		Assert.Equal(new[] { tipovi[0][0], tipovi[1][2], tipovi[2][1] }, tipovi.SelectMany(t => t).Where(g => g.activeSelf));
 		Assert.Equal(Color.red, tipovi[2][1].GetComponentInChildren<Renderer>().material.color);
 		Assert.Equal("DressUp/Furs/Adult/adultFur2", krzno.rukaMat.mainTexture.name);
 		Assert.Equal(-1.299f, ram.levaStranaRam.localPosition.x, 3);
