@@ -131,10 +131,12 @@ public class ManikirTest
 		Lakovi(new[] { 100, 100 });
 		Otvori();
 		Vector3 prvi = kamera.WorldToScreenPoint(dugmad[0].transform.position);
+		Time.timeScale = 0f;
 		Host.MouseDown(prvi);
 		Host.Frames(3, 0.1f);
 		Host.MouseUp(prvi);
 		Host.Frame(0.02f);
+		Time.timeScale = 1f;
 		Host.MouseDown(prvi);
 		Host.Frame(0.02f);
 		Host.MouseUp(kamera.WorldToScreenPoint(dugmad[1].transform.position));
