@@ -24,6 +24,7 @@ public class SlikanjeTest : IDisposable
 		WebCamTexture.devices = kamere;
 		Komunikacija.Chartboost = SlikanjeSaKameru.klinkuoNaDugme = KontrolaProtokaKrozEkrane.izMiniIgrica = KontrolaProtokaKrozEkrane.otvoriDressUpNaPocetku = false;
 		KontrolaProtokaKrozEkrane.kojaSoba = 0;
+		ScreenShotKontroler.odnosShareSlika = 0f;
 		Scena.Komunikacija();
 		kamera = Scena.Kamera("Main Camera", "MainCamera");
 		hud = Scena.Kamera("HUDCamera", "Untagged", 100f);
