@@ -131,10 +131,12 @@ public class ManikirTest
 		Lakovi(new[] { 100, 100 });
 		Otvori();
 		Vector3 prvi = kamera.WorldToScreenPoint(dugmad[0].transform.position);
+		Time.timeScale = 0f;
 		Host.MouseDown(prvi);
 		Host.Frames(3, 0.1f);
 		Host.MouseUp(prvi);
 		Host.Frame(0.02f);
+		Time.timeScale = 1f;
 		Host.MouseDown(prvi);
 		Host.Frame(0.02f);
 		Host.MouseUp(kamera.WorldToScreenPoint(dugmad[1].transform.position));
@@ -168,6 +170,7 @@ public class ManikirTest
 		Otvori();
 		PodesiPrstenPojedinacan cetvrti = dugmad[3].GetComponentInChildren<PodesiPrstenPojedinacan>();
 		Assert.True(cetvrti.prstenje[0].activeSelf && !cetvrti.prstenje[1].activeSelf);
+		Assert.True(dugmad[1].GetComponentInChildren<PodesiPrstenPojedinacan>().prstenje[1].activeSelf);
 		Assert.Equal(Color.white, cetvrti.deloviBoje[0].GetComponent<Renderer>().material.color);
 
 		Klik("LakDugme3");
@@ -176,6 +179,15 @@ public class ManikirTest
 		Assert.Equal("0000FFFF", PlayerPrefs.GetString("TrenutnoSelektovanaBojaPrstena"));
 		Assert.Equal(2, PlayerPrefs.GetInt("TrenutnoSelektovanIndexPrstena"));
 		Assert.True(glavni.activeSelf);
+
+		MainMenuManikir.tutorijalManikirAktivan = true;
+		MainMenuManikir.stanjeTutorijalaManikir = 2;
+		Otvori();
+		Klik("LakDugme2");
+		Assert.True(itemi.activeSelf);
+		Klik("LakDugme1");
+		Assert.Equal(3, MainMenuManikir.stanjeTutorijalaManikir);
+		Assert.Equal(0, PlayerPrefs.GetInt("TrenutnoSelektovanIndexPrstena"));
 		Assert.Empty(Host.Errors);
 	}
 
@@ -187,7 +199,7 @@ public class ManikirTest
 		GameObject prefab = Prefab("ResourcesManikir/Stickers/StikerManikir");
 		Scena.Objekat("Ikona", Scena.Objekat("Okvir", prefab.transform).transform).AddComponent<SpriteRenderer>();
 		prefab.SetActive(true);
-		Polica<PodesiStikeri>(new[] { 0, 100 }).drzaciStikera = dugmad.Select(d => d.transform).ToArray();
+		Polica<PodesiStikeri>(new[] { 0, 100 }, 0).drzaciStikera = dugmad.Select(d => d.transform).ToArray();
 		Otvori();
 		Assert.Equal("ResourcesManikir/Stickers/1", dugmad[1].GetComponentInChildren<SpriteRenderer>().sprite.name);
 
@@ -195,6 +207,14 @@ public class ManikirTest
 		Assert.Equal(200, CoinsKontroler.brojKoina);
 		Assert.True(PlayerPrefs.HasKey("KupljenStiker1"));
 		Assert.Equal(1, PlayerPrefs.GetInt("TrenutnoSelektovanIndexStikera"));
+		MainMenuManikir.tutorijalManikirAktivan = true;
+		MainMenuManikir.stanjeTutorijalaManikir = 3;
+		Otvori();
+		Klik("LakDugme2");
+		Assert.True(itemi.activeSelf);
+		Klik("LakDugme1");
+		Assert.False(MainMenuManikir.tutorijalManikirAktivan);
+		Assert.Equal(0, PlayerPrefs.GetInt("TrenutnoSelektovanIndexStikera"));
 
 		Otvori();
 		Komunikacija.Chartboost = true;
@@ -303,6 +323,16 @@ public class ManikirTest
 		prvi.SetActive(true);
 		Host.Frame(0.02f);
 		Assert.False(prvi.activeSelf);
+		foreach (string dugme in new[] { "xDugme", "OKDugme" })
+		{
+			PlayerPrefs.DeleteKey("PrikazanDialogNails");
+			drugi.SetActive(false);
+			prvi = Dijalog("NailSaloonDialog1", drugi);
+			prvi.SetActive(true);
+			Host.Frame(0.02f);
+			Scena.Klik(hud, prvi.transform.Find(dugme).gameObject);
+			Assert.True(!prvi.activeSelf && drugi.activeSelf);
+		}
 
 		GameObject komunikacija = Scena.Komunikacija();
 		ManikirProtok protok = Scena.Objekat("KontrolaProtokaKrozEkrane").AddComponent<ManikirProtok>();
@@ -319,6 +349,8 @@ public class ManikirTest
 		komunikacija.SendMessage("KupioInApp", "InAppFullGame");
 		Assert.True(protok.dialogPosleFullGame.activeSelf);
 		Assert.Equal("31400", GameObject.Find("Koini").GetComponent<TextMesh>().text);
+		protok.OsveziPosleKupovine("Video");
+		Assert.True(PlayerPrefs.GetInt("brojKoina") == 31400 + Komunikacija.dobitakVideo && CoinsKontroler.brojKoina == 31400 + Komunikacija.dobitakVideo);
 		Assert.Empty(Host.Errors);
 	}
 
@@ -327,7 +359,9 @@ public class ManikirTest
 	{
 		Host.Reset();
 		Host.ScreenSize(1080, 1920);
+		PlayerPrefs.SetInt("PostavljenNaPrst0", 0);
 		PlayerPrefs.SetInt("PostavljenNaPrst1", 2);
+		PlayerPrefs.SetInt("PostavljenNaPrst2", 1);
 		PlayerPrefs.SetString("PostavljenaBojaNaPrst1", "FF0000FF");
 		PlayerPrefs.SetInt("characterActive1", 2);
 		GameObject ruka = Scena.Objekat("Ruka", null, false);
@@ -344,7 +378,7 @@ public class ManikirTest
 		ram.desnaStranaRam = Scena.Objekat("Desno").transform;
 		ruka.SetActive(true);
 		Host.Frame(0.02f);
-		Assert.Equal(new[] { tipovi[2][1] }, tipovi.SelectMany(t => t).Where(g => g.activeSelf));
+		Assert.Equal(new[] { tipovi[0][0], tipovi[1][2], tipovi[2][1] }, tipovi.SelectMany(t => t).Where(g => g.activeSelf));
 		Assert.Equal(Color.red, tipovi[2][1].GetComponentInChildren<Renderer>().material.color);
 		Assert.Equal("DressUp/Furs/Adult/adultFur2", krzno.rukaMat.mainTexture.name);
 		Assert.Equal(-1.299f, ram.levaStranaRam.localPosition.x, 3);
