@@ -78,6 +78,8 @@ public class DnevnaSobaTest
 		KontrolaAnimacija.BioUManikir = true;
 		Assert.Equal(ka.animManikir, Soba.Ucitaj(2).Animacija);
 		Assert.Equal(0, Soba.Ucitaj(2).Animacija);
+		PlayerPrefs.SetInt("VelicinaPande", 3);
+		Assert.Equal(Vector3.one, Soba.Ucitaj(24).model.localScale);
 	}
 
 	[Fact]
@@ -146,6 +148,7 @@ public class DnevnaSobaTest
 		Soba s = Soba.Ucitaj(24);
 		KontrolaEnergija.bolestanJe = true;
 		s.Tapni("UvoLevoKol");
+		Assert.Equal(0, s.Animacija);
 		foreach (bool svira in new[] { false, true, false, true })
 		{
 			s.Tapni("Prazno");

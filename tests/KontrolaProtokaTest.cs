@@ -45,6 +45,7 @@ public class KontrolaProtokaTest
 	{
 		Soba s = Soba.Ucitaj(24);
 		s.protok.SendMessage("UpaliBubble", 1);
+		s.ekrani[3].SetActive(true);
 		s.Tapni("SettingsDugme");
 		Assert.Equal(new[] { s.ekrani[0] }, s.ekrani.Where(e => e.activeSelf));
 		Assert.False(s.bubbles[1].activeSelf || s.sobe2D[0].activeInHierarchy);
@@ -95,8 +96,11 @@ public class KontrolaProtokaTest
 			Assert.Equal(new[] { ukupno, ukupno }, new[] { PlayerPrefs.GetInt("brojKoina"), CoinsKontroler.brojKoina });
 		}
 		Assert.True(s.Dijalog == 6 && s.ikone[0].activeSelf && !s.ikone[1].activeSelf);
+		s.zvuci[5].Play();
 		s.protok.SendMessage("UpaliRewardOdecaDijalog", 2);
 		Assert.Equal(new[] { false, false, true, false, true }, s.odeca.Append(s.dijalozi[28]).Select(o => o.activeSelf));
+		Host.Frames(20, 0.02f);
+		Assert.True(s.zvuci[5].isPlaying);
 	}
 
 	[Fact]

@@ -19,7 +19,7 @@ public class Soba
 	public static void ResetujStatike()
 	{
 		Komunikacija.prikaziDaily = Komunikacija.upaliVolumeEkran = Komunikacija.updateDostupan = Komunikacija.Chartboost = false;
-		Komunikacija.imaVideoReklame = Komunikacija.imaNativeAd = Komunikacija.enableNativeInterstitial = false;
+		Komunikacija.imaVideoReklame = Komunikacija.imaNativeAd = Komunikacija.enableNativeInterstitial = Komunikacija.imaNativeAdInterstitial = false;
 		KontrolaProtokaKrozEkrane.izMiniIgrica = KontrolaProtokaKrozEkrane.otvoriDressUpNaPocetku = false;
 		KontrolaProtokaKrozEkrane.odakleReward = "Video";
 		KontrolaAnimacija.zabranaKlika = KontrolaAnimacija.PromenioOutfit = KontrolaAnimacija.RadujeSeZbogPromeneDekora = KontrolaAnimacija.BioUManikir = false;

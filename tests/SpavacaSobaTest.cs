@@ -17,6 +17,7 @@ public class SpavacaSobaTest
 	public SpavacaSobaTest()
 	{
 		Host.Reset();
+		Komunikacija.imaNativeAdInterstitial = false;
 		KontrolaEnergija.bolestanJe = KontrolaEnergija.pishkiMuSe = KontrolaEnergija.umoranJe = false;
 		KontrolaAnimacija.BioUManikir = KontrolaAnimacija.zabranaKlika = LevelUpEkran.posleLevelUp = false;
 		Komunikacija.imaVideoReklame = Komunikacija.Chartboost = KontrolaDijaloga.aktivanDijalog = false;

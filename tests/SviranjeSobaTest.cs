@@ -186,9 +186,11 @@ public class SviranjeSobaTest
 		Assert.False(klavir.novcic.activeSelf);
 		Assert.Equal(102, CoinsKontroler.brojKoina);
 		Assert.Equal(100, PlayerPrefs.GetInt("brojKoina"));
+		Host.Frames(300, 0.05f);
+		Assert.Equal(104, CoinsKontroler.brojKoina);
 
 		klavir.gameObject.SetActive(false);
-		Assert.Equal(102, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal(104, PlayerPrefs.GetInt("brojKoina"));
 	}
 
 	[Fact]
