@@ -92,6 +92,12 @@ public class SpavacaSobaTest
 		Napravi();
 		GameObject lampa = Predmet("LampaCol", -3f);
 
+		KontrolaEnergija.pishkiMuSe = true;
+		Scena.Klik(kamera, lampa);
+		Assert.NotEqual("da", PlayerPrefs.GetString("OstavljenDaSpava"));
+		Scena.Klik(kamera, lampa);
+		Host.Frames(10, 0.02f);
+		KontrolaEnergija.pishkiMuSe = false;
 		Scena.Klik(kamera, lampa);
 		Assert.Equal(Color.gray, RenderSettings.ambientLight);
 		Assert.Equal("da", PlayerPrefs.GetString("OstavljenDaSpava"));
