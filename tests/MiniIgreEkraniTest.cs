@@ -69,6 +69,16 @@ public class MiniIgreEkraniTest : System.IDisposable
 		Scena.Klik(kamera, GameObject.Find(dugme));
 	}
 
+	// Taps RestartDugme at timeScale 0; returns the time scale after it and how many scenes loaded.
+	static (float, int) Restart(Camera kamera)
+	{
+		int ucitane = 0;
+		Host.OnSceneLoad = n => ucitane++;
+		Time.timeScale = 0f;
+		Klik(kamera, "RestartDugme");
+		return (Time.timeScale, ucitane);
+	}
+
 	static KrajIgrice KrajEkran()
 	{
 		KrajIgrice kraj = Ekran<KrajIgrice>("KrajIgrice", "LeaderboardDugme", "RestartDugme", "QuitDugme", "DoubleCoinsDugme");
@@ -143,7 +153,7 @@ public class MiniIgreEkraniTest : System.IDisposable
 	public void Pauza()
 	{
 		Camera kamera = Scena.Kamera("Main Camera", "MainCamera");
-		PauseScript pauza = Ekran<PauseScript>("Pauza", "ResumeDugme", "HowToDugme", "ExitDugme");
+		PauseScript pauza = Ekran<PauseScript>("Pauza", "ResumeDugme", "HowToDugme", "ExitDugme", "RestartDugme");
 		pauza.KlikZvuk = pauza.gameObject.AddComponent<AudioSource>();
 		pauza.HUD = Ugasen("HUD");
 		pauza.sveMaster = Scena.Objekat("SveMaster");
@@ -159,6 +169,7 @@ public class MiniIgreEkraniTest : System.IDisposable
 		Assert.Equal((0f, "10"), (Time.timeScale, Aktivni(pauza.sveMasterTut, pauza.sveMaster)));
 		Klik(kamera, "ExitDugme");
 		Assert.Equal((1f, true), (Time.timeScale, pauza.loader.activeSelf));
+		Assert.Equal((1f, 1), Restart(kamera));
 	}
 
 	[Fact]
@@ -167,17 +178,23 @@ public class MiniIgreEkraniTest : System.IDisposable
 		Camera hud = Scena.Kamera("HUDCamera", "Untagged");
 		Scena.Objekat("ZvuciSveZmija").AddComponent<KontrolaZvuka>();
 		KontrolaDijalogaZmija dijalozi = Scena.Objekat("Dijalozi").AddComponent<KontrolaDijalogaZmija>();
-		PauzaEkran pauza = Ekran<PauzaEkran>("PauzaEkran", "Resume2Dugme");
+		PauzaEkran pauza = Ekran<PauzaEkran>("PauzaEkran", "Resume2Dugme", "QuitDugme", "RestartDugme");
 		pauza.transform.parent = dijalozi.transform;
 		pauza.HudCamera = hud;
 		pauza.kontrolaExpert = dijalozi.gameObject.AddComponent<KontrolaMatriceExpert>();
 		pauza.ceoHUD = Scena.Objekat("CeoHUD");
 		pauza.loopMuzika = Scena.Objekat("LoopMuzika");
+		pauza.loader = Ugasen("Loader");
 		dijalozi.dijalozi = new[] { pauza.gameObject };
 		dijalozi.PrikaziDijalog(0);
 		Assert.Equal((0f, "00"), (Time.timeScale, Aktivni(pauza.ceoHUD, pauza.loopMuzika)));
 		Klik(hud, "Resume2Dugme");
 		Assert.Equal((1f, "011"), (Time.timeScale, Aktivni(pauza.gameObject, pauza.ceoHUD, pauza.loopMuzika)));
+		dijalozi.PrikaziDijalog(0);
+		Klik(hud, "QuitDugme");
+		Assert.Equal((1f, true), (Time.timeScale, pauza.loader.activeSelf));
+		KontrolaProtokaKrozEkraneZmija.upaliPocetni = true;
+		Assert.Equal(((0f, 1), false), (Restart(hud), KontrolaProtokaKrozEkraneZmija.upaliPocetni));
 	}
 
 	[Fact]
@@ -191,16 +208,23 @@ public class MiniIgreEkraniTest : System.IDisposable
 		main.activeObjects.fallControll = main.gameObject.AddComponent<FallingControll>();
 		main.activeObjects.sizeOneObjectsColor1 = Scena.Objekat("Bazen").transform;
 		Scena.Objekat("Color1Drop", main.activeObjects.transform);
-		PauseDialog pauza = Ekran<PauseDialog>("PauseDialog", "CloseButton");
+		PauseDialog pauza = Ekran<PauseDialog>("PauseDialog", "CloseButton", "ExitDugme", "RestartDugme");
 		ReviveDialog revive = Ekran<ReviveDialog>("3ReviveDialogChickenLevel", "YesDugme", "NoDugme");
 		pauza.HudCamera = revive.HudCamera = hud;
 		pauza.mainControll = revive.mainControll = main;
 		pauza.soundCtrl = revive.soundCtrl = main.gameObject.AddComponent<SoundControlChicken>();
+		pauza.loaderZaGameplay = Ugasen("Loader");
 		main.dialogsControl.dialogs = new[] { pauza.gameObject, revive.gameObject };
 		Time.timeScale = 0f;
 		main.dialogsControl.EnableDialog(0);
 		Klik(hud, "CloseButton");
 		Assert.Equal(("00", 1f), (Aktivni(pauza.gameObject, revive.gameObject), Time.timeScale));
+		main.dialogsControl.EnableDialog(0);
+		Klik(hud, "ExitDugme");
+		Assert.Equal("11", Aktivni(pauza.gameObject, pauza.loaderZaGameplay));
+		Time.timeScale = 0f;
+		Scena.Nazad();
+		Assert.Equal(("0", 1f), (Aktivni(pauza.gameObject), Time.timeScale));
 		Time.timeScale = 0f;
 		main.dialogsControl.EnableDialog(1);
 		Klik(hud, "YesDugme");
@@ -210,6 +234,8 @@ public class MiniIgreEkraniTest : System.IDisposable
 		main.dialogsControl.EnableDialog(1);
 		Scena.Nazad();
 		Assert.Equal("01", Aktivni(revive.gameObject, main.gameOverScreen));
+		main.dialogsControl.EnableDialog(0);
+		Assert.Equal((0f, 1), Restart(hud));
 	}
 
 	static KontrolaProtokaKrozEkraneZmija Zmija(Camera hud)
