@@ -234,6 +234,14 @@ public class MiniIgreEkraniTest : System.IDisposable
 		main.dialogsControl.EnableDialog(1);
 		Scena.Nazad();
 		Assert.Equal("01", Aktivni(revive.gameObject, main.gameOverScreen));
+		main.gameOverScreen.SetActive(false);
+		main.dialogsControl.EnableDialog(1);
+		Komunikacija.Chartboost = true;
+		Scena.Nazad();
+		Assert.Equal((true, "10"), (Pozvan("SkloniChartboost"), Aktivni(revive.gameObject, main.gameOverScreen)));
+		Komunikacija.Chartboost = false;
+		Klik(hud, "NoDugme");
+		Assert.Equal("01", Aktivni(revive.gameObject, main.gameOverScreen));
 		main.dialogsControl.EnableDialog(0);
 		Assert.Equal((0f, 1), Restart(hud));
 	}
