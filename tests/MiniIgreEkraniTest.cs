@@ -302,6 +302,9 @@ public class MiniIgreEkraniTest : System.IDisposable
 		zmija.UpaliKrajEkran();
 		Assert.Equal((115, 60, "15 50 60"), (PlayerPrefs.GetInt("brojKoina"), PlayerPrefs.GetInt("highscoreZmija"), zmija.brojOsvojenihCoina.text + " " + zmija.brojOsvojenihPoena.text + " " + zmija.highscorePoena.text));
 		Assert.Equal(("010", 60), (Aktivni(zmija.ekrani.ekrani[0], zmija.ekrani.ekrani[1], zmija.ceoHUD), GPlaySkripta.objavljeniSkorovi.Single(s => s[0] == 3)[1]));
+		KomunikacijaZmija.trenutanSkor = 80;
+		zmija.UpaliKrajEkran();
+		Assert.Equal((80, "80", 80), (PlayerPrefs.GetInt("highscoreZmija"), zmija.highscorePoena.text, GPlaySkripta.objavljeniSkorovi.Last(s => s[0] == 3)[1]));
 	}
 
 	[Fact]
