@@ -133,19 +133,29 @@ public class MiniIgreEkraniTest : System.IDisposable
 		kraj.gameObject.SetActive(false);
 		Assert.Equal((115, "15", "300", "400", 0), (PlayerPrefs.GetInt("brojKoina"), kraj.brojKoina.text, kraj.score.text, kraj.highScore.text, LevelManager.GlobalScore));
 		Assert.Equal(new[] { 8, 300 }, GPlaySkripta.objavljeniSkorovi[0]);
+		LevelManager.GlobalScore = 500;
+		kraj.gameObject.SetActive(true);
+		Assert.Equal((500, "500"), (PlayerPrefs.GetInt("ConnectHighScore"), kraj.highScore.text));
 	}
 
 	[Fact]
 	public void SmashKrajDupliKoini()
 	{
+		System.Func<SmashKrajEkranDoubleCoins> napravi = () =>
+		{
+			SmashKrajEkranDoubleCoins ekran = Ekran<SmashKrajEkranDoubleCoins>("SmashKraj");
+			ekran.doubleCoins = Ugasen("DoubleCoinsDugme");
+			ekran.animacija = Ugasen("Animacija");
+			ekran.brojKoina = Tekst("5");
+			ekran.gameObject.SetActive(true);
+			Host.Frames(100, 0.02f);
+			return ekran;
+		};
 		PlayerPrefs.SetInt("brojKoina", 100);
+		SmashKrajEkranDoubleCoins kraj = napravi();
+		Assert.Equal(("10", 100, "5"), (Aktivni(kraj.doubleCoins, kraj.animacija), PlayerPrefs.GetInt("brojKoina"), kraj.brojKoina.text));
 		PlayerPrefs.SetString("DoubleCoins", "sss");
-		SmashKrajEkranDoubleCoins kraj = Ekran<SmashKrajEkranDoubleCoins>("SmashKraj");
-		kraj.doubleCoins = Scena.Objekat("DoubleCoinsDugme");
-		kraj.animacija = Ugasen("Animacija");
-		kraj.brojKoina = Tekst("5");
-		kraj.gameObject.SetActive(true);
-		Host.Frames(100, 0.02f);
+		kraj = napravi();
 		Assert.Equal(("01", 105, "10"), (Aktivni(kraj.doubleCoins, kraj.animacija), PlayerPrefs.GetInt("brojKoina"), kraj.brojKoina.text));
 	}
 
