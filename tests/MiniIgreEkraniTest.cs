@@ -346,6 +346,14 @@ public class MiniIgreEkraniTest : System.IDisposable
 		Host.Frames(100, 0.02f);
 		Klik(hud, "xDugme");
 		Assert.Equal((false, false), (promo.gameObject.activeSelf, KontrolaDijaloga.aktivanDijalog));
+		Scena.Komunikacija();
+		promo.gameObject.SetActive(true);
+		Komunikacija.Chartboost = true;
+		Scena.Nazad();
+		Assert.Equal((true, true), (Pozvan("SkloniChartboost"), promo.gameObject.activeSelf));
+		Komunikacija.Chartboost = false;
+		Scena.Nazad();
+		Assert.False(promo.gameObject.activeSelf);
 		ikoniceEmmaBlast ikonice = Ekran<ikoniceEmmaBlast>("Ikonice");
 		ikonice.transform.parent = dijalozi.transform;
 		ikonice.ikonice = new[] { Scena.Objekat("Ikona"), Scena.Objekat("Ikona"), Scena.Objekat("Ikona") };
