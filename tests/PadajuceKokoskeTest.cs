@@ -73,7 +73,12 @@ public class PadajuceKokoskeTest
 		string stanje = "" + d[0].activeSelf + d[1].activeSelf;
 		igra.EnableDialog(2);
 		stanje += " " + d[0].activeSelf + d[1].activeSelf;
+		d[0].SetActive(true);
 		igra.TurnOffAllDialogs();
-		Assert.Equal("TrueFalse FalseTrue False", stanje + " " + d[1].activeSelf);
+		stanje += " " + d[0].activeSelf + d[1].activeSelf;
+		d[0].SetActive(true);
+		d[1].SetActive(true);
+		kokoske.TurnOffAllDialogs();
+		Assert.Equal("TrueFalse FalseTrue FalseFalse FalseFalse", stanje + " " + d[0].activeSelf + d[1].activeSelf);
 	}
 }
