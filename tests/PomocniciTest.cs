@@ -143,6 +143,20 @@ public class PomocniciTest
 		Host.Frames(300, 0.02f);
 		Assert.InRange(sadrzaj.localPosition.y, pusteno + 0.5f, 7f);
 		Assert.Equal(new[] { "ButtonClicked 2" }, igre.poruke);
+		Host.MouseDown(hud.WorldToScreenPoint(Vector3.zero));
+		for (int i = 0; i <= 20; i++)
+		{
+			Host.MouseMove(hud.WorldToScreenPoint(new Vector3(0f, 0.5f * i, 0f)));
+			Host.Frame(0.02f);
+		}
+		Host.MouseUp(Input.mousePosition);
+		Host.Frame(0.02f);
+		float preko = sadrzaj.localPosition.y;
+		Host.Frame(0.02f);
+		float korak = sadrzaj.localPosition.y;
+		Host.Frames(300, 0.02f);
+		// Released past the end, it eases towards the end (a tenth of the way per frame) and stays there.
+		Assert.Equal((true, 0.0, 7.0), (preko > 7.5f, System.Math.Round(korak - (preko + (7f - preko) * 0.1f), 4), System.Math.Round(sadrzaj.localPosition.y, 3)));
 	}
 
 	[Fact]
