@@ -46,14 +46,19 @@ public class PomocniciTest
 		Scena.Objekat("Prst", Scena.Objekat("Zglob", ruka.transform).transform).AddComponent<ProracunajSvojuPoziciju>().PodesiPrst(3);
 		MenjanjeSlika slika = Dodaj<MenjanjeSlika>("Slika", new Vector3(100f, 0f, 0f));
 		PodesiGodine godine = Dodaj<PodesiGodine>("Godine");
+		TextLayer sloj = Dodaj<TextLayer>("Natpis");
+		sloj.NazivLayera = "Tekst";
+		sloj.sortingOrder = 5;
+		Renderer natpis = sloj.gameObject.AddComponent<Renderer>();
 		UnityEngine.UI.Text[] oznake = Enumerable.Range(0, 4).Select(i => Scena.Objekat("Oznaka", Scena.Objekat("Godina", godine.transform).transform).AddComponent<UnityEngine.UI.Text>()).ToArray();
-		foreach (Component c in new Component[] { levo, kolone, slika, godine })
+		foreach (Component c in new Component[] { levo, kolone, slika, godine, sloj })
 		{
 			c.gameObject.SetActive(true);
 		}
 		slika.ODSredineNaLevo();
 		Host.Frames(100, 0.02f);
 		Blizu(new Vector3(88.889f, 2f, 1f), levo);
+		Assert.Equal(("Tekst", 5), (natpis.sortingLayerName, natpis.sortingOrder));
 		Assert.Equal(new[] { 89.589, 96.530, 103.470, 110.411 }, kolone.kolone.Select(k => System.Math.Round(k.position.x, 3)));
 		Blizu(new Vector3(-87.5f, 6.8f, -9.3f), GameObject.Find("Prst").transform);
 		Blizu(new Vector3(92.5f, 0f, 0f), slika);
@@ -73,7 +78,15 @@ public class PomocniciTest
 	{
 		ParticleSystem dim = Dodaj<ParticleSystem>("Dim");
 		dim.gameObject.AddComponent<CFX_AutoDestructShuriken>();
+		ParticleSystem iskre = Dodaj<ParticleSystem>("Iskre");
+		iskre.gameObject.AddComponent<CFX_AutoDestructShuriken>().OnlyDeactivate = true;
+		KretanjeZvezdicaPranjeZuba pranje = Dodaj<KretanjeZvezdicaPranjeZuba>("ZvezdaPranje");
+		MenjajColl poza = Dodaj<MenjajColl>("Poza");
+		poza.meshRenderer = poza.gameObject.AddComponent<SkinnedMeshRenderer>();
+		poza.collider = poza.gameObject.AddComponent<MeshCollider>();
+		poza.collider.enabled = false;
 		dim.Play();
+		iskre.Play();
 		GameObject grupa = Scena.Objekat("Grupa"), dete = Scena.Objekat("Dete", grupa.transform);
 		grupa.AddComponent<CFX_AutodestructWhenNoChildren>();
 		KretanjeZvezdica zvezda = Dodaj<KretanjeZvezdica>("Zvezda");
@@ -83,7 +96,7 @@ public class PomocniciTest
 		CFX_Demo_RandomDirectionTranslate let = Dodaj<CFX_Demo_RandomDirectionTranslate>("Let");
 		let.baseDir = Vector3.right;
 		Scena.Objekat("Okret").AddComponent<CFX_AutoRotate>().rotation = new Vector3(0f, 0f, 90f);
-		foreach (Component c in new Component[] { dim, zvezda, balon, let })
+		foreach (Component c in new Component[] { dim, iskre, pranje, poza, zvezda, balon, let })
 		{
 			c.gameObject.SetActive(true);
 		}
@@ -93,10 +106,13 @@ public class PomocniciTest
 		Assert.InRange(let.transform.position.z, 0f, 15f);
 		Assert.Equal(45f, GameObject.Find("Okret").transform.eulerAngles.z, 2);
 		Assert.True(dim != null && grupa != null && balon.gameObject.activeSelf && KontrolaProtokaKrozEkrane.aktivanBubble);
+		Assert.True(poza.collider.sharedMesh != null && poza.collider.enabled);
 		dim.Stop();
+		iskre.Stop();
 		Object.Destroy(dete);
 		Host.Frames(12, 0.05f);
 		Assert.True(dim == null && grupa == null && zvezda == null && !balon.gameObject.activeSelf && !KontrolaProtokaKrozEkrane.aktivanBubble);
+		Assert.True(iskre != null && !iskre.gameObject.activeSelf && pranje != null);
 		GameObject voda = Scena.Objekat("Voda"), pena = Scena.Objekat("Pena"), pod = Scena.Objekat("Pod");
 		voda.transform.position = new Vector3(3f, 8f, 1f);
 		pod.transform.position = new Vector3(0f, -2f, 0f);
@@ -110,7 +126,9 @@ public class PomocniciTest
 		Assert.Equal(("PenaReverse", "KrajJedne"), (pena.GetComponent<Animation>().played, string.Join(" ", kontrola.poruke)));
 		Blizu(new Vector3(3f, -2f, -0.2f), GameObject.Find("Pljusak(Clone)").transform);
 		Host.Frames(6, 0.02f);
-		Assert.True(pena == null);
+		Assert.True(pena == null && pranje != null);
+		Host.Frames(20, 0.02f);
+		Assert.True(pranje == null);
 	}
 
 	[Fact]
