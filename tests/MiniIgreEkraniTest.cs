@@ -69,6 +69,16 @@ public class MiniIgreEkraniTest : System.IDisposable
 		Scena.Klik(kamera, GameObject.Find(dugme));
 	}
 
+	// Taps RestartDugme at timeScale 0; returns the time scale after it and how many scenes loaded.
+	static (float, int) Restart(Camera kamera)
+	{
+		int ucitane = 0;
+		Host.OnSceneLoad = n => ucitane++;
+		Time.timeScale = 0f;
+		Klik(kamera, "RestartDugme");
+		return (Time.timeScale, ucitane);
+	}
+
 	static KrajIgrice KrajEkran()
 	{
 		KrajIgrice kraj = Ekran<KrajIgrice>("KrajIgrice", "LeaderboardDugme", "RestartDugme", "QuitDugme", "DoubleCoinsDugme");
@@ -123,19 +133,29 @@ public class MiniIgreEkraniTest : System.IDisposable
 		kraj.gameObject.SetActive(false);
 		Assert.Equal((115, "15", "300", "400", 0), (PlayerPrefs.GetInt("brojKoina"), kraj.brojKoina.text, kraj.score.text, kraj.highScore.text, LevelManager.GlobalScore));
 		Assert.Equal(new[] { 8, 300 }, GPlaySkripta.objavljeniSkorovi[0]);
+		LevelManager.GlobalScore = 500;
+		kraj.gameObject.SetActive(true);
+		Assert.Equal((500, "500"), (PlayerPrefs.GetInt("ConnectHighScore"), kraj.highScore.text));
 	}
 
 	[Fact]
 	public void SmashKrajDupliKoini()
 	{
+		System.Func<SmashKrajEkranDoubleCoins> napravi = () =>
+		{
+			SmashKrajEkranDoubleCoins ekran = Ekran<SmashKrajEkranDoubleCoins>("SmashKraj");
+			ekran.doubleCoins = Ugasen("DoubleCoinsDugme");
+			ekran.animacija = Ugasen("Animacija");
+			ekran.brojKoina = Tekst("5");
+			ekran.gameObject.SetActive(true);
+			Host.Frames(100, 0.02f);
+			return ekran;
+		};
 		PlayerPrefs.SetInt("brojKoina", 100);
+		SmashKrajEkranDoubleCoins kraj = napravi();
+		Assert.Equal(("10", 100, "5"), (Aktivni(kraj.doubleCoins, kraj.animacija), PlayerPrefs.GetInt("brojKoina"), kraj.brojKoina.text));
 		PlayerPrefs.SetString("DoubleCoins", "sss");
-		SmashKrajEkranDoubleCoins kraj = Ekran<SmashKrajEkranDoubleCoins>("SmashKraj");
-		kraj.doubleCoins = Scena.Objekat("DoubleCoinsDugme");
-		kraj.animacija = Ugasen("Animacija");
-		kraj.brojKoina = Tekst("5");
-		kraj.gameObject.SetActive(true);
-		Host.Frames(100, 0.02f);
+		kraj = napravi();
 		Assert.Equal(("01", 105, "10"), (Aktivni(kraj.doubleCoins, kraj.animacija), PlayerPrefs.GetInt("brojKoina"), kraj.brojKoina.text));
 	}
 
@@ -143,7 +163,7 @@ public class MiniIgreEkraniTest : System.IDisposable
 	public void Pauza()
 	{
 		Camera kamera = Scena.Kamera("Main Camera", "MainCamera");
-		PauseScript pauza = Ekran<PauseScript>("Pauza", "ResumeDugme", "HowToDugme", "ExitDugme");
+		PauseScript pauza = Ekran<PauseScript>("Pauza", "ResumeDugme", "HowToDugme", "ExitDugme", "RestartDugme");
 		pauza.KlikZvuk = pauza.gameObject.AddComponent<AudioSource>();
 		pauza.HUD = Ugasen("HUD");
 		pauza.sveMaster = Scena.Objekat("SveMaster");
@@ -159,6 +179,7 @@ public class MiniIgreEkraniTest : System.IDisposable
 		Assert.Equal((0f, "10"), (Time.timeScale, Aktivni(pauza.sveMasterTut, pauza.sveMaster)));
 		Klik(kamera, "ExitDugme");
 		Assert.Equal((1f, true), (Time.timeScale, pauza.loader.activeSelf));
+		Assert.Equal((1f, 1), Restart(kamera));
 	}
 
 	[Fact]
@@ -167,17 +188,23 @@ public class MiniIgreEkraniTest : System.IDisposable
 		Camera hud = Scena.Kamera("HUDCamera", "Untagged");
 		Scena.Objekat("ZvuciSveZmija").AddComponent<KontrolaZvuka>();
 		KontrolaDijalogaZmija dijalozi = Scena.Objekat("Dijalozi").AddComponent<KontrolaDijalogaZmija>();
-		PauzaEkran pauza = Ekran<PauzaEkran>("PauzaEkran", "Resume2Dugme");
+		PauzaEkran pauza = Ekran<PauzaEkran>("PauzaEkran", "Resume2Dugme", "QuitDugme", "RestartDugme");
 		pauza.transform.parent = dijalozi.transform;
 		pauza.HudCamera = hud;
 		pauza.kontrolaExpert = dijalozi.gameObject.AddComponent<KontrolaMatriceExpert>();
 		pauza.ceoHUD = Scena.Objekat("CeoHUD");
 		pauza.loopMuzika = Scena.Objekat("LoopMuzika");
+		pauza.loader = Ugasen("Loader");
 		dijalozi.dijalozi = new[] { pauza.gameObject };
 		dijalozi.PrikaziDijalog(0);
 		Assert.Equal((0f, "00"), (Time.timeScale, Aktivni(pauza.ceoHUD, pauza.loopMuzika)));
 		Klik(hud, "Resume2Dugme");
 		Assert.Equal((1f, "011"), (Time.timeScale, Aktivni(pauza.gameObject, pauza.ceoHUD, pauza.loopMuzika)));
+		dijalozi.PrikaziDijalog(0);
+		Klik(hud, "QuitDugme");
+		Assert.Equal((1f, true), (Time.timeScale, pauza.loader.activeSelf));
+		KontrolaProtokaKrozEkraneZmija.upaliPocetni = true;
+		Assert.Equal(((0f, 1), false), (Restart(hud), KontrolaProtokaKrozEkraneZmija.upaliPocetni));
 	}
 
 	[Fact]
@@ -191,16 +218,23 @@ public class MiniIgreEkraniTest : System.IDisposable
 		main.activeObjects.fallControll = main.gameObject.AddComponent<FallingControll>();
 		main.activeObjects.sizeOneObjectsColor1 = Scena.Objekat("Bazen").transform;
 		Scena.Objekat("Color1Drop", main.activeObjects.transform);
-		PauseDialog pauza = Ekran<PauseDialog>("PauseDialog", "CloseButton");
+		PauseDialog pauza = Ekran<PauseDialog>("PauseDialog", "CloseButton", "ExitDugme", "RestartDugme");
 		ReviveDialog revive = Ekran<ReviveDialog>("3ReviveDialogChickenLevel", "YesDugme", "NoDugme");
 		pauza.HudCamera = revive.HudCamera = hud;
 		pauza.mainControll = revive.mainControll = main;
 		pauza.soundCtrl = revive.soundCtrl = main.gameObject.AddComponent<SoundControlChicken>();
+		pauza.loaderZaGameplay = Ugasen("Loader");
 		main.dialogsControl.dialogs = new[] { pauza.gameObject, revive.gameObject };
 		Time.timeScale = 0f;
 		main.dialogsControl.EnableDialog(0);
 		Klik(hud, "CloseButton");
 		Assert.Equal(("00", 1f), (Aktivni(pauza.gameObject, revive.gameObject), Time.timeScale));
+		main.dialogsControl.EnableDialog(0);
+		Klik(hud, "ExitDugme");
+		Assert.Equal("11", Aktivni(pauza.gameObject, pauza.loaderZaGameplay));
+		Time.timeScale = 0f;
+		Scena.Nazad();
+		Assert.Equal(("0", 1f), (Aktivni(pauza.gameObject), Time.timeScale));
 		Time.timeScale = 0f;
 		main.dialogsControl.EnableDialog(1);
 		Klik(hud, "YesDugme");
@@ -210,6 +244,16 @@ public class MiniIgreEkraniTest : System.IDisposable
 		main.dialogsControl.EnableDialog(1);
 		Scena.Nazad();
 		Assert.Equal("01", Aktivni(revive.gameObject, main.gameOverScreen));
+		main.gameOverScreen.SetActive(false);
+		main.dialogsControl.EnableDialog(1);
+		Komunikacija.Chartboost = true;
+		Scena.Nazad();
+		Assert.Equal((true, "10"), (Pozvan("SkloniChartboost"), Aktivni(revive.gameObject, main.gameOverScreen)));
+		Komunikacija.Chartboost = false;
+		Klik(hud, "NoDugme");
+		Assert.Equal("01", Aktivni(revive.gameObject, main.gameOverScreen));
+		main.dialogsControl.EnableDialog(0);
+		Assert.Equal((0f, 1), Restart(hud));
 	}
 
 	static KontrolaProtokaKrozEkraneZmija Zmija(Camera hud)
@@ -268,6 +312,9 @@ public class MiniIgreEkraniTest : System.IDisposable
 		zmija.UpaliKrajEkran();
 		Assert.Equal((115, 60, "15 50 60"), (PlayerPrefs.GetInt("brojKoina"), PlayerPrefs.GetInt("highscoreZmija"), zmija.brojOsvojenihCoina.text + " " + zmija.brojOsvojenihPoena.text + " " + zmija.highscorePoena.text));
 		Assert.Equal(("010", 60), (Aktivni(zmija.ekrani.ekrani[0], zmija.ekrani.ekrani[1], zmija.ceoHUD), GPlaySkripta.objavljeniSkorovi.Single(s => s[0] == 3)[1]));
+		KomunikacijaZmija.trenutanSkor = 80;
+		zmija.UpaliKrajEkran();
+		Assert.Equal((80, "80", 80), (PlayerPrefs.GetInt("highscoreZmija"), zmija.highscorePoena.text, GPlaySkripta.objavljeniSkorovi.Last(s => s[0] == 3)[1]));
 	}
 
 	[Fact]
@@ -299,6 +346,14 @@ public class MiniIgreEkraniTest : System.IDisposable
 		Host.Frames(100, 0.02f);
 		Klik(hud, "xDugme");
 		Assert.Equal((false, false), (promo.gameObject.activeSelf, KontrolaDijaloga.aktivanDijalog));
+		Scena.Komunikacija();
+		promo.gameObject.SetActive(true);
+		Komunikacija.Chartboost = true;
+		Scena.Nazad();
+		Assert.Equal((true, true), (Pozvan("SkloniChartboost"), promo.gameObject.activeSelf));
+		Komunikacija.Chartboost = false;
+		Scena.Nazad();
+		Assert.False(promo.gameObject.activeSelf);
 		ikoniceEmmaBlast ikonice = Ekran<ikoniceEmmaBlast>("Ikonice");
 		ikonice.transform.parent = dijalozi.transform;
 		ikonice.ikonice = new[] { Scena.Objekat("Ikona"), Scena.Objekat("Ikona"), Scena.Objekat("Ikona") };
