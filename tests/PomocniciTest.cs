@@ -32,6 +32,19 @@ public class PomocniciTest
 		Assert.True(Vector3.Distance(ocekivano, c.transform.position) < 0.05f, ocekivano + " " + c.transform.position);
 	}
 
+	// Press at the centre, move up korak per frame for koraka frames, release.
+	static void Vuci(Camera hud, int koraka, float korak)
+	{
+		Host.MouseDown(hud.WorldToScreenPoint(Vector3.zero));
+		for (int i = 0; i <= koraka; i++)
+		{
+			Host.MouseMove(hud.WorldToScreenPoint(new Vector3(0f, korak * i, 0f)));
+			Host.Frame(0.02f);
+		}
+		Host.MouseUp(Input.mousePosition);
+		Host.Frame(0.02f);
+	}
+
 	[Fact]
 	public void RasporedNaPocetku()
 	{
@@ -149,26 +162,12 @@ public class PomocniciTest
 		lista.transformSaSkriptom = igre.transform;
 		lista.gameObject.SetActive(true);
 		Scena.Klik(hud, GameObject.Find("Igra1"));
-		Host.MouseDown(hud.WorldToScreenPoint(Vector3.zero));
-		for (int i = 0; i <= 4; i++)
-		{
-			Host.MouseMove(hud.WorldToScreenPoint(new Vector3(0f, 0.15f * i, 0f)));
-			Host.Frame(0.02f);
-		}
-		Host.MouseUp(Input.mousePosition);
-		Host.Frame(0.02f);
+		Vuci(hud, 4, 0.15f);
 		float pusteno = sadrzaj.localPosition.y;
 		Host.Frames(300, 0.02f);
 		Assert.InRange(sadrzaj.localPosition.y, pusteno + 0.5f, 7f);
 		Assert.Equal(new[] { "ButtonClicked 2" }, igre.poruke);
-		Host.MouseDown(hud.WorldToScreenPoint(Vector3.zero));
-		for (int i = 0; i <= 20; i++)
-		{
-			Host.MouseMove(hud.WorldToScreenPoint(new Vector3(0f, 0.5f * i, 0f)));
-			Host.Frame(0.02f);
-		}
-		Host.MouseUp(Input.mousePosition);
-		Host.Frame(0.02f);
+		Vuci(hud, 20, 0.5f);
 		float preko = sadrzaj.localPosition.y;
 		Host.Frame(0.02f);
 		float korak = sadrzaj.localPosition.y;

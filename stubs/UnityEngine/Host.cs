@@ -85,6 +85,12 @@ namespace UnityEngine
 					UnistiOdmah(go);
 				}
 			}
+			PocniIspocetka();
+		}
+
+		// What a new launch starts without: objects, scheduled work, frames, time, input, the loaded level.
+		static void PocniIspocetka()
+		{
 			objekti.Clear();
 			invokes.Clear();
 			korutine.Clear();
@@ -108,18 +114,12 @@ namespace UnityEngine
 					c.unisten = true;
 				}
 			}
-			objekti.Clear();
-			invokes.Clear();
-			korutine.Clear();
-			zaUnistenje.Clear();
-			ucitavanja.Clear();
+			PocniIspocetka();
 			prefabs.Clear();
 			Errors.Clear();
 			OpenedUrls.Clear();
 			QuitCalled = false;
 			OnSceneLoad = null;
-			frejm = 0;
-			uFrejmu = false;
 			if (!privremeniFolder)
 			{
 				privremeniFolder = true;
@@ -131,9 +131,6 @@ namespace UnityEngine
 			}
 			Directory.CreateDirectory(dataPath);
 			PlayerPrefs.Isprazni();
-			Time.Resetuj();
-			Input.Resetuj();
-			Application.Resetuj();
 			Screen.width = 1280;
 			Screen.height = 720;
 			AudioListener.volume = 1f;
