@@ -37,6 +37,18 @@ public class LokalizacijaTest
 		return niz;
 	}
 
+	// An inactive screen with a subscription parser (entry 7 on one text) and a screen parser on 213 texts.
+	static xmlParser Ekran()
+	{
+		GameObject ekran = Scena.Objekat("Tekstovi", null, false);
+		xmlParserSubscribe pretplata = ekran.AddComponent<xmlParserSubscribe>();
+		pretplata.Tekstovi = Tekstovi(1, null);
+		pretplata.brojkeZaTekstove = new int[] { 7 };
+		xmlParser parser = ekran.AddComponent<xmlParser>();
+		parser.Tekstovi = Tekstovi(213, ekran.transform);
+		return parser;
+	}
+
 	// The scene's "LocalizationController": the listed texts (mesh, XML index) and its two fonts and materials.
 	static Localization Kontroler(params object[] tekstovi)
 	{
@@ -88,6 +100,34 @@ public class LokalizacijaTest
 		Assert.Equal(Ocekivan("Arapski", 161), LevelKontroler.sizeBaby);
 		Assert.Equal(Ocekivan("Arapski", 166), LevelKontroler.sizeAdult);
 		Assert.Equal(Ocekivan("Arapski", 67), LevelKontroler.levelText);
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void SvakiNavedeniJezikBezSvojihTekstovaDobijaZamenske()
+	{
+		Pocni();
+		TextMesh naslov = Tekst("Naslov");
+		Localization lok = Kontroler(naslov, 180);
+		lok.gameObject.SetActive(true);
+		Host.Frame(0.02f);
+		for (int i = 25; i > 0; i--)
+		{
+			lok.ChangeLanguageByIndex(i);
+		}
+		Assert.Equal("Francuski", PlayerPrefs.GetString("language"));
+		Assert.Equal("Francuski", PlayerPrefs.GetString("jezik"));
+		Assert.Equal(1, PlayerPrefs.GetInt("setovan_indeks_jezik_a"));
+		Assert.Equal("Tekst 180", naslov.text);
+		Assert.Same(lok.StandardFont, naslov.font);
+
+		xmlParser parser = Ekran();
+		xmlParserSubscribe pretplata = parser.GetComponent<xmlParserSubscribe>();
+		parser.gameObject.SetActive(true);
+		Host.Frame(0.02f);
+		Assert.Equal("Tekst 2", parser.Tekstovi[10].text);
+		Assert.Equal("Pretplata 7", pretplata.Tekstovi[0].text);
+		Assert.Equal("Ime 328", parser.VratiMiTekst(328));
 		Assert.Empty(Host.Errors);
 	}
 
@@ -153,12 +193,9 @@ public class LokalizacijaTest
 		{
 			Pocni();
 			PlayerPrefs.SetString("jezik", jezik);
-			GameObject ekran = Scena.Objekat("Tekstovi", null, false);
-			xmlParserSubscribe pretplata = ekran.AddComponent<xmlParserSubscribe>();
-			pretplata.Tekstovi = Tekstovi(1, null);
-			pretplata.brojkeZaTekstove = new int[] { 7 };
-			xmlParser parser = ekran.AddComponent<xmlParser>();
-			parser.Tekstovi = Tekstovi(213, ekran.transform);
+			xmlParser parser = Ekran();
+			GameObject ekran = parser.gameObject;
+			xmlParserSubscribe pretplata = parser.GetComponent<xmlParserSubscribe>();
 			GameObject prva = Scena.Objekat("PrvaScena", null, false);
 			xmlParserPrvaScena prvaScena = prva.AddComponent<xmlParserPrvaScena>();
 			prvaScena.Tekstovi = Tekstovi(6, prva.transform);
