@@ -12,6 +12,11 @@ public class CoinsKontroler : MonoBehaviour {
 		brojKoina = PlayerPrefs.GetInt("brojKoina");
 	}
 
+	// Most code changes brojKoina without sending OsveziBrojKoina, so the label follows it every frame.
+	void Update(){
+		OsveziBrojKoina();
+	}
+
 	/// <summary>
 	/// When there are enough coins, the price is taken off both the static and the saved balance.
 	/// </summary>

@@ -9,18 +9,28 @@ public class ManikirTest
 {
 	Camera kamera, hud;
 	GameObject glavni, itemi, prodavnica;
+	MainMenuManikir meni;
 	GameObject[] dugmad, cene;
 	KontrolaZvuka zvuk;
 
-	/// <summary>Scene 21: cameras, coins, menu, the shelf (inactive) with slots, price tags, buttons; the coin shop.</summary>
-	void Salon(int brojMesta, int koini)
+	/// <summary>A fresh salon: the coins saved, and a later visit unless it is the first.</summary>
+	void Salon(int brojMesta, int koini, bool prvaPoseta = false)
 	{
 		Host.Reset();
-		MainMenuManikir.tutorijalManikirAktivan = false;
-		MainMenuManikir.stanjeTutorijalaManikir = 1;
 		Komunikacija.Chartboost = false;
 		Komunikacija.enableNativeInterstitial = false;
 		PlayerPrefs.SetInt("brojKoina", koini);
+		if (!prvaPoseta)
+		{
+			PlayerPrefs.SetString("PrikazanDialogNails", "aaaa");
+		}
+		Scena21(brojMesta);
+	}
+
+	/// <summary>Scene 21: cameras, coins, the shelf (inactive) with slots, price tags, buttons; the coin shop; the menu
+	/// (showing) with its buttons, screens and loader.</summary>
+	void Scena21(int brojMesta)
+	{
 		Scena.Objekat("CoinsController").AddComponent<CoinsKontroler>().brojKoinaText = Scena.Objekat("Koini").AddComponent<TextMesh>();
 		kamera = Scena.Kamera("Main Camera", "MainCamera");
 		hud = Scena.Kamera("HUDCamera", "Untagged", 100f);
@@ -43,6 +53,27 @@ public class ManikirTest
 		}
 		prodavnica = Scena.Objekat("6ShopZaCoinsEkran", null, false);
 		Scena.Objekat("KontrolaFullScreenEkrana").AddComponent<KontrolaFullScreenEkrana>().ekraniFullScreen = new GameObject[] { null, null, null, null, null, null, prodavnica };
+		meni = glavni.AddComponent<MainMenuManikir>();
+		meni.sounds = zvuk;
+		meni.HudCamera = hud;
+		meni.lakoviMeni = itemi;
+		meni.prstenjeMeni = Scena.Objekat("Prstenje", null, false);
+		meni.stikeriMeni = Scena.Objekat("Stikeri", null, false);
+		meni.poziranjeMeni = Scena.Objekat("Poziranje", null, false);
+		meni.dijalozi = new GameObject[0];
+		meni.mainLoader = Scena.Objekat("MainLoader", null, false);
+		meni.mainLoader.AddComponent<MedjuScenaLoader>().loader_bar = meni.mainLoader.transform;
+		string[] dugmadMenija = { "LakoviDugme", "PrstenjeDugme", "StikeriDugme", "PoziranjeDugme" };
+		for (int i = 0; i < dugmadMenija.Length; i++)
+		{
+			Scena.Dugme(dugmadMenija[i], new Vector3(97f + 2f * i, 0f, 0f), glavni.transform);
+		}
+		glavni.SetActive(true);
+	}
+
+	void Meni(string dugme)
+	{
+		Scena.Klik(hud, glavni.transform.Find(dugme).gameObject);
 	}
 
 	T Polica<T>(int[] ceneItema, params int[] kupljeni) where T : MonoBehaviour
@@ -55,7 +86,7 @@ public class ManikirTest
 		d.glavniMeni = glavni;
 		d.itemiMeni = itemi;
 		d.ceneLakova = cene;
-		d.menuManikir = Scena.Objekat("MainMenuManikir").AddComponent<MainMenuManikir>();
+		d.menuManikir = meni;
 		Type tip = typeof(T).GetField("elementi").FieldType.GetElementType();
 		Array elementi = Array.CreateInstance(tip, ceneItema.Length);
 		for (int i = 0; i < ceneItema.Length; i++)
@@ -98,6 +129,8 @@ public class ManikirTest
 		police.bojeObjekti = dugmad;
 		Array.ForEach(dugmad, d => d.AddComponent<Renderer>());
 		Otvori();
+		TextMesh koini = GameObject.Find("Koini").GetComponent<TextMesh>();
+		Assert.Equal("300", koini.text);
 		Assert.Equal(Color.green, dugmad[1].GetComponent<Renderer>().material.color);
 		Assert.False(cene[0].activeSelf);
 		Assert.Equal("100", cene[1].GetComponentInChildren<TextMesh>().text);
@@ -109,6 +142,8 @@ public class ManikirTest
 		Otvori();
 		Klik("LakDugme2");
 		Assert.True(CoinsKontroler.brojKoina == 200 && PlayerPrefs.GetInt("brojKoina") == 200);
+		Host.Frame(0.02f);
+		Assert.Equal("200", koini.text);
 		Assert.True(PlayerPrefs.HasKey("KupljenLak1") && !cene[1].activeSelf);
 		Assert.Equal("00FF00FF", PlayerPrefs.GetString("TrenutnoSelektovanaBojaLaka"));
 		Assert.True(glavni.activeSelf && !itemi.activeSelf);
@@ -143,6 +178,85 @@ public class ManikirTest
 		Host.Frame(0.02f);
 		Assert.Equal(300, CoinsKontroler.brojKoina);
 		Assert.True(itemi.activeSelf);
+	}
+
+	[Fact]
+	public void MeniOtvaraSvojeEkraneAZatvaranjePoliceGaVraca()
+	{
+		Salon(1, 0);
+		Lakovi(new[] { 0 }, 0);
+		string[] dugmadMenija = { "PrstenjeDugme", "StikeriDugme", "PoziranjeDugme" };
+		GameObject[] ekrani = { meni.prstenjeMeni, meni.stikeriMeni, meni.poziranjeMeni };
+		for (int i = 0; i < ekrani.Length; i++)
+		{
+			Meni(dugmadMenija[i]);
+			Assert.True(ekrani[i].activeSelf && !glavni.activeSelf);
+			ekrani[i].SetActive(false);
+			glavni.SetActive(true);
+		}
+		Meni("LakoviDugme");
+		Assert.True(itemi.activeSelf && !glavni.activeSelf);
+		Klik("DugmeClose");
+		Assert.True(glavni.activeSelf && !itemi.activeSelf);
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void TutorijalPocinjeSamoPriPrvojPoseti()
+	{
+		Salon(0, 0, true);
+		GameObject prvi = Dijalog("NailSaloonDialog1", Dijalog("NailSaloonDialog2", null));
+		prvi.SetActive(true);
+		Host.Frame(0.02f);
+		Assert.True(prvi.activeSelf && MainMenuManikir.tutorijalManikirAktivan);
+		Assert.Equal(1, MainMenuManikir.stanjeTutorijalaManikir);
+
+		MainMenuManikir.stanjeTutorijalaManikir = 2;
+		Application.LoadLevel(21);
+		Host.Frame(0.02f);
+		Scena21(0);
+		Assert.False(MainMenuManikir.tutorijalManikirAktivan);
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void NazadIzSalonaVodiUSpavacuSaNagradomAUzReklamuJeSamoSklanja()
+	{
+		Host.Reset();
+		Soba.ResetujStatike();
+		PlayerPrefs.SetInt("brojKoina", 100);
+		PlayerPrefs.SetString("PrikazanDialogNails", "aaaa");
+		Soba s = Soba.Ucitaj(17);
+		Action<int> sobe = Host.OnSceneLoad;
+		Host.OnSceneLoad = n =>
+		{
+			sobe(n);
+			if (n == 21)
+			{
+				Scena21(1);
+				Lakovi(new[] { 0 }, 0);
+			}
+		};
+		s.loader.AddComponent<MedjuScenaLoader>().loader_bar = s.loader.transform;
+		s.Tapni("Animacija3Dugme");
+		Host.Frames(5, 0.02f);
+		Assert.Equal(21, Application.loadedLevel);
+		Meni("LakoviDugme");
+		Klik("LakDugme1");
+		Assert.True(glavni.activeSelf);
+		Komunikacija.Chartboost = true;
+		Scena.Nazad();
+		Komunikacija.Chartboost = false;
+		Assert.Contains(AndroidJavaObject.Calls, c => c.Method == "SkloniChartboost");
+		Assert.False(meni.mainLoader.activeSelf);
+
+		Scena.Nazad();
+		Host.Frames(5, 0.02f);
+		Assert.Equal(17, Application.loadedLevel);
+		Assert.NotNull(GameObject.Find("Dijalog6"));
+		Assert.Equal("+50", GameObject.Find("RewardText").GetComponent<TextMesh>().text);
+		Assert.Equal(150, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Empty(Host.Errors);
 	}
 
 	GameObject Prefab(string putanja)
@@ -310,13 +424,17 @@ public class ManikirTest
 	[Fact]
 	public void DijalogSalonaJednomIPosleKupovineNagrada()
 	{
-		Salon(0, 300);
+		Salon(0, 300, true);
 		GameObject drugi = Dijalog("NailSaloonDialog2", null);
 		GameObject prvi = Dijalog("NailSaloonDialog1", drugi);
+		meni.dijalozi = new[] { prvi, drugi };
 		prvi.SetActive(true);
 		Host.Frame(0.02f);
 		Scena.Nazad();
 		Assert.True(!prvi.activeSelf && drugi.activeSelf);
+		Scena.Nazad();
+		Assert.True(!drugi.activeSelf && !meni.mainLoader.activeSelf);
+		drugi.SetActive(true);
 		Scena.Klik(hud, drugi.transform.GetChild(0).gameObject);
 		Assert.False(drugi.activeSelf);
 		prvi = Dijalog("NailSaloonDialog1", drugi);
@@ -410,13 +528,17 @@ public class ManikirTest
 		poza.SlikanaSlika1 = new Material();
 		poza.UgasiObjekat = Scena.Objekat("Hud");
 		poza.shareSlikeEkran = Scena.Objekat("ShareEkran", null, false);
-		go.SetActive(true);
-		Assert.True(kamere.poziranje && poza.strelica.activeSelf);
+		meni.poziranjeMeni = go;
+		Meni("PoziranjeDugme");
+		Assert.True(kamere.poziranje && poza.strelica.activeSelf && !glavni.activeSelf);
 		Komunikacija.Chartboost = true;
 		Scena.Nazad();
 		Komunikacija.Chartboost = false;
 		Assert.Contains(AndroidJavaObject.Calls, c => c.Method == "SkloniChartboost");
 		Assert.True(go.activeSelf);
+		Scena.Nazad();
+		Assert.True(glavni.activeSelf && !go.activeSelf && !meni.mainLoader.activeSelf);
+		Meni("PoziranjeDugme");
 
 		Klik("StanjeDugme2");
 		Assert.Equal(1, kamere.stanjePoziranja);

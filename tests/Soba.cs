@@ -35,6 +35,7 @@ public class Soba
 		}
 		Host.OnSceneLoad = n =>
 		{
+			Pokretanje.NapraviScenu(n);
 			if (n == 2 || n == 24 || n == 17 || n == 27)
 			{
 				Napravi(n == 17 || n == 27);
@@ -194,6 +195,9 @@ public class Soba
 		{
 			SpavacaSoba ss = p.spavacaScript = Scena.Objekat("0Bedroom", null, false).AddComponent<SpavacaSoba>();
 			ss.animacije = ka;
+			ss.HudCamera = s.hud;
+			ss.MainCamera = s.kamera;
+			ss.kontrolaProtokaKrozEkrane = p;
 			ss.energije = energija;
 			ss.zvuci = kz;
 			ss.potionDugmeText = s.potioni = Dodaj<TextMesh>("PotionText");

@@ -207,20 +207,18 @@ public class SpavacaSobaTest
 	}
 
 	[Fact]
-	public void PovratakIzManikiraDajeDnevnuNagraduPaRadost()
+	public void PovratakIzManikiraPosleDanasnjeNagradeDajeRadost()
 	{
+		// The salon's back key and the day's reward: ManikirTest.
 		PlayerPrefs.SetInt("brojKoina", 100);
+		PlayerPrefs.SetInt("danZadnjeDodeleManikir", System.DateTime.Today.Day);
+		PlayerPrefs.SetInt("mesecZadnjeDodeleManikir", System.DateTime.Today.Month);
+		PlayerPrefs.SetInt("godinaZadnjeDodeleManikir", System.DateTime.Today.Year);
 		KontrolaAnimacija.BioUManikir = true;
 		Napravi();
-		Assert.True(tok.dijalozi.dijaloziSvi[6].activeSelf);
-		Assert.Equal("+50", tok.rewardText.text);
-		Assert.Equal(150, PlayerPrefs.GetInt("brojKoina"));
-
-		KontrolaAnimacija.BioUManikir = true;
-		soba.gameObject.SetActive(false);
-		soba.gameObject.SetActive(true);
+		Assert.False(tok.dijalozi.dijaloziSvi[6].activeSelf);
 		Assert.Equal(ljubimac.animManikir, Animacija());
-		Assert.Equal(150, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal(100, PlayerPrefs.GetInt("brojKoina"));
 	}
 
 	[Fact]
