@@ -1,6 +1,7 @@
 // The start: plays what the phone does when the game opens. It builds what the first scene holds
-// (the persistent Komunikacija with its textures and the loader), and scene 1's loader when scene 1
-// loads, sends the two launch calls of the Android side, and runs frames until the next scene loads.
+// (the persistent Komunikacija with its textures, the loader and its other persistent parts), and
+// scene 1's loader when scene 1 loads, sends the two launch calls of the Android side, and runs
+// frames until the next scene loads.
 using System;
 using UnityEngine;
 
@@ -43,7 +44,8 @@ public static class Pokretanje
 	}
 
 	/// <summary>The first scene's persistent Komunikacija: its five textures (the nail ones nokti x nokti, the
-	/// makeup ones sminka x sminka), its inactive loader and the GooglePlay object it sends scores to.</summary>
+	/// makeup ones sminka x sminka), its inactive loader, the GooglePlay object it sends scores to, the inactive
+	/// native interstitial (its layout is the scene's), the egg control and the update check.</summary>
 	public static GameObject NapraviKomunikaciju(int nokti = 256, int sminka = 1024)
 	{
 		GameObject go = new GameObject("Komunikacija");
@@ -64,6 +66,11 @@ public static class Pokretanje
 		GameObject googlePlay = new GameObject("GooglePlay");
 		googlePlay.transform.parent = go.transform;
 		kom.saljiSkor = googlePlay.AddComponent<GPlaySkripta>();
+		kom.nativeInterstitial = new GameObject("NativeInterstitial");
+		kom.nativeInterstitial.SetActive(false);
+		kom.nativeInterstitial.transform.parent = go.transform;
+		new GameObject("EasterKontrola").AddComponent<EasterKontrola>().transform.parent = go.transform;
+		new GameObject("SofrwareCheck").AddComponent<SoftwareCheck>().transform.parent = go.transform;
 		go.SetActive(true);
 		return go;
 	}

@@ -50,8 +50,9 @@ public class DnevnaSobaTest
 	[Fact]
 	public void SamoPrviPromptPoRedu()
 	{
-		Komunikacija.prikaziDaily = Komunikacija.upaliVolumeEkran = Komunikacija.updateDostupan = KontrolaProtokaKrozEkrane.otvoriDressUpNaPocetku = true;
+		Komunikacija.prikaziDaily = Komunikacija.upaliVolumeEkran = KontrolaProtokaKrozEkrane.otvoriDressUpNaPocetku = true;
 		PlayerPrefs.SetInt("Sesija", 4);
+		Pokretanje.NapraviKomunikaciju(8, 8).SendMessage("ProverioUpdate");
 		foreach (int dijalog in new[] { 24, 8, 23, -2, 0, -1 })
 		{
 			Soba s = Soba.Ucitaj(24);
@@ -209,9 +210,10 @@ public class DnevnaSobaTest
 	public void NazadReklamaSelfieIzlaz()
 	{
 		Soba s = Soba.Ucitaj(24);
-		Komunikacija.Chartboost = true;
+		GameObject oglas = GameObject.Find("Komunikacija").GetComponent<Komunikacija>().nativeInterstitial;
+		oglas.SetActive(Komunikacija.enableNativeInterstitial = Komunikacija.Chartboost = true);
 		Scena.Nazad();
-		Assert.Contains(AndroidJavaObject.Calls, c => c.Method == "SkloniChartboost");
+		Assert.False(oglas.activeSelf || Host.QuitCalled);
 		Komunikacija.Chartboost = false;
 		SkriptaZAStanjeTakeASelfie.aktivnaAnimSelfie = true;
 		s.Tapni("UvoLevoKol");
@@ -243,6 +245,19 @@ public class DnevnaSobaTest
 		Assert.True(s.Dijalog == 28 && s.odeca[0].activeSelf && PlayerPrefs.HasKey("UnlockedSpecialOutfit0"));
 		PlayerPrefs.SetInt("brojDatihPoklona", 18);
 		Assert.False(Soba.Ucitaj(24).poklon.activeSelf);
+	}
+
+	[Fact]
+	public void PovratakUIgruPonovoProveravaKovceg()
+	{
+		Soba s = Soba.Ucitaj(24);
+		Cekaj(500);
+		Assert.False(s.kovceg.activeSelf);
+		Host.Pause(true);
+		Host.Pause(false);
+		GameObject.Find("Komunikacija").SendMessage("ProverioVideoReklame", "ima");
+		Cekaj(105);
+		Assert.True(s.kovceg.activeSelf);
 	}
 
 	[Fact]

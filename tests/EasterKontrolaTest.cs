@@ -10,8 +10,7 @@ public class EasterKontrolaTest
 	public void DugmadJajaNoveSceneSeProveravajuAJajeSpavaceStojiPremaOrmanu(bool manjiOrman)
 	{
 		Host.Reset();
-		GameObject komunikacija = Pokretanje.NapraviKomunikaciju();
-		Scena.Objekat("EasterKontrola", komunikacija.transform).AddComponent<EasterKontrola>();
+		Pokretanje.NapraviKomunikaciju();
 		Host.Frame(0.02f);
 		GameObject[] jaja = new GameObject[9];
 		Host.OnSceneLoad = n =>

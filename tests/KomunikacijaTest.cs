@@ -299,7 +299,7 @@ public class KomunikacijaTest
 		Statike();
 		GameObject kom = Kom();
 		Host.Frame(0.02f);
-		GameObject ni = Scena.Objekat("NativeInterstitial", kom.transform, false);
+		GameObject ni = kom.GetComponent<Komunikacija>().nativeInterstitial;
 		NativeInterstitialController nic = ni.AddComponent<NativeInterstitialController>();
 		nic.HudCamera = Scena.Kamera("HudKamera", "Untagged", 100f);
 		nic.titleTXT = Scena.Objekat("Title", ni.transform).AddComponent<Text>();
@@ -311,7 +311,6 @@ public class KomunikacijaTest
 		nic.closeDugmed2 = Scena.Objekat("x2", ni.transform, false);
 		nic.closeDugmed3 = Scena.Objekat("x3", ni.transform, false);
 		nic.dijalozi = Objekti("NativeDijalog", 3, ni.transform);
-		kom.GetComponent<Komunikacija>().nativeInterstitial = ni;
 
 		kom.SendMessage("PodesiAdTitle", "Oglas");
 		kom.SendMessage("PodesiCallToAction", "Vidi");
@@ -546,20 +545,20 @@ public class KomunikacijaTest
 		GameObject kom = Kom();
 		GameObject kupiIgru = Soba(24).fullscreenEkrani.ekraniFullScreen[15];
 
-		kom.SendMessage("OnApplicationPause", true);
+		Host.Pause(true);
 		Host.Frame(100f);
-		kom.SendMessage("OnApplicationPause", false);
+		Host.Pause(false);
 		Assert.False(kupiIgru.activeSelf);
-		kom.SendMessage("OnApplicationPause", true);
+		Host.Pause(true);
 		Host.Frame(181f);
-		kom.SendMessage("OnApplicationPause", false);
+		Host.Pause(false);
 		Assert.True(kupiIgru.activeSelf);
 
 		kupiIgru.SetActive(false);
 		PlayerPrefs.SetString("KupioIgru", "sss");
-		kom.SendMessage("OnApplicationPause", true);
+		Host.Pause(true);
 		Host.Frame(181f);
-		kom.SendMessage("OnApplicationPause", false);
+		Host.Pause(false);
 		Assert.False(kupiIgru.activeSelf);
 		Assert.Empty(Host.Errors);
 	}

@@ -154,7 +154,10 @@ public class MiniIgreEkraniTest : System.IDisposable
 		PlayerPrefs.SetInt("brojKoina", 100);
 		SmashKrajEkranDoubleCoins kraj = napravi();
 		Assert.Equal(("10", 100, "5"), (Aktivni(kraj.doubleCoins, kraj.animacija), PlayerPrefs.GetInt("brojKoina"), kraj.brojKoina.text));
-		PlayerPrefs.SetString("DoubleCoins", "sss");
+		Scena.Komunikacija().SendMessage("KupioInApp", "DoubleCoins");
+		Host.Pause(true);
+		Host.Pause(false);
+		Assert.False(kraj.doubleCoins.activeSelf);
 		kraj = napravi();
 		Assert.Equal(("01", 105, "10"), (Aktivni(kraj.doubleCoins, kraj.animacija), PlayerPrefs.GetInt("brojKoina"), kraj.brojKoina.text));
 	}

@@ -30,8 +30,7 @@ public class Soba
 	{
 		if (GameObject.Find("Komunikacija") == null)
 		{
-			GameObject kom = Pokretanje.NapraviKomunikaciju(8, 8);
-			kom.GetComponent<Komunikacija>().nativeInterstitial = Scena.Objekat("NativeInterstitial", kom.transform, false);
+			Pokretanje.NapraviKomunikaciju(8, 8);
 		}
 		Host.OnSceneLoad = n =>
 		{

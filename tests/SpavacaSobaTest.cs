@@ -277,7 +277,6 @@ public class SpavacaSobaTest
 
 	EggsCollectedEkran EkranJaja()
 	{
-		Scena.Objekat("EasterKontrola", komunikacija.transform).AddComponent<EasterKontrola>();
 		return Scena.EkranJaja(tok.fullscreenEkrani.ekraniFullScreen[20], tok, zvuci, hud);
 	}
 

@@ -198,7 +198,6 @@ public class SviranjeSobaTest
 	{
 		PlayerPrefs.SetInt("brojKoina", 100);
 		Napravi();
-		Scena.Objekat("EasterKontrola", komunikacija.transform).AddComponent<EasterKontrola>();
 		EggsCollectedEkran ekran = Scena.EkranJaja(soba.eggEkran, null, zvuci, hud);
 		GameObject x = Scena.Dugme("xDugmeCollected", new Vector3(6f, -1.5f, 0f), ekran.transform);
 		Animator animacijaX = x.AddComponent<Animator>();

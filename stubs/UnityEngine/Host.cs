@@ -201,6 +201,19 @@ namespace UnityEngine
 			return new GameObject(name, new RectTransform());
 		}
 
+		/// <summary>The phone sends the game to the background (true) or brings it back (false): every live behaviour
+		/// gets OnApplicationPause, as the engine sends it.</summary>
+		public static void Pause(bool paused)
+		{
+			foreach (MonoBehaviour mb in Zive())
+			{
+				if (Zivo(mb))
+				{
+					Pozovi(mb, "OnApplicationPause", paused, true, false);
+				}
+			}
+		}
+
 		// ---- frames ----
 
 		public static void Frames(int count, float deltaTime)
