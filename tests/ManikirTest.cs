@@ -120,6 +120,17 @@ public class ManikirTest
 		Scena.Klik(kamera, GameObject.Find(ime));
 	}
 
+	/// <summary>A tutorial step on the shelf, opened: a later item does nothing, then the first one is tapped.</summary>
+	void KorakTutorijala(int stanje)
+	{
+		MainMenuManikir.tutorijalManikirAktivan = true;
+		MainMenuManikir.stanjeTutorijalaManikir = stanje;
+		Otvori();
+		Klik("LakDugme2");
+		Assert.True(itemi.activeSelf);
+		Klik("LakDugme1");
+	}
+
 	[Fact]
 	public void PolicaLakovaBiraKupujeIliOtvaraProdavnicu()
 	{
@@ -294,12 +305,7 @@ public class ManikirTest
 		Assert.Equal(2, PlayerPrefs.GetInt("TrenutnoSelektovanIndexPrstena"));
 		Assert.True(glavni.activeSelf);
 
-		MainMenuManikir.tutorijalManikirAktivan = true;
-		MainMenuManikir.stanjeTutorijalaManikir = 2;
-		Otvori();
-		Klik("LakDugme2");
-		Assert.True(itemi.activeSelf);
-		Klik("LakDugme1");
+		KorakTutorijala(2);
 		Assert.Equal(3, MainMenuManikir.stanjeTutorijalaManikir);
 		Assert.Equal(0, PlayerPrefs.GetInt("TrenutnoSelektovanIndexPrstena"));
 		Assert.Empty(Host.Errors);
@@ -321,12 +327,7 @@ public class ManikirTest
 		Assert.Equal(200, CoinsKontroler.brojKoina);
 		Assert.True(PlayerPrefs.HasKey("KupljenStiker1"));
 		Assert.Equal(1, PlayerPrefs.GetInt("TrenutnoSelektovanIndexStikera"));
-		MainMenuManikir.tutorijalManikirAktivan = true;
-		MainMenuManikir.stanjeTutorijalaManikir = 3;
-		Otvori();
-		Klik("LakDugme2");
-		Assert.True(itemi.activeSelf);
-		Klik("LakDugme1");
+		KorakTutorijala(3);
 		Assert.False(MainMenuManikir.tutorijalManikirAktivan);
 		Assert.Equal(0, PlayerPrefs.GetInt("TrenutnoSelektovanIndexStikera"));
 

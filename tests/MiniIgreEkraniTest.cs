@@ -24,8 +24,7 @@ public class MiniIgreEkraniTest : System.IDisposable
 	// Scene n with the launch's Komunikacija and its "GooglePlay"; returns the camera.
 	static Camera UScenu(int n, string kamera = "HUDCamera", string tag = "Untagged")
 	{
-		GameObject kom = Pokretanje.NapraviKomunikaciju();
-		kom.GetComponent<Komunikacija>().saljiSkor = Scena.Objekat("GooglePlay", kom.transform).AddComponent<GPlaySkripta>();
+		Pokretanje.NapraviKomunikaciju();
 		Application.LoadLevel(n);
 		Host.Frame(0.02f);
 		return Scena.Kamera(kamera, tag);
