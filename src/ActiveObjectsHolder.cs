@@ -44,10 +44,11 @@ public class ActiveObjectsHolder : MonoBehaviour {
 		
 		// The fallen count drops by every child, including any whose name matches no pool.
 		fallControll.DecreaseNumberOfFallen(numberOfChildren);
+		int nepoznatih = 0;
 		for (int i=0; i<numberOfChildren; i++)
 		{
-			// Always takes child 0: moving a child to its pool shifts the rest down by one.
-			Transform transformCopy = transform.GetChild(0);
+			// Takes the first child not yet seen as unknown: moving a child to its pool shifts the rest down by one.
+			Transform transformCopy = transform.GetChild(nepoznatih);
 			if (transformCopy.name == "Color1Drop")
 			{
 				transformCopy.parent = sizeOneObjectsColor1;
@@ -86,9 +87,9 @@ public class ActiveObjectsHolder : MonoBehaviour {
 			}
 			else
 			{
-				// A child with an unknown name is never moved, so child 0 stays the same and the
-				// rest of the loop sees it again.
+				// A child with an unknown name is never moved; it stays in front of the ones still to come.
 				Debug.LogError("name not found: " + transformCopy.name);
+				nepoznatih++;
 			}
 		}
 	}

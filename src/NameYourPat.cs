@@ -126,12 +126,12 @@ public class NameYourPat : MonoBehaviour
 			// characters, and empty text falls back to "Emma".
 			if (keyboard.text.Length < 14 && keyboard.text.Length > 0)
 			{
-				// Arabic names go through ArabicFixer before they reach the TextMesh, and the
-				// fixed form is also what gets saved.
+				// Arabic names go through ArabicFixer before they reach the TextMesh; the typed
+				// form is what gets saved, since it seeds the keyboard again.
 				if (PlayerPrefs.GetString("language") == "Arapski")
 				{
 					imeSlonaTXT.text = ArabicSupport.ArabicFixer.Fix(keyboard.text);
-					imeSlona = ArabicSupport.ArabicFixer.Fix(keyboard.text.ToString());
+					imeSlona = keyboard.text.ToString();
 				} 
 				else
 				{

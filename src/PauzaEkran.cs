@@ -98,6 +98,7 @@ public class PauzaEkran : MonoBehaviour {
 
             // upaliPocetni is static, so the false value carries into the reloaded scene.
             KontrolaProtokaKrozEkraneZmija.upaliPocetni = false;
+            Time.timeScale = 1;
             Application.LoadLevel(Application.loadedLevel);
         }
     }

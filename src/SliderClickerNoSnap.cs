@@ -116,7 +116,7 @@ public class SliderClickerNoSnap : MonoBehaviour {
 		levo_kraj = _levo_kraj;
 		desno_kraj = _desno_kraj;
 		
-		objekat_koji_se_pomera.localPosition = new Vector3(desno_kraj,objekat_koji_se_pomera.localPosition.y,objekat_koji_se_pomera.localPosition.z);
+		objekat_koji_se_pomera.localPosition = new Vector3(objekat_koji_se_pomera.localPosition.x,desno_kraj,objekat_koji_se_pomera.localPosition.z);
 		
 		trenutna_pozicija_objekta_koji_se_pomera = new Vector3(objekat_koji_se_pomera.localPosition.x,objekat_koji_se_pomera.localPosition.y,objekat_koji_se_pomera.localPosition.z);
 		pocetna_pozicija_objekta_koji_se_pomera = new Vector3(objekat_koji_se_pomera.localPosition.x,objekat_koji_se_pomera.localPosition.y,objekat_koji_se_pomera.localPosition.z);

@@ -76,7 +76,7 @@ public class XMLWatchOut : MonoBehaviour
         for (int i = 0; i < brojkeZaTekstove.Length; i++)
         {
             Tekstovi[i].text = NodeXmla.ChildNodes[brojkeZaTekstove[i]].InnerText;
-            srednjiBroj = float.Parse(NodeXmla.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString());
+            srednjiBroj = float.Parse(NodeXmla.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
             // The attribute sets a uniform scale, so "0.8" gives (0.8, 0.8, 0.8).
             skalaVektor.x = srednjiBroj;
             skalaVektor.y = srednjiBroj;

@@ -124,8 +124,8 @@ public class xmlParser : MonoBehaviour {
             
             
                 // The first attribute of each node is parsed as a uniform scale for that mesh;
-                // parsing follows the current culture.
-                pom = float.Parse(Main.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString());
+                // the files write it with a dot whatever the device's culture.
+                pom = float.Parse(Main.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
                 pomScale.x = pom; pomScale.y = pom; pomScale.z = pom;
                 Tekstovi[i].transform.localScale = pomScale;
             
@@ -203,7 +203,7 @@ public class xmlParser : MonoBehaviour {
      
         // Size uses the mapped index but the logged text uses arg directly, so the two can come
         // from different nodes.
-        velicina = float.Parse(Main.ChildNodes[brojkeZaTekstove[arg]].Attributes[0].Value.ToString());
+        velicina = float.Parse(Main.ChildNodes[brojkeZaTekstove[arg]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
         string pomString = Main.ChildNodes[arg].InnerText;
         Debug.Log("Tekst je " + pomString);
 

@@ -90,8 +90,6 @@ public class xmlParserPrvaScena : MonoBehaviour {
         Document.XmlResolver = null;
         Document.LoadXml(aset.ToString());
         XmlNode Main = Document.FirstChild;
-        // Switching to Thai while already Thai lowers the texts again, since the shift is applied
-        // on each call.
         if (jezik == "Tajlandski")
         {
             PromeniFontZaTai();
@@ -104,7 +102,7 @@ public class xmlParserPrvaScena : MonoBehaviour {
         {
             Tekstovi[i].text = Main.ChildNodes[brojkeZaTekstove[i]].InnerText;
 
-                pom = float.Parse(Main.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString());
+                pom = float.Parse(Main.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
                 pomScale.x = pom; pomScale.y = pom; pomScale.z = pom;
                 Tekstovi[i].transform.localScale = pomScale;
             
@@ -121,8 +119,9 @@ public class xmlParserPrvaScena : MonoBehaviour {
         {
             Tekstovi[i].font = taiFont;
             Tekstovi[i].GetComponent<Renderer>().material = taiMaterijal;
-            // Thai texts are moved down 0.5 units; VartiObicanFont moves them back up once when
+            // Thai texts are moved down 0.5 units once; VartiObicanFont moves them back up once when
             // leaving Thai.
+            if (!BioTaiJezik)
             Tekstovi[i].transform.position = new Vector3(Tekstovi[i].transform.position.x, Tekstovi[i].transform.position.y-0.5f, Tekstovi[i].transform.position.z);
         }
     }

@@ -189,7 +189,9 @@ public class LokalizacijaTest
 	[Fact]
 	public void OstaliEkraniPunjeTekstoveIzSacuvanogJezika()
 	{
-		foreach (string jezik in new[] { "Arapski", "Tajlandski" })
+		CultureInfo kultura = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		foreach (string jezik in new[] { "Arapski", "Tajlandski", "Engleski" })
 		{
 			Pocni();
 			PlayerPrefs.SetString("jezik", jezik);
@@ -224,7 +226,18 @@ public class LokalizacijaTest
 				Assert.Equal(tai, t.font != null && t.font == parser.taiFont);
 				Assert.Equal(tai, t.GetComponent<Renderer>().material == parser.taiMaterijal);
 			}
+			// Engleski's entries 2, 121 and MiniIgrice's 68 are "0.8", read with a dot in a comma culture.
+			float velicina = jezik == "Engleski" ? 0.8f : 1f;
+			Assert.Equal((velicina, velicina, velicina, velicina), (parser.Tekstovi[10].transform.localScale.x, parser.VratiVelicinu(10), prvaScena.Tekstovi[0].transform.localScale.x, watchOut.Tekstovi[8].transform.localScale.x));
+			// Thai lowers the first scene's texts half a unit once, however often it is applied, and leaving it undoes that.
+			prva.SetActive(false);
+			prva.SetActive(true);
+			float y = prvaScena.Tekstovi[0].transform.position.y;
+			PlayerPrefs.SetString("jezik", "Engleski");
+			prvaScena.PromeniJezik();
+			Assert.Equal((tai ? -0.5f : 0f, 0f), (y, prvaScena.Tekstovi[0].transform.position.y));
 			Assert.Empty(Host.Errors);
 		}
+		CultureInfo.CurrentCulture = kultura;
 	}
 }

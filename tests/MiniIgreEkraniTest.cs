@@ -206,7 +206,7 @@ public class MiniIgreEkraniTest : System.IDisposable
 		Klik(hud, "QuitDugme");
 		Assert.Equal((1f, true), (Time.timeScale, pauza.loader.activeSelf));
 		KontrolaProtokaKrozEkraneZmija.upaliPocetni = true;
-		Assert.Equal(((0f, 1), false), (Restart(hud), KontrolaProtokaKrozEkraneZmija.upaliPocetni));
+		Assert.Equal(((1f, 1), false), (Restart(hud), KontrolaProtokaKrozEkraneZmija.upaliPocetni));
 	}
 
 	[Fact]

@@ -93,8 +93,12 @@ public class NameYourPatTest
 
 		PlayerPrefs.SetString("language", "Arapski");
 		Kucaj("قطة");
-		Assert.Equal("\uFE94\uFEC4\uFED7", PlayerPrefs.GetString("ImeKaraktera"));
+		Assert.Equal("قطة", PlayerPrefs.GetString("ImeKaraktera"));
 		Assert.Equal("\uFE94\uFEC4\uFED7", ekran.imeSlonaTXT.text);
+		ekran.gameObject.SetActive(false);
+		ekran.gameObject.SetActive(true);
+		Host.Frame(0.02f);
+		Assert.Equal(("قطة", "\uFE94\uFEC4\uFED7"), (TouchScreenKeyboard.Opened.text, ekran.imeSlonaTXT.text));
 		Assert.Empty(Host.Errors);
 	}
 

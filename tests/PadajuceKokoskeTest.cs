@@ -18,7 +18,7 @@ public class PadajuceKokoskeTest
 		aktivni.sizeOneObjectsColor1 = Scena.Objekat("Bazen1").transform;
 		aktivni.sizeThreeObjectsColor2 = Scena.Objekat("Bazen6").transform;
 		GameObject kap = null;
-		foreach (string ime in new[] { "Color1Drop", "Color2DropSize3" })
+		foreach (string ime in new[] { "Kamen", "Color1Drop", "Color2DropSize3" })
 		{
 			kap = Scena.Objekat(ime, aktivni.transform, false);
 			kap.transform.position = new Vector3(0f, 10f, 0f);
@@ -26,14 +26,14 @@ public class PadajuceKokoskeTest
 			kap.AddComponent<DropScript>();
 			kap.SetActive(true);
 		}
-		kap = aktivni.transform.GetChild(0).gameObject;
+		kap = aktivni.transform.GetChild(1).gameObject;
 		Host.Frames(10, 0.1f);
 		Assert.Equal(-9f, kap.transform.position.y, 3);
 		aktivni.DisableFalling();
 		Host.Frames(10, 0.1f);
 		Assert.Equal(-9f, kap.transform.position.y, 3);
 		aktivni.ReturnAllToParent();
-		Assert.Equal((0, 3, false, Vector3.zero), (aktivni.transform.childCount, aktivni.fallControll.numberOfFallen, kap.activeSelf, kap.transform.localPosition));
+		Assert.Equal((1, 2, false, Vector3.zero), (aktivni.transform.childCount, aktivni.fallControll.numberOfFallen, kap.activeSelf, kap.transform.localPosition));
 		Assert.Equal((aktivni.sizeOneObjectsColor1, 1), (kap.transform.parent, aktivni.sizeThreeObjectsColor2.childCount));
 	}
 

@@ -174,6 +174,8 @@ public class PomocniciTest
 		Host.Frames(300, 0.02f);
 		// Released past the end, it eases towards the end (a tenth of the way per frame) and stays there.
 		Assert.Equal((true, 0.0, 7.0), (preko > 7.5f, System.Math.Round(korak - (preko + (7f - preko) * 0.1f), 4), System.Math.Round(sadrzaj.localPosition.y, 3)));
+		lista.Setuj_Granice(5f, 3f);
+		Assert.Equal((0f, 5f), (sadrzaj.localPosition.x, sadrzaj.localPosition.y));
 	}
 
 	[Fact]
