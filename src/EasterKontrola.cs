@@ -76,9 +76,9 @@ public class EasterKontrola : MonoBehaviour {
 		// ignored.
 		if (!PlayerPrefs.HasKey ("OtvorioJaje"+(jajePoRedu+1).ToString()) && dan1 == datumiZaJaja[jajePoRedu].Day && mesec1 == datumiZaJaja[jajePoRedu].Month && godina1 == datumiZaJaja[jajePoRedu].Year) {//ako je dan jajeta, i ako ne postoji playerspref 
 			
-			Debug.Log("GasiObjekat: "+objekat.name);
+			Debug.Log("UpaliObjekat: "+objekat.name);
 
-			objekat.SetActive (false);
+			objekat.SetActive (true);
 		} else {
 			Debug.Log("GasiObjekat: "+objekat.name);
 			objekat.SetActive (false);

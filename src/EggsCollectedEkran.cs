@@ -54,6 +54,7 @@ public class EggsCollectedEkran : MonoBehaviour
 
 		coinsReward.SetActive (false);
 		outfitReward.SetActive (false);
+		mozeKlik = false;
 
 		PodesiReward ();
 	

@@ -44,6 +44,7 @@ public class EmmaFruitEkran : MonoBehaviour {
         // carry over.
         Time.timeScale = 1f;
         KontrolaDijaloga.aktivanDijalog = false;
+        CancelInvoke("UpaliDugme");
     }
 
 	// Update is called once per frame
@@ -75,7 +76,7 @@ public class EmmaFruitEkran : MonoBehaviour {
 
             // Releasing over another object, or over nothing (empty name), cancels the click; the
             // press animation is still reset below.
-            if (rez2dKamera == rezPom) //ako je pustio tu gde je kliknuo
+            if (rez2dKamera == rezPom && rezPom != string.Empty) //ako je pustio tu gde je kliknuo
             {
                 KlikNa2DObjekat(rezPom);
             }

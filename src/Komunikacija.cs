@@ -53,12 +53,15 @@ public class Komunikacija : MonoBehaviour
 	private bool pauza;
 	public static bool imaNativeAd;
 	public static bool imaNativeAdInterstitial;
-	public static string putanjaDoLogoa = Application.persistentDataPath + "/NativeAdImage/logo.png",adtitleFace = String.Empty,adDescription = String.Empty,adCalltoActionFace = "Install now",adAdChoiceUrl = String.Empty;
-	public static string putanjaDoLogoaInterstitial = Application.persistentDataPath + "/NativeAdImage/logointerstitial.png",putanjaDoBigImageInterstitial = Application.persistentDataPath + "/NativeAdImage/bigImageinterstitial.png",adtitleFaceInterstitial = String.Empty,adDescriptionInterstitial = String.Empty,adCalltoActionFaceInterstitial = "Install now",adAdChoiceUrlInterstitial = String.Empty;
+	public static string putanjaDoLogoa,adtitleFace = String.Empty,adDescription = String.Empty,adCalltoActionFace = "Install now",adAdChoiceUrl = String.Empty;
+	public static string putanjaDoLogoaInterstitial,putanjaDoBigImageInterstitial,adtitleFaceInterstitial = String.Empty,adDescriptionInterstitial = String.Empty,adCalltoActionFaceInterstitial = "Install now",adAdChoiceUrlInterstitial = String.Empty;
 	float vremePrikazaNative=-60;
 	string gledaoVideoZa="false";
 
 	void Awake(){
+		putanjaDoLogoa = Application.persistentDataPath + "/NativeAdImage/logo.png";
+		putanjaDoLogoaInterstitial = Application.persistentDataPath + "/NativeAdImage/logointerstitial.png";
+		putanjaDoBigImageInterstitial = Application.persistentDataPath + "/NativeAdImage/bigImageinterstitial.png";
 
 		SrediTekstureNokti();
 
@@ -1361,7 +1364,7 @@ public class Komunikacija : MonoBehaviour
 	}
 	public void SkloniChartboost(){
 		Debug.Log ("Skloni ChartBoost iz Unitija");
-		if(enableNativeInterstitial)
+		if(enableNativeInterstitial && nativeInterstitial.activeSelf)
 		{
 			nativeInterstitial.SetActive(false);
 		}

@@ -10,6 +10,7 @@ public class NativeBubble : MonoBehaviour {
 	public Text callToActionTXT;
 	public Text titleTXT;
 	public Image ikonica;
+	Texture2D texLidl;
 
 	void OnEnable()
 	{
@@ -21,7 +22,9 @@ public class NativeBubble : MonoBehaviour {
 			dataLidl = System.IO.File.ReadAllBytes (putanjaLidl);
 			// The 2x2 size is a placeholder, since LoadImage resizes the texture to the loaded
 			// image.
-			Texture2D texLidl = new Texture2D (2, 2, TextureFormat.RGB24, false);
+			// The texture and sprite made at the last showing go before new ones are made.
+			if (texLidl != null) { Destroy (ikonica.sprite); Destroy (texLidl); }
+			texLidl = new Texture2D (2, 2, TextureFormat.RGB24, false);
 			texLidl.LoadImage (dataLidl);
 			ikonica.sprite = Sprite.Create (texLidl, new Rect (0, 0, texLidl.width, texLidl.height) , new Vector2 (0.5f, 0.5f));
 		}
