@@ -666,10 +666,11 @@ public class DnevnaSoba : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Ends a stroke without cancelling the ProveriMazenje repeat and always uses the short ending.
+	/// Ends a stroke, cancelling the ProveriMazenje repeat, and always uses the short ending.
 	/// </summary>
 	public void PrekiniMazenjeZbogLevelUp(){
 		//prekini mazenje ako brze nego 8 sek, da se ne bi aktivirala animacija
+		CancelInvoke("ProveriMazenje");
 		mazisGa = false;
 		pauziranoMazenje = false;
 		Debug.Log("Zavrshio stomak PREDE zbog level up");

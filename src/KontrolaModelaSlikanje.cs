@@ -62,6 +62,12 @@ public class KontrolaModelaSlikanje : MonoBehaviour
 
 	private void OnEnable()
 	{
+		// Start runs only once, so a later posing session hides the object found then here.
+		if (musice != null)
+		{
+			musice.SetActive(false);
+			musiceAktivne = true;
+		}
 		if (GameObject.Find("SenkaIspodModela") != null)
 		{
 			senka = GameObject.Find("SenkaIspodModela");

@@ -29,6 +29,11 @@ public class PoziranjeEkran : MonoBehaviour {
 	void OnDisable(){
 		prikazaoStrelicu=false;
 		kontrolaKamere.UgasioPoziranje();
+		// A shot cut off by leaving the screen gives back the photo button and what it hid.
+		if(!mozeSlika){
+			mozeSlika=true;
+			UgasiObjekat.SetActive(true);
+		}
 	}
 	
 	// Update is called once per frame

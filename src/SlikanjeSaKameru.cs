@@ -86,7 +86,8 @@ public class SlikanjeSaKameru : MonoBehaviour {
 			stroka.SetActive(true);
 		}
         KameraAktivna = false;
-		// Assumes StartCamera has already created the texture; disabling before that throws here.
+		// StartCamera may not have created the texture yet.
+		if(TeksturaKamera!=null)
 		TeksturaKamera.Stop();
 	}
 	
@@ -116,6 +117,8 @@ public class SlikanjeSaKameru : MonoBehaviour {
 			Slika.mainTexture = TeksturaKamera;
 		}catch(System.Exception e){
 			Debug.Log(e.ToString());
+			// No camera: there is no texture to wait for.
+			yield break;
 		}
         
         // Until the first frame arrives the texture reports a tiny placeholder size, so aspect

@@ -58,6 +58,7 @@ public class SviranjeKlaviraSoba : MonoBehaviour
 	void OnDisable()
 	{
 		StopCoroutine ("upaliGitaru");
+		CancelInvoke ("DodajNovcice");
 		// The static coin total is saved on leaving, since payouts change only the static field.
 		PlayerPrefs.SetInt("brojKoina", CoinsKontroler.brojKoina);
 

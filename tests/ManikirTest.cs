@@ -540,14 +540,18 @@ public class ManikirTest
 		Scena.Nazad();
 		Assert.True(glavni.activeSelf && !go.activeSelf && !meni.mainLoader.activeSelf);
 		Meni("PoziranjeDugme");
+		Klik("NextDugme");
+		Scena.Nazad();
+		Assert.True(poza.UgasiObjekat.activeSelf && glavni.activeSelf && !poza.shareSlikeEkran.activeSelf);
+		Meni("PoziranjeDugme");
 
 		Klik("StanjeDugme2");
 		Assert.Equal(1, kamere.stanjePoziranja);
 		Klik("NextDugme");
 		Host.Frames(30, 0.02f);
-		string putanja = Application.persistentDataPath + "/EmmaTheCat/Photo02.png";
+		string putanja = Application.persistentDataPath + "/EmmaTheCat/Photo03.png";
 		Assert.True(File.Exists(putanja));
-		Assert.Equal(2, PlayerPrefs.GetInt("brojka"));
+		Assert.Equal(3, PlayerPrefs.GetInt("brojka"));
 		Assert.Contains(AndroidJavaObject.Calls, c => c.Method == "OsveziGaleriju" && (string)c.Args[0] == putanja);
 		Assert.Equal(1280, poza.SlikanaSlika1.mainTexture.width);
 		Assert.Equal(1280f / 720f, ScreenShotKontroler.odnosShareSlika);

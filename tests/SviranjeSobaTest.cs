@@ -191,6 +191,10 @@ public class SviranjeSobaTest
 
 		klavir.gameObject.SetActive(false);
 		Assert.Equal(104, PlayerPrefs.GetInt("brojKoina"));
+		Host.Frames(300, 0.05f);
+		klavir.gameObject.SetActive(true);
+		Host.Frames(316, 0.05f);
+		Assert.Equal(106, CoinsKontroler.brojKoina);
 	}
 
 	[Fact]
