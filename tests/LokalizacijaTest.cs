@@ -191,53 +191,59 @@ public class LokalizacijaTest
 	{
 		CultureInfo kultura = CultureInfo.CurrentCulture;
 		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
-		foreach (string jezik in new[] { "Arapski", "Tajlandski", "Engleski" })
+		try
 		{
-			Pocni();
-			PlayerPrefs.SetString("jezik", jezik);
-			xmlParser parser = Ekran();
-			GameObject ekran = parser.gameObject;
-			xmlParserSubscribe pretplata = parser.GetComponent<xmlParserSubscribe>();
-			GameObject prva = Scena.Objekat("PrvaScena", null, false);
-			xmlParserPrvaScena prvaScena = prva.AddComponent<xmlParserPrvaScena>();
-			prvaScena.Tekstovi = Tekstovi(6, prva.transform);
-			GameObject pazi = Scena.Objekat("WatchOut", null, false);
-			XMLWatchOut watchOut = pazi.AddComponent<XMLWatchOut>();
-			watchOut.Tekstovi = Tekstovi(9, pazi.transform);
-			parser.taiFont = prvaScena.taiFont = watchOut.taiFont = pretplata.taiFont = new Font();
-			parser.taiMaterijal = prvaScena.taiMaterijal = watchOut.taiMaterijal = pretplata.taiMaterijal = new Material();
-			DressUpLocalization imena = Scena.Objekat("DressUp").AddComponent<DressUpLocalization>();
-			ekran.SetActive(true);
-			prva.SetActive(true);
-			pazi.SetActive(true);
-			Host.Frame(0.02f);
-
-			Assert.Equal(Ocekivan(jezik, 2), parser.Tekstovi[10].text);
-			Assert.Equal(Ocekivan(jezik, 98), parser.Tekstovi[212].text);
-			Assert.Equal(Ocekivan(jezik, 7, "Subscription"), pretplata.Tekstovi[0].text);
-			Assert.Equal(Ocekivan(jezik, 121), prvaScena.Tekstovi[0].text);
-			Assert.Equal(Ocekivan(jezik, 68, "MiniIgrice"), watchOut.Tekstovi[8].text);
-			Assert.Equal(Ocekivan(jezik, 324, "ImenaItema"), imena.VratiMiTekstBezEntera(324));
-			Assert.Equal(Ocekivan(jezik, 328, "ImenaItema"), parser.VratiMiTekst(328));
-			Assert.Equal(Ocekivan(jezik, 150), parser.VratiMiTekst2(150));
-			bool tai = jezik == "Tajlandski";
-			foreach (TextMesh t in new[] { parser.Tekstovi[0], pretplata.Tekstovi[0], prvaScena.Tekstovi[5], watchOut.Tekstovi[0] })
+			foreach (string jezik in new[] { "Arapski", "Tajlandski", "Engleski" })
 			{
-				Assert.Equal(tai, t.font != null && t.font == parser.taiFont);
-				Assert.Equal(tai, t.GetComponent<Renderer>().material == parser.taiMaterijal);
+				Pocni();
+				PlayerPrefs.SetString("jezik", jezik);
+				xmlParser parser = Ekran();
+				GameObject ekran = parser.gameObject;
+				xmlParserSubscribe pretplata = parser.GetComponent<xmlParserSubscribe>();
+				GameObject prva = Scena.Objekat("PrvaScena", null, false);
+				xmlParserPrvaScena prvaScena = prva.AddComponent<xmlParserPrvaScena>();
+				prvaScena.Tekstovi = Tekstovi(6, prva.transform);
+				GameObject pazi = Scena.Objekat("WatchOut", null, false);
+				XMLWatchOut watchOut = pazi.AddComponent<XMLWatchOut>();
+				watchOut.Tekstovi = Tekstovi(9, pazi.transform);
+				parser.taiFont = prvaScena.taiFont = watchOut.taiFont = pretplata.taiFont = new Font();
+				parser.taiMaterijal = prvaScena.taiMaterijal = watchOut.taiMaterijal = pretplata.taiMaterijal = new Material();
+				DressUpLocalization imena = Scena.Objekat("DressUp").AddComponent<DressUpLocalization>();
+				ekran.SetActive(true);
+				prva.SetActive(true);
+				pazi.SetActive(true);
+				Host.Frame(0.02f);
+
+				Assert.Equal(Ocekivan(jezik, 2), parser.Tekstovi[10].text);
+				Assert.Equal(Ocekivan(jezik, 98), parser.Tekstovi[212].text);
+				Assert.Equal(Ocekivan(jezik, 7, "Subscription"), pretplata.Tekstovi[0].text);
+				Assert.Equal(Ocekivan(jezik, 121), prvaScena.Tekstovi[0].text);
+				Assert.Equal(Ocekivan(jezik, 68, "MiniIgrice"), watchOut.Tekstovi[8].text);
+				Assert.Equal(Ocekivan(jezik, 324, "ImenaItema"), imena.VratiMiTekstBezEntera(324));
+				Assert.Equal(Ocekivan(jezik, 328, "ImenaItema"), parser.VratiMiTekst(328));
+				Assert.Equal(Ocekivan(jezik, 150), parser.VratiMiTekst2(150));
+				bool tai = jezik == "Tajlandski";
+				foreach (TextMesh t in new[] { parser.Tekstovi[0], pretplata.Tekstovi[0], prvaScena.Tekstovi[5], watchOut.Tekstovi[0] })
+				{
+					Assert.Equal(tai, t.font != null && t.font == parser.taiFont);
+					Assert.Equal(tai, t.GetComponent<Renderer>().material == parser.taiMaterijal);
+				}
+				// Engleski's entries 2, 121 and MiniIgrice's 68 are "0.8", read with a dot in a comma culture.
+				float velicina = jezik == "Engleski" ? 0.8f : 1f;
+				Assert.Equal((velicina, velicina, velicina, velicina), (parser.Tekstovi[10].transform.localScale.x, parser.VratiVelicinu(10), prvaScena.Tekstovi[0].transform.localScale.x, watchOut.Tekstovi[8].transform.localScale.x));
+				// Thai lowers the first scene's texts half a unit once, however often it is applied, and leaving it undoes that.
+				prva.SetActive(false);
+				prva.SetActive(true);
+				float y = prvaScena.Tekstovi[0].transform.position.y;
+				PlayerPrefs.SetString("jezik", "Engleski");
+				prvaScena.PromeniJezik();
+				Assert.Equal((tai ? -0.5f : 0f, 0f), (y, prvaScena.Tekstovi[0].transform.position.y));
+				Assert.Empty(Host.Errors);
 			}
-			// Engleski's entries 2, 121 and MiniIgrice's 68 are "0.8", read with a dot in a comma culture.
-			float velicina = jezik == "Engleski" ? 0.8f : 1f;
-			Assert.Equal((velicina, velicina, velicina, velicina), (parser.Tekstovi[10].transform.localScale.x, parser.VratiVelicinu(10), prvaScena.Tekstovi[0].transform.localScale.x, watchOut.Tekstovi[8].transform.localScale.x));
-			// Thai lowers the first scene's texts half a unit once, however often it is applied, and leaving it undoes that.
-			prva.SetActive(false);
-			prva.SetActive(true);
-			float y = prvaScena.Tekstovi[0].transform.position.y;
-			PlayerPrefs.SetString("jezik", "Engleski");
-			prvaScena.PromeniJezik();
-			Assert.Equal((tai ? -0.5f : 0f, 0f), (y, prvaScena.Tekstovi[0].transform.position.y));
-			Assert.Empty(Host.Errors);
 		}
-		CultureInfo.CurrentCulture = kultura;
+		finally
+		{
+			CultureInfo.CurrentCulture = kultura;
+		}
 	}
 }
