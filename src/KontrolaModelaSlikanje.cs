@@ -123,8 +123,7 @@ public class KontrolaModelaSlikanje : MonoBehaviour
 	{
 		// Negated camera-to-model z gap, used as the ScreenToWorldPoint depth so touches map onto
 		// the model's plane. Example: camera z -10, model z 0 gives 10.
-		float num = Camera.main.transform.position.z - AvatarDete.position.z;
-		return 0f - num;
+		return -(Camera.main.transform.position.z - AvatarDete.position.z);
 	}
 
 	private void Update()
@@ -196,20 +195,20 @@ public class KontrolaModelaSlikanje : MonoBehaviour
 			{
 				return;
 			}
-			float num = Vector3.Distance(Camera.main.ScreenToWorldPoint(new Vector3(Input.GetTouch(0).position.x, Input.GetTouch(0).position.y, VratiDaljinuModela())), Camera.main.ScreenToWorldPoint(new Vector3(Input.GetTouch(1).position.x, Input.GetTouch(1).position.y, VratiDaljinuModela())));
+			float rastojanje = Vector3.Distance(Camera.main.ScreenToWorldPoint(new Vector3(Input.GetTouch(0).position.x, Input.GetTouch(0).position.y, VratiDaljinuModela())), Camera.main.ScreenToWorldPoint(new Vector3(Input.GetTouch(1).position.x, Input.GetTouch(1).position.y, VratiDaljinuModela())));
 			// Scale grows with finger spread. Example: start scale 1, spread 2 becomes 3, giving
 			// 1.5; result is held between 0.6 and 2.5.
-			float num2 = num * PocetniScale / PocetnoRastojanje;
-			num2 = Mathf.Clamp(num2, 0.6f, 2.5f);
-			AvatarDete.localScale = new Vector3(num2, num2, num2);
-			Vector3 vector = Camera.main.ScreenToWorldPoint(new Vector3(Input.GetTouch(0).position.x, Input.GetTouch(0).position.y, VratiDaljinuModela()));
-			Vector3 vector2 = Camera.main.ScreenToWorldPoint(new Vector3(Input.GetTouch(1).position.x, Input.GetTouch(1).position.y, VratiDaljinuModela()));
-			Avatar.position = PocetnaPozicijaAvatara + (vector - PozicijaPrviTouch);
-			float num3 = vector2.x - vector.x;
-			float num4 = vector2.y - vector.y;
-			float num5 = Mathf.Atan2(num4, num3) * 180f / (float)Math.PI;
+			float velicina = rastojanje * PocetniScale / PocetnoRastojanje;
+			velicina = Mathf.Clamp(velicina, 0.6f, 2.5f);
+			AvatarDete.localScale = new Vector3(velicina, velicina, velicina);
+			Vector3 prviTouch = Camera.main.ScreenToWorldPoint(new Vector3(Input.GetTouch(0).position.x, Input.GetTouch(0).position.y, VratiDaljinuModela()));
+			Vector3 drugiTouch = Camera.main.ScreenToWorldPoint(new Vector3(Input.GetTouch(1).position.x, Input.GetTouch(1).position.y, VratiDaljinuModela()));
+			Avatar.position = PocetnaPozicijaAvatara + (prviTouch - PozicijaPrviTouch);
+			float duzina = drugiTouch.x - prviTouch.x;
+			float visina = drugiTouch.y - prviTouch.y;
+			float ugao = Mathf.Atan2(visina, duzina) * 180f / (float)Math.PI;
 			// Only the X Euler angle follows the twist; Y and Z keep their current values.
-			Avatar.rotation = Quaternion.Euler(PocetnaRotacija + (num5 - PocetniUgao), Avatar.rotation.eulerAngles.y, Avatar.rotation.eulerAngles.z);
+			Avatar.rotation = Quaternion.Euler(PocetnaRotacija + (ugao - PocetniUgao), Avatar.rotation.eulerAngles.y, Avatar.rotation.eulerAngles.z);
 		}
 	}
 
