@@ -553,51 +553,51 @@ public class Komunikacija : MonoBehaviour
 	
 	public void ScoreZaSmash(int arg){
 		Debug.Log ("SkorZaSmash: " + arg);
-		int fora = 0;
-		saljiSkor.PublishScore (fora, arg);
+		int tabla = 0;
+		saljiSkor.PublishScore (tabla, arg);
 	}
 
 	public void ScoreZaFlappy(int arg){
 		Debug.Log ("ScoreZaFlappy: " + arg);
-		int fora = 1;
-		saljiSkor.PublishScore (fora, arg);
+		int tabla = 1;
+		saljiSkor.PublishScore (tabla, arg);
 	}
 	public void ScoreZaSpikes(int arg){
 		Debug.Log ("ScoreZaSpikes: " + arg);
-		int fora = 2;
-		saljiSkor.PublishScore (fora, arg);
+		int tabla = 2;
+		saljiSkor.PublishScore (tabla, arg);
 	}
 	public void ScoreZaSnakes(int arg){
 		Debug.Log ("ScoreZaSnakes: " + arg);
-		int fora = 3;
-		saljiSkor.PublishScore (fora, arg);
+		int tabla = 3;
+		saljiSkor.PublishScore (tabla, arg);
 	}
 	public void ScoreZaWatchOut(int arg){
 		Debug.Log ("ScoreZaWatchOut: " + arg);
-		int fora = 4;
-		saljiSkor.PublishScore (fora, arg);
+		int tabla = 4;
+		saljiSkor.PublishScore (tabla, arg);
 	}
 
 	public void ScoreZaJump(int arg){
 		Debug.Log ("ScoreZaJump: " + arg);
-		int fora = 5;
-		saljiSkor.PublishScore (fora, arg);
+		int tabla = 5;
+		saljiSkor.PublishScore (tabla, arg);
 	}
 
 	public void ScoreZaMajmune(int arg){
 		Debug.Log ("ScoreZaMajmune: " + arg);
-		int fora = 6;
-		saljiSkor.PublishScore (fora, arg);
+		int tabla = 6;
+		saljiSkor.PublishScore (tabla, arg);
 	}
 	public void ScoreZaCatch(int arg){
 		Debug.Log ("ScoreZaMajmune: " + arg);
-		int fora = 7;
-		saljiSkor.PublishScore (fora, arg);
+		int tabla = 7;
+		saljiSkor.PublishScore (tabla, arg);
 	}
 	public void ScoreZaConnect3(int arg){
 		Debug.Log ("SkorZaSmash: " + arg);
-		int fora = 8;
-		saljiSkor.PublishScore (fora, arg);
+		int tabla = 8;
+		saljiSkor.PublishScore (tabla, arg);
 	}
 
 	public void Invajtovao(string pom2){
