@@ -206,10 +206,10 @@ public class Komunikacija : MonoBehaviour
 
 	void PodesiNaPocetku(){
 		Debug.Log ("***************** PODESSAVAM NA POCETKU ***************");
-		int slogan = PlayerPrefs.GetInt ("Sesija", 0);
-		pom = slogan;
+		int sesija = PlayerPrefs.GetInt ("Sesija", 0);
+		pom = sesija;
 		if (!(pom == 4)) {
-			pom = slogan + 1;
+			pom = sesija + 1;
 		}
 		PlayerPrefs.SetInt ("Sesija", pom);
 		if (!(PlayerPrefs.HasKey ("PrviPut"))) {
