@@ -948,10 +948,10 @@ public class Komunikacija : MonoBehaviour
 	}
 
 	public bool IsAppInstalled(string bundleID){
-		AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-		AndroidJavaObject ca = up.GetStatic<AndroidJavaObject>("currentActivity");
+		AndroidJavaClass playerClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+		AndroidJavaObject activityObject = playerClass.GetStatic<AndroidJavaObject>("currentActivity");
 
-		AndroidJavaObject packageManager = ca.Call<AndroidJavaObject>("getPackageManager");
+		AndroidJavaObject packageManager = activityObject.Call<AndroidJavaObject>("getPackageManager");
 
 		Debug.Log(" ********LaunchOtherApp ");
 
