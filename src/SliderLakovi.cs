@@ -58,7 +58,7 @@ public class SliderLakovi : MonoBehaviour {
 		if (Input.GetMouseButtonUp(0)){
 			Debug.Log("Stara vrednost "+pozicijaX);
 			// Rounds to tenths, so the 0.55 threshold below acts as 0.6 in practice.
-			pozicijaX=(float)Mathf.Round(pozicijaX*10)/10;
+			pozicijaX=Mathf.Round(pozicijaX*10)/10;
 			Debug.Log("nova vrednost "+pozicijaX);
 			// Changes depend on the page settled at the last release. You can move only one page
 			// per release.
@@ -98,8 +98,7 @@ public class SliderLakovi : MonoBehaviour {
 			// Sets the exact value once within 0.01, because the lerp alone never quite arrives.
 			if(Mathf.Abs(currPosition-pozicijeStanje[stanje])<0.01f){
 				vratiScroll=false;
-				float razlikaUPozicijamaStanja=pozicijeStanje[stanje];
-				rectScroll.content.GetComponent<RectTransform>().localPosition=new Vector3(razlikaUPozicijamaStanja,rectScroll.content.GetComponent<RectTransform>().localPosition.y,rectScroll.content.GetComponent<RectTransform>().localPosition.z);
+				rectScroll.content.GetComponent<RectTransform>().localPosition=new Vector3(pozicijeStanje[stanje],rectScroll.content.GetComponent<RectTransform>().localPosition.y,rectScroll.content.GetComponent<RectTransform>().localPosition.z);
 			}
 			else{
 				float razlikaUPozicijamaStanja;
