@@ -101,17 +101,17 @@ public class SliderLakovi : MonoBehaviour {
 				rectScroll.content.GetComponent<RectTransform>().localPosition=new Vector3(pozicijeStanje[stanje],rectScroll.content.GetComponent<RectTransform>().localPosition.y,rectScroll.content.GetComponent<RectTransform>().localPosition.z);
 			}
 			else{
-				float razlikaUPozicijamaStanja;
+				float novaPozicija;
 				if(stanje==1){
 					// Moves a fraction of the remaining distance each frame. At 60 fps that is
 					// about 17% for page 1 and about 12% otherwise.
-					razlikaUPozicijamaStanja=Mathf.Lerp(currPosition,pozicijeStanje[stanje],10*Time.deltaTime);
+					novaPozicija=Mathf.Lerp(currPosition,pozicijeStanje[stanje],10*Time.deltaTime);
 				}
 				else{
-					razlikaUPozicijamaStanja=Mathf.Lerp(currPosition,pozicijeStanje[stanje],7*Time.deltaTime);
+					novaPozicija=Mathf.Lerp(currPosition,pozicijeStanje[stanje],7*Time.deltaTime);
 				}
 				
-				rectScroll.content.GetComponent<RectTransform>().localPosition=new Vector3(razlikaUPozicijamaStanja,rectScroll.content.GetComponent<RectTransform>().localPosition.y,rectScroll.content.GetComponent<RectTransform>().localPosition.z); 
+				rectScroll.content.GetComponent<RectTransform>().localPosition=new Vector3(novaPozicija,rectScroll.content.GetComponent<RectTransform>().localPosition.y,rectScroll.content.GetComponent<RectTransform>().localPosition.z); 
 			}
 				
 		}
