@@ -80,7 +80,7 @@ public class SviranjeKlaviraSoba : MonoBehaviour
 		novcic.SetActive(true);
 		kojiZvuk.PustiZvuk (1);
 		yield return new WaitForSeconds(time);
-		GameObject zvez = Instantiate (zvezdiceEfekat) as GameObject;
+		GameObject zvez = Instantiate (zvezdiceEfekat);
 		novcic.SetActive(false);
 		// The coin's first child is moved to x = 100 after the payout.
 		novcic.transform.GetChild(0).position = new Vector3(100, 0, 0);
