@@ -397,16 +397,16 @@ public class DnevnaSoba : MonoBehaviour {
 			PozicijaMisKrajnja = Input.mousePosition;
 			float yDiffrence = PozicijaMisKrajnja.y - PozicijaMisPocetna.y;
 			float yAbsDiffrence = Math.Abs(PozicijaMisKrajnja.y - PozicijaMisPocetna.y);
-			float xDiffrence = Math.Abs(PozicijaMisKrajnja.x - PozicijaMisPocetna.x);
+			float xAbsDiffrence = Math.Abs(PozicijaMisKrajnja.x - PozicijaMisPocetna.x);
 
-			if(yAbsDiffrence < (Visina / 10) && xDiffrence > (Sirina / 5))
+			if(yAbsDiffrence < (Visina / 10) && xAbsDiffrence > (Sirina / 5))
 			{
 				
 				animacije.ZaustaviCekanje(0);
 				animacije.UgasiSlushanje();
 				animacije.PustiAnimacijuBre(53);//53, 54 su animacije za Happy flipping tail
-					float xxDiffrence = PozicijaMisKrajnja.x - PozicijaMisPocetna.x;
-					if(xxDiffrence < 0)
+					float xDiffrence = PozicijaMisKrajnja.x - PozicijaMisPocetna.x;
+					if(xDiffrence < 0)
 					{
 						if(kom != null){
 							kom.LogujFlurryDogadjaj("Animacije:emma_swipe_levo");
@@ -470,16 +470,16 @@ public class DnevnaSoba : MonoBehaviour {
 			
 			float yDiffrence = PozicijaMisKrajnja.y - PozicijaMisPocetna.y;
 			float yAbsDiffrence = Math.Abs(PozicijaMisKrajnja.y - PozicijaMisPocetna.y);
-			float xDiffrence = Math.Abs(PozicijaMisKrajnja.x - PozicijaMisPocetna.x);
+			float xAbsDiffrence = Math.Abs(PozicijaMisKrajnja.x - PozicijaMisPocetna.x);
 
-			if(yAbsDiffrence < (Visina / 10) && xDiffrence > (Sirina / 5))
+			if(yAbsDiffrence < (Visina / 10) && xAbsDiffrence > (Sirina / 5))
 			{
 				
 				animacije.ZaustaviCekanje(0);
 				animacije.UgasiSlushanje();
 				animacije.PustiAnimacijuBre(53);//53, 54 su animacije za Happy flipping tail
-					float xxDiffrence = PozicijaMisKrajnja.x - PozicijaMisPocetna.x;
-					if(xxDiffrence < 0)
+					float xDiffrence = PozicijaMisKrajnja.x - PozicijaMisPocetna.x;
+					if(xDiffrence < 0)
 					{
 						if(kom != null){
 							kom.LogujFlurryDogadjaj("Animacije:emma_swipe_levo");
@@ -546,9 +546,9 @@ public class DnevnaSoba : MonoBehaviour {
 			
 			float yAbsDiffrence = Math.Abs(PozicijaMisKrajnja.y - PozicijaMisPocetna.y);
 			float yDiffrence = PozicijaMisKrajnja.y - PozicijaMisPocetna.y;
-			float xDiffrence = Math.Abs(PozicijaMisKrajnja.x - PozicijaMisPocetna.x);
+			float xAbsDiffrence = Math.Abs(PozicijaMisKrajnja.x - PozicijaMisPocetna.x);
 
-			if(yAbsDiffrence > (Visina / 10) && xDiffrence < (Sirina / 5))
+			if(yAbsDiffrence > (Visina / 10) && xAbsDiffrence < (Sirina / 5))
 			{
 				
 				if(yDiffrence > 0)
