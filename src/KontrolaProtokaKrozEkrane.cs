@@ -130,7 +130,7 @@ public class KontrolaProtokaKrozEkrane : MonoBehaviour
             // stay set for a later start.
             if (aktivnaSoba == TipSobe.Dnevna)
             {
-                int temp = PlayerPrefs.GetInt("Sesija", 0);
+                int sesija = PlayerPrefs.GetInt("Sesija", 0);
                 if (Komunikacija.prikaziDaily)
                 {
                     Komunikacija.prikaziDaily = false;
@@ -150,9 +150,9 @@ public class KontrolaProtokaKrozEkrane : MonoBehaviour
                     otvoriDressUpNaPocetku = false;
                     UpaliDecorSobuDnevnu();
                 }
-                else if (temp == 4)
+                else if (sesija == 4)
                 {
-                    temp = 5;
+                    sesija = 5;
                     PlayerPrefs.SetInt("Sesija", 5);
                     UpaliRate1Dijalog();
                 }
