@@ -45,11 +45,11 @@ public class PauseDialog : MonoBehaviour
 		}
 		else if (Input.GetMouseButtonUp(0))
 		{
-			string s2 = RaycastFunct2DCamera(Input.mousePosition);
+			string rez2 = RaycastFunct2DCamera(Input.mousePosition);
 			
-			if (rez2dKamera == s2)
+			if (rez2dKamera == rez2)
 			{
-				ClickOn(s2);
+				ClickOn(rez2);
 			}
 			
 			ButtonAnim (rez2dKamera, 1);
