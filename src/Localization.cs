@@ -72,8 +72,8 @@ public class Localization : MonoBehaviour
 	public void SrediFontNaMesh(TextMesh textPom)
 	{
 		// Tajlandski needs its own font and material; every other language uses the standard pair.
-		string @string = PlayerPrefs.GetString("language", "Engleski");
-		if (@string == "Tajlandski")
+		string language = PlayerPrefs.GetString("language", "Engleski");
+		if (language == "Tajlandski")
 		{
 			textPom.font = thaiFont;
 			textPom.GetComponent<Renderer>().material = ThaiMat;
@@ -108,18 +108,18 @@ public class Localization : MonoBehaviour
 		// nothing.
 		if (!PlayerPrefs.HasKey("language_eclipse"))
 		{
-			bool flag = false;
+			bool found = false;
 			PlayerPrefs.SetInt("language_eclipse", 1);
 			for (int i = 0; i < languages.Length; i++)
 			{
 				if (languages[i] == language)
 				{
 					ChangeLanguageByIndex(i);
-					flag = true;
+					found = true;
 					break;
 				}
 			}
-			if (!flag)
+			if (!found)
 			{
 				ChangeLanguageByIndex(0);
 			}
@@ -128,38 +128,33 @@ public class Localization : MonoBehaviour
 
 	public static string getTextSpecial()
 	{
-		int num = 0;
-		TextAsset textAsset = null;
-		string @string = PlayerPrefs.GetString("language", "Engleski");
-		textAsset = (TextAsset)Resources.Load(pathToLocalizationFile + @string);
+		string language = PlayerPrefs.GetString("language", "Engleski");
+		TextAsset textAsset = (TextAsset)Resources.Load(pathToLocalizationFile + language);
 		XmlDocument xmlDocument = new XmlDocument();
 		xmlDocument.LoadXml(textAsset.ToString());
 		XmlNode firstChild = xmlDocument.FirstChild;
 		// Static helpers read fixed child 150 or 149 of the root XML node without Arabic shaping.
-		return firstChild.ChildNodes[150 + num].InnerText;
+		return firstChild.ChildNodes[150].InnerText;
 	}
 
 	public static string getTextSpecial2()
 	{
-		int num = 0;
-		TextAsset textAsset = null;
-		string @string = PlayerPrefs.GetString("language", "Engleski");
-		textAsset = (TextAsset)Resources.Load(pathToLocalizationFile + @string);
+		string language = PlayerPrefs.GetString("language", "Engleski");
+		TextAsset textAsset = (TextAsset)Resources.Load(pathToLocalizationFile + language);
 		XmlDocument xmlDocument = new XmlDocument();
 		xmlDocument.LoadXml(textAsset.ToString());
 		XmlNode firstChild = xmlDocument.FirstChild;
-		return firstChild.ChildNodes[150 + num - 1].InnerText;
+		return firstChild.ChildNodes[149].InnerText;
 	}
 
 	public string GetText2(int index)
 	{
-		TextAsset textAsset = null;
-		string @string = PlayerPrefs.GetString("language", "Engleski");
-		textAsset = (TextAsset)Resources.Load(pathToLocalizationFile + @string);
+		string language = PlayerPrefs.GetString("language", "Engleski");
+		TextAsset textAsset = (TextAsset)Resources.Load(pathToLocalizationFile + language);
 		XmlDocument xmlDocument = new XmlDocument();
 		xmlDocument.LoadXml(textAsset.ToString());
 		XmlNode firstChild = xmlDocument.FirstChild;
-		if (@string == "Arapski")
+		if (language == "Arapski")
 		{
 			// Arabic text is passed through ArabicFixer before display.
 			return ArabicFixer.Fix(firstChild.ChildNodes[index].InnerText);
@@ -169,9 +164,8 @@ public class Localization : MonoBehaviour
 
 	public float VratiVelicinu(int index)
 	{
-		TextAsset textAsset = null;
-		string @string = PlayerPrefs.GetString("language", "Engleski");
-		textAsset = (TextAsset)Resources.Load(pathToLocalizationFile + @string);
+		string language = PlayerPrefs.GetString("language", "Engleski");
+		TextAsset textAsset = (TextAsset)Resources.Load(pathToLocalizationFile + language);
 		XmlDocument xmlDocument = new XmlDocument();
 		xmlDocument.LoadXml(textAsset.ToString());
 		XmlNode firstChild = xmlDocument.FirstChild;
@@ -196,8 +190,8 @@ public class Localization : MonoBehaviour
 		XmlDocument xmlDocument = new XmlDocument();
 		xmlDocument.LoadXml(textAsset.ToString());
 		XmlNode firstChild = xmlDocument.FirstChild;
-		string[] array = new string[xmlDocument.FirstChild.ChildNodes.Count];
-		float[] array2 = new float[xmlDocument.FirstChild.ChildNodes.Count];
+		string[] xmlTexts = new string[xmlDocument.FirstChild.ChildNodes.Count];
+		float[] xmlScales = new float[xmlDocument.FirstChild.ChildNodes.Count];
 		for (int i = 0; i < texts.Length; i++)
 		{
 			if (texts[i].textTransform != null)
@@ -218,20 +212,20 @@ public class Localization : MonoBehaviour
 			}
 			basicPosAndScalesSet = true;
 		}
-		for (int k = 0; k < array.Length; k++)
+		for (int k = 0; k < xmlTexts.Length; k++)
 		{
-			array[k] = firstChild.ChildNodes[k].InnerText;
-			array2[k] = float.Parse(firstChild.ChildNodes[k].Attributes[0].Value.ToString(), CultureInfo.InvariantCulture);
+			xmlTexts[k] = firstChild.ChildNodes[k].InnerText;
+			xmlScales[k] = float.Parse(firstChild.ChildNodes[k].Attributes[0].Value.ToString(), CultureInfo.InvariantCulture);
 		}
 		// Entries 104 to 111 become single-line by swapping line breaks for spaces; the XML must
 		// have at least 112 entries.
 		for (int l = 104; l < 112; l++)
 		{
-			array[l] = array[l].Replace("\n", " ");
+			xmlTexts[l] = xmlTexts[l].Replace("\n", " ");
 		}
 		for (int m = 0; m < texts.Length; m++)
 		{
-			if (!(texts[m].textTransform != null))
+			if (texts[m].textTransform == null)
 			{
 				continue;
 			}
@@ -255,8 +249,8 @@ public class Localization : MonoBehaviour
 			{
 				texts[m].xmlIndex = 187;
 			}
-			texts[m].textTransform.GetComponent<TextMesh>().text = array[texts[m].xmlIndex];
-			texts[m].textScale = array2[texts[m].xmlIndex];
+			texts[m].textTransform.GetComponent<TextMesh>().text = xmlTexts[texts[m].xmlIndex];
+			texts[m].textScale = xmlScales[texts[m].xmlIndex];
 			if (language != "Engleski")
 			{
 				// Entries 186 and 187 use a fixed 0.6 scale outside English instead of the XML
