@@ -8,7 +8,7 @@ public class KontrolaEkrana3D : MonoBehaviour {
 	/// Maps a room number to a 3D room index: rooms 0 and 1 share object 0, room 2 uses object 1; a
 	/// room above 2 throws.
 	/// </summary>
-	private int[] numberOfRooms = {0, 0, 1};
+	private int[] indeksSobe3D = {0, 0, 1};
 
 	public GameObject sve3D;
 
@@ -17,7 +17,7 @@ public class KontrolaEkrana3D : MonoBehaviour {
 		for(int i=0;i<sobe3D.Length;i++){
 			sobe3D[i].SetActive (false);
 		}
-		sobe3D [numberOfRooms[soba]].SetActive (true);
+		sobe3D [indeksSobe3D[soba]].SetActive (true);
 		// Room 1 also hides the whole 3D scene.
 		if (soba == 1) {
 			sve3D.SetActive (false);
