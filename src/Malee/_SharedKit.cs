@@ -126,13 +126,13 @@ namespace Malee
 			
 			if(index >= 0)
 			{
-				int newLength = array.Length;
-				T[] newArray = new T[newLength - 1];
+				int oldLength = array.Length;
+				T[] newArray = new T[oldLength - 1];
 				
 				// The elements before index are copied, then the tail is shifted left one place.
 				// For length 5 and index 2, items 0 and 1 are copied, then items 3 and 4.
 				System.Array.Copy(array, newArray, index);
-				System.Array.Copy(array, index + 1, newArray, index, newLength - (index + 1));
+				System.Array.Copy(array, index + 1, newArray, index, oldLength - (index + 1));
 				array = newArray;
 			}
 		}
