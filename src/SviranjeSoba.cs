@@ -304,8 +304,8 @@ public class SviranjeSoba : MonoBehaviour {
 
         if (Input.GetMouseButtonUp(0))
         {
-            string ttt = RaycastFunct(Input.mousePosition);
-            Debug.Log(ttt);
+            string pogodjeno = RaycastFunct(Input.mousePosition);
+            Debug.Log(pogodjeno);
         }
         if (Input.GetKeyUp(KeyCode.C))
         {
@@ -329,9 +329,9 @@ public class SviranjeSoba : MonoBehaviour {
 				{
                     jacinaZvuka += 2f;
                     // Object names are "Nota" followed by the number, so Substring(4) is the note.
-                    int a = int.Parse(rez.Substring(4));
-					pomNote[index]=a;
-					PustiNotu(a);	
+                    int nota = int.Parse(rez.Substring(4));
+					pomNote[index]=nota;
+					PustiNotu(nota);	
 				}
                 else
                     if (rez == "CloseSviranjeDuggme")
@@ -380,11 +380,11 @@ public class SviranjeSoba : MonoBehaviour {
                 if (rez.Contains("Nota"))
                 {
                     jacinaZvuka += 2f;
-                    int a = int.Parse(rez.Substring(4));
-                    if (pomNote[index] != a)
+                    int nota = int.Parse(rez.Substring(4));
+                    if (pomNote[index] != nota)
                     {
-                        pomNote[index] = a;
-                        PustiNotu(a);
+                        pomNote[index] = nota;
+                        PustiNotu(nota);
                     }
                 }
                 // With on 1 this releases the last pressed button, whatever was hit now.
