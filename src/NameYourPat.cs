@@ -109,13 +109,13 @@ public class NameYourPat : MonoBehaviour
 		}
 		else if (Input.GetMouseButtonUp(0))
 		{
-			string s2 = RaycastFunct2DCamera(Input.mousePosition);
+			string rez = RaycastFunct2DCamera(Input.mousePosition);
 			
 			// A click counts only when press and release hit the same object, so dragging off a
 			// button cancels it.
-			if (rez2dKamera == s2)
+			if (rez2dKamera == rez)
 			{
-				KlikNa2DObjekat(s2);
+				KlikNa2DObjekat(rez);
 			}
 		}
 		
