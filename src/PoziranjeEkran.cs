@@ -251,7 +251,7 @@ public class PoziranjeEkran : MonoBehaviour {
 	
 	string RaycastFunct2DCamera(Vector3 tach){
 		RaycastHit hit;
-		Ray ray = HudCamera.ScreenPointToRay(tach + Vector3.forward * (float)(4.71f));
+		Ray ray = HudCamera.ScreenPointToRay(tach + Vector3.forward * 4.71f);
 		if (Physics.Raycast(ray,out hit,30) == true && Komunikacija.Chartboost==false){
 			
 			return hit.transform.name;
@@ -261,7 +261,7 @@ public class PoziranjeEkran : MonoBehaviour {
 	
 	string RaycastFunct3DCamera(Vector3 tach){
 		RaycastHit hit;
-		Ray ray = MainCamera.ScreenPointToRay(tach + Vector3.forward * (float)(4.71f));
+		Ray ray = MainCamera.ScreenPointToRay(tach + Vector3.forward * 4.71f);
 		if (Physics.Raycast(ray,out hit,30) == true && Komunikacija.Chartboost==false){
 			
 			return hit.transform.name;
