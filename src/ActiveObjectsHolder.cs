@@ -48,47 +48,47 @@ public class ActiveObjectsHolder : MonoBehaviour {
 		for (int i=0; i<numberOfChildren; i++)
 		{
 			// Takes the first child not yet seen as unknown: moving a child to its pool shifts the rest down by one.
-			Transform transformCopy = transform.GetChild(nepoznatih);
-			if (transformCopy.name == "Color1Drop")
+			Transform child = transform.GetChild(nepoznatih);
+			if (child.name == "Color1Drop")
 			{
-				transformCopy.parent = sizeOneObjectsColor1;
-				transformCopy.localPosition = Vector3.zero;
-				transformCopy.gameObject.SetActive(false);
+				child.parent = sizeOneObjectsColor1;
+				child.localPosition = Vector3.zero;
+				child.gameObject.SetActive(false);
 			}
-			else if(transformCopy.name == "Color1DropSize2")
+			else if(child.name == "Color1DropSize2")
 			{
-				transformCopy.parent = sizeTwoObjectsColor1;
-				transformCopy.localPosition = Vector3.zero;
-				transformCopy.gameObject.SetActive(false);
+				child.parent = sizeTwoObjectsColor1;
+				child.localPosition = Vector3.zero;
+				child.gameObject.SetActive(false);
 			}
-			else if(transformCopy.name == "Color1DropSize3")
+			else if(child.name == "Color1DropSize3")
 			{
-				transformCopy.parent = sizeThreeObjectsColor1;
-				transformCopy.localPosition = Vector3.zero;
-				transformCopy.gameObject.SetActive(false);
+				child.parent = sizeThreeObjectsColor1;
+				child.localPosition = Vector3.zero;
+				child.gameObject.SetActive(false);
 			}
-			else if(transformCopy.name == "Color2Drop")
+			else if(child.name == "Color2Drop")
 			{
-				transformCopy.parent = sizeOneObjectsColor2;
-				transformCopy.localPosition = Vector3.zero;
-				transformCopy.gameObject.SetActive(false);
+				child.parent = sizeOneObjectsColor2;
+				child.localPosition = Vector3.zero;
+				child.gameObject.SetActive(false);
 			}
-			else if(transformCopy.name == "Color2DropSize2")
+			else if(child.name == "Color2DropSize2")
 			{
-				transformCopy.parent = sizeTwoObjectsColor2;
-				transformCopy.localPosition = Vector3.zero;
-				transformCopy.gameObject.SetActive(false);
+				child.parent = sizeTwoObjectsColor2;
+				child.localPosition = Vector3.zero;
+				child.gameObject.SetActive(false);
 			}
-			else if(transformCopy.name == "Color2DropSize3")
+			else if(child.name == "Color2DropSize3")
 			{
-				transformCopy.parent = sizeThreeObjectsColor2;
-				transformCopy.localPosition = Vector3.zero;
-				transformCopy.gameObject.SetActive(false);
+				child.parent = sizeThreeObjectsColor2;
+				child.localPosition = Vector3.zero;
+				child.gameObject.SetActive(false);
 			}
 			else
 			{
 				// A child with an unknown name is never moved; it stays in front of the ones still to come.
-				Debug.LogError("name not found: " + transformCopy.name);
+				Debug.LogError("name not found: " + child.name);
 				nepoznatih++;
 			}
 		}
