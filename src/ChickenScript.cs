@@ -40,7 +40,7 @@ public class ChickenScript : MonoBehaviour
 	{
 		// Dark parts get the colour at half brightness, and alpha is halved too. For example, (1,
 		// 0.8, 0.2, 1) becomes (0.5, 0.4, 0.1, 0.5).
-		Color colorCopy = new Color(0.5f, 0.5f, 0.5f);
+		Color halfBrightness = new Color(0.5f, 0.5f, 0.5f);
 
 		for (int i=0; i<coloringParts.Length; i++)
 		{
@@ -49,7 +49,7 @@ public class ChickenScript : MonoBehaviour
 		
 		for (int i=0; i<darkColoringParts.Length; i++)
 		{
-			darkColoringParts[i].color = color*colorCopy;
+			darkColoringParts[i].color = color*halfBrightness;
 		}
 	}
 }
