@@ -281,11 +281,11 @@ public class PodesiPolice : MonoBehaviour
         hex = hex.Replace("#", string.Empty);
         // Expects at least eight hex digits in RRGGBBAA order after removing "0x" or "#"; fewer
         // throws.
-        byte a = byte.Parse(hex.Substring(0, 2), NumberStyles.HexNumber);
-        byte b = byte.Parse(hex.Substring(2, 2), NumberStyles.HexNumber);
-        byte c = byte.Parse(hex.Substring(4, 2), NumberStyles.HexNumber);
-        byte d = byte.Parse(hex.Substring(6, 2), NumberStyles.HexNumber);
-        return new Color32(a, b, c, d);
+        byte r = byte.Parse(hex.Substring(0, 2), NumberStyles.HexNumber);
+        byte g = byte.Parse(hex.Substring(2, 2), NumberStyles.HexNumber);
+        byte b = byte.Parse(hex.Substring(4, 2), NumberStyles.HexNumber);
+        byte a = byte.Parse(hex.Substring(6, 2), NumberStyles.HexNumber);
+        return new Color32(r, g, b, a);
     }
 
     //**POMOCNE FUNKCIJE
