@@ -59,7 +59,7 @@ public class SpavacaSoba : MonoBehaviour
 
 	private void PodesiModel()
 	{
-		int kojaOdecaJe= PlayerPrefs.GetInt("VelicinaPande", 1);
+		int velicinaPande= PlayerPrefs.GetInt("VelicinaPande", 1);
 	}
 
 	private void PodesiKameruZaSobu()

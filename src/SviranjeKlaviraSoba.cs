@@ -24,7 +24,7 @@ public class SviranjeKlaviraSoba : MonoBehaviour
 	
 	private void PodesiModel()
 	{
-		int kojaOdecaJe= PlayerPrefs.GetInt("VelicinaPande", 1);
+		int velicinaPande= PlayerPrefs.GetInt("VelicinaPande", 1);
 		
 	}
 	
