@@ -38,8 +38,8 @@ public class ChickenScript : MonoBehaviour
 	
 	public void SetColorOfChicken(Color color)
 	{
-		// Dark parts get the colour at half brightness, and alpha is halved too. For example, (1,
-		// 0.8, 0.2, 1) becomes (0.5, 0.4, 0.1, 0.5).
+		// Dark parts get the colour at half brightness; alpha stays. For example, (1, 0.8, 0.2, 1)
+		// becomes (0.5, 0.4, 0.1, 1).
 		Color halfBrightness = new Color(0.5f, 0.5f, 0.5f);
 
 		for (int i=0; i<coloringParts.Length; i++)
