@@ -109,13 +109,13 @@ public class NameYourPat : MonoBehaviour
 		}
 		else if (Input.GetMouseButtonUp(0))
 		{
-			string rez = RaycastFunct2DCamera(Input.mousePosition);
+			string rez2 = RaycastFunct2DCamera(Input.mousePosition);
 			
 			// A click counts only when press and release hit the same object, so dragging off a
 			// button cancels it.
-			if (rez2dKamera == rez)
+			if (rez2dKamera == rez2)
 			{
-				KlikNa2DObjekat(rez);
+				KlikNa2DObjekat(rez2);
 			}
 		}
 		

@@ -55,10 +55,10 @@ public class ReviveDialog : MonoBehaviour
 			rez2dKamera = RaycastFunct2DCamera (Input.mousePosition);
 			ButtonAnim (rez2dKamera, 0);
 		} else if (Input.GetMouseButtonUp (0)) {
-			string rez2dKameraDrugi = RaycastFunct2DCamera (Input.mousePosition);
+			string rez2 = RaycastFunct2DCamera (Input.mousePosition);
 			
-			if (rez2dKamera == rez2dKameraDrugi) {
-				ClickOn (rez2dKameraDrugi);
+			if (rez2dKamera == rez2) {
+				ClickOn (rez2);
 			}
 			
 			ButtonAnim (rez2dKamera, 1);
