@@ -141,7 +141,7 @@ public class Komunikacija : MonoBehaviour
 	public void PodesiJezik(string jezik){
 		poceoUcitavanjeScene = true;
 		Debug.Log ("***************** PODESSAVAM JEZIK IZ ECLIPSA *************** " + jezik);
-		if (!(PlayerPrefs.HasKey ("jezik"))) {
+		if (!PlayerPrefs.HasKey ("jezik")) {
 			Debug.Log ("***************** STVARNO PODESSAVAM JEZIK IZ ECLIPSA *************** ");
 			PlayerPrefs.SetString ("jezik", jezik);
 			PlayerPrefs.SetString ("language", jezik);
@@ -159,7 +159,7 @@ public class Komunikacija : MonoBehaviour
 		PodesiNaPocetku ();
 		upaliVolumeEkran = false;
 		if (pom == "pali") {
-			if (!(PlayerPrefs.GetInt ("Sesija") == 1)) {
+			if (PlayerPrefs.GetInt ("Sesija") != 1) {
 				upaliVolumeEkran = true;
 			}else{
 				upaliVolumeEkran = false;
@@ -208,11 +208,11 @@ public class Komunikacija : MonoBehaviour
 		Debug.Log ("***************** PODESSAVAM NA POCETKU ***************");
 		int sesija = PlayerPrefs.GetInt ("Sesija", 0);
 		pom = sesija;
-		if (!(pom == 4)) {
+		if (pom != 4) {
 			pom = sesija + 1;
 		}
 		PlayerPrefs.SetInt ("Sesija", pom);
-		if (!(PlayerPrefs.HasKey ("PrviPut"))) {
+		if (!PlayerPrefs.HasKey ("PrviPut")) {
 			PlayerPrefs.SetString ("PrviPut", "sad");
 			PlayerPrefs.SetInt ("VelicinaPande", 1);
 			PlayerPrefs.SetInt ("TrenutniLevel", 1);
